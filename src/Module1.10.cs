@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC.MFC;
 
-internal class Module1
+internal partial class Module1
 {
     internal static unsafe void ajpu(PositionPage* d)
     {
