@@ -1,0 +1,28 @@
+// Stand-in for the maker's licensing library: the edition and trial-feature tables. It knows no licence and no trial.
+global using TrialFeaturesManager = Seagull.License;
+using System.Collections.Generic;
+
+namespace Seagull.License
+{
+    internal enum FeatureId { }
+    internal enum EditionLevel { }
+    internal static partial class Edition
+    {
+        internal class FeatureInfo
+        {
+            public int Level { get; set; }
+            public string Name { get; set; }
+            public string ShortDescription { get; set; }
+            public string LongDescription { get; set; }
+            public bool IsRImage { get; }
+            public bool IsSupportedIn30DaysTrialLicense { get; }
+        }
+    }
+    internal static partial class Licensing
+    {
+        static readonly Dictionary<FeatureId, Edition.FeatureInfo> features = new Dictionary<FeatureId, Edition.FeatureInfo>();
+        internal static bool IsTrialEditionEnterprise() => false;
+        internal static bool IsAnyFeatureHigherThanTrialEdition(List<FeatureId> ids) => ids.Count > 0;
+        internal static bool LookupFeature(FeatureId id, out Edition.FeatureInfo info) => features.TryGetValue(id, out info);
+    }
+}
