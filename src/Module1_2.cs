@@ -216,7 +216,7 @@ unsafe internal partial class Module1 {
 
 	internal static void zsv(FormatDoc* pFormatDoc, ATL.cn* recordSetName, ATL.cn* server) {
 		// Nothing happens unless this check passes. The server is changed only in that case.
-		if (apiu(true, InteractiveType.Interactive, true)) {
+		if (apiu(true, InteractiveType.AllowInteractive, true)) {
 			DatabaseConnectionManagerBase* databaseConnectionManager = zrv(recordSetName, pFormatDoc);
 			DatabaseSetupData databaseSetupData;
 			if (databaseConnectionManager == null) {

@@ -23,6 +23,7 @@ internal unsafe partial class Module1
         if (old != null) free(old);
     }
     internal static char* anjt(ATL.eu* s) => s->m_pszData != null ? s->m_pszData : emptyString;
+    internal static char* anjt(ATL.CSimpleString* s) => anjt((ATL.eu*)s);
     internal static int anjr(ATL.eu* s) => new string(anjt(s)).Length;
     internal static bool anpf(ATL.eu* s) => anjr(s) == 0;
     internal static int anly(ATL.cn* s, char* text) => Math.Sign(string.CompareOrdinal(new string(anjt((ATL.eu*)s)), new string(text)));

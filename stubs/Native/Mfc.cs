@@ -20,6 +20,7 @@ internal sealed class NativeWindow
 {
     public IntPtr Parent;
     public int Id;
+    public uint Style;
     public bool Visible = true, Enabled = true;
 }
 

@@ -1,0 +1,25 @@
+// Stand-in for the maker's managed editor library: the image box control and the rich-text view manager, which keeps one view per name.
+using System.Collections.Generic;
+
+namespace BarTender.Managed
+{
+    public class BtImageBox : System.Windows.Forms.UserControl { }
+
+    public class RichTextViewInfo { public float CorrectiveZoomLevel { get; set; } = 1f; }
+
+    public class RichTextView
+    {
+        public float PreferredWidth { get; set; }
+        public RichTextViewInfo ViewInfo { get; } = new RichTextViewInfo();
+        public bool HasImages { get; set; }
+    }
+
+    public static class RichTextViewManager
+    {
+        static readonly Dictionary<string, RichTextView> views = new Dictionary<string, RichTextView>();
+        public static RichTextView GetView(string name)
+        {
+            lock (views) return views.TryGetValue(name, out var v) ? v : views[name] = new RichTextView();
+        }
+    }
+}

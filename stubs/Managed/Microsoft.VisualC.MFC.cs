@@ -1,0 +1,2 @@
+// Stand-in for MFC's managed support (the WinForms hosting types of the native half).
+namespace Microsoft.VisualC.MFC { }

@@ -1,0 +1,5 @@
+// Stand-in for the maker's librarian location-setup library.
+namespace Seagull.Librarian.LocationSetup
+{
+    public class LocationSetup { }
+}
