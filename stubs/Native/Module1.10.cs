@@ -15,15 +15,11 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CPtrList { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct LineOptionsPage { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct LineCapComboBox { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SComboBox { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ObjectData { }
-[StructLayout(LayoutKind.Sequential, Size = 0x2fe8)] internal struct ObjectEditorView { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ModifyRFIDPage { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct RFIDEncoderPageControl { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct RFIDEncoderPropertiesHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ShapeOptionsPage { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct BarcodePage { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ModifyPropertyPage { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct DialogPage { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CPropertyPage { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct DataEntryControlPage { }
@@ -36,7 +32,6 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ScaleSettingsPage { }
 [StructLayout(LayoutKind.Sequential, Size = 840)] internal struct ColorPickerButton { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ColorData { }
-[StructLayout(LayoutKind.Sequential, Size = 80)] internal struct tagCREATESTRUCTW { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ColorPickerButtonWindow { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CColorPickerCustomCtrl { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct FontOutlinePage { }
@@ -68,8 +63,6 @@ internal unsafe partial class Module1
     [ThreadStatic] static List<string> engineCallList;
     internal static List<string> engineCalls => engineCallList ??= new List<string>();
     static void EngineCall(string name) => engineCalls.Add(name);
-    static readonly AFX_MSGMAP* messageMaps10 = (AFX_MSGMAP*)@new(16 * 10);
-    static readonly CRuntimeClass* colorPickerBaseClass = (CRuntimeClass*)@new(8);
     static readonly Dictionary<string, uint> registeredMessages = new Dictionary<string, uint>();
     internal static readonly Dictionary<IntPtr, System.Windows.Forms.Control> hostedControls = new Dictionary<IntPtr, System.Windows.Forms.Control>();
     static readonly BarTender.Managed.FillOptions.DelegateShowColorDropDown colorDropDown = () => EngineCall("teu");
@@ -82,17 +75,17 @@ internal unsafe partial class Module1
 
     internal static void ajpv(PositionPage* d) { }
     internal static bool ajqb(PositionPage* d, bool onOK) { EngineCall($"ajqb {onOK}"); return true; }
-    internal static AFX_MSGMAP* ajrl() => messageMaps10;
-    internal static AFX_MSGMAP* ajtd() => messageMaps10 + 1;
-    internal static AFX_MSGMAP* ajvn() => messageMaps10 + 2;
-    internal static AFX_MSGMAP* ajwx() => messageMaps10 + 3;
-    internal static AFX_MSGMAP* ajys() => messageMaps10 + 4;
-    internal static AFX_MSGMAP* akag() => messageMaps10 + 5;
-    internal static AFX_MSGMAP* akdh() => messageMaps10 + 6;
-    internal static AFX_MSGMAP* akgb() => messageMaps10 + 7;
-    internal static AFX_MSGMAP* akjq() => messageMaps10 + 8;
-    internal static AFX_MSGMAP* aknq() => messageMaps10 + 9;
-    internal static CRuntimeClass* aulm() => colorPickerBaseClass;
+    internal static AFX_MSGMAP* ajrl() => (AFX_MSGMAP*)StaticBlock();
+    internal static AFX_MSGMAP* ajtd() => (AFX_MSGMAP*)StaticBlock();
+    internal static AFX_MSGMAP* ajvn() => (AFX_MSGMAP*)StaticBlock();
+    internal static AFX_MSGMAP* ajwx() => (AFX_MSGMAP*)StaticBlock();
+    internal static AFX_MSGMAP* ajys() => (AFX_MSGMAP*)StaticBlock();
+    internal static AFX_MSGMAP* akag() => (AFX_MSGMAP*)StaticBlock();
+    internal static AFX_MSGMAP* akdh() => (AFX_MSGMAP*)StaticBlock();
+    internal static AFX_MSGMAP* akgb() => (AFX_MSGMAP*)StaticBlock();
+    internal static AFX_MSGMAP* akjq() => (AFX_MSGMAP*)StaticBlock();
+    internal static AFX_MSGMAP* aknq() => (AFX_MSGMAP*)StaticBlock();
+    internal static CRuntimeClass* aulm() => (CRuntimeClass*)StaticBlock();
 
     internal static BtFillOptionsPageManaged* ajsf(BtFillOptionsPageManaged* d)
     {
@@ -104,12 +97,10 @@ internal unsafe partial class Module1
     internal static FillStyleData* ajsn(BtFillOptionsPageManaged* d) => (FillStyleData*)((byte*)d + 8);
 
     internal static void anvg(CPtrList* d) { }
-    internal static void ycl(SComboBox* d) => anpq((CWnd*)d);
     internal static void aopj(CPropertyPage* d) => anpq((CWnd*)d);
     internal static ObjectEditorView* anlx() => activeView;
     internal static void adnj(ObjectEditorView* view) => EngineCall("adnj");
     internal static void ajvt(LineOptionsPage* d, ObjectEditorView* view, ObjectData* data) => EngineCall("ajvt");
-    internal static void anxj(ModifyPropertyPage* d, bool modified) => EngineCall($"anxj {modified}");
     internal static bool aogd(DataEntryControlPage* d, ObjectData* data) => data != null;
     internal static void akfb(ListBoxPage* d) => EngineCall("akfb");
     internal static bool aoyy(bool b, SSecurityCenterSupport.InteractiveType interactive, bool suppressLogging) => !securityCenterDenies;
