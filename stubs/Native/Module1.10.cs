@@ -47,7 +47,6 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct RichTextEditView { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct RichTextDotNetView { internal enum UpdateLevel { Indexing, Grid, Results, Thresholds } }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct BtScriptEditor_AllObjectsBridge { internal enum DataSourceType { Database } }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct TrialFeaturesManager { internal enum FeatureId { Scales } }
 namespace SSecurityCenterSupport { internal enum InteractiveType { ApiDefault, AllowInteractive } }
 namespace std
 {

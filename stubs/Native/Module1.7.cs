@@ -41,7 +41,7 @@ internal struct FormatOptionsDialog { internal enum StartMode { BarCodeProps, Bo
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SToolboxPaneItem { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CRgn { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CDC { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SDC { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SDC { public int aqok; public bool ardn, aqoj; }
 namespace Gdiplus
 {
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct Pen { }

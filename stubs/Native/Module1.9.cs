@@ -1,7 +1,6 @@
 // Stand-in for the native half's engine as Module1.9.cs calls it: record, page, barcode and verifier blocks, and the natives over them.
 using System;
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Seagull.License;
 
@@ -41,7 +40,6 @@ using Seagull.License;
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CBitmap { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CGdiObject { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CObList { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CPropertyPage { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CTreeCtrl { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct DbFieldNamePage { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct HR2of5Page { }
@@ -62,11 +60,7 @@ using Seagull.License;
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct HRUPCAPage { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct HRUPCEPage { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct IVerifierJob { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ModifyPropertyPage { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ObjectData { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ObjectStringData { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SDC { public int aqok; public bool ardn, aqoj; }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SPropertyPage { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct STreeCtrl { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ShapePage { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct StockDialog { }
@@ -87,24 +81,16 @@ using Seagull.License;
 [StructLayout(LayoutKind.Sequential, Size = 18776)] internal struct BcIQRcodeData { }
 [StructLayout(LayoutKind.Sequential, Size = 584)] internal struct TableRecordData { }
 [StructLayout(LayoutKind.Sequential, Size = 576)] internal struct TemplateDesignDataEdit { }
-[StructLayout(LayoutKind.Sequential, Size = 176)] internal struct ViewOptionsData { }
 [StructLayout(LayoutKind.Sequential)] internal unsafe struct CUIntArray { public void* vtbl; public uint* m_pData; public long m_nSize, m_nMaxSize, m_nGrowBy; }
 internal struct BcEncoderUCC { internal enum Type { UccEAN128, UccRSS_14, UccRSS_14_Truncated, UccRSS_Limited } }
 internal struct BcId { internal enum BarCodeId { UccEAN128, UccRSS_14, UccRSS_14_Truncated, UccRSS_Limited } }
 namespace ATL { [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct zr { } }
-namespace Gdiplus { [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct GraphicsPath { } }
 namespace std { [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct zp { } [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct zq { } }
 namespace c { internal struct __clr_placement_new_t { } }
 namespace Lib_PropertyPageNavigator { [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct PropertyPageNavigatorDialog { } [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct PropertyPageItem { } }
 
 internal unsafe partial class Module1
 {
-    static readonly Dictionary<string, IntPtr> staticBlocks = new Dictionary<string, IntPtr>();
-    static void* StaticBlock([CallerMemberName] string name = null)
-    {
-        if (!staticBlocks.TryGetValue(name, out var p)) staticBlocks[name] = p = (IntPtr)@new(16);
-        return (void*)p;
-    }
     internal static readonly Dictionary<IntPtr, List<string>> drawnPasses = new Dictionary<IntPtr, List<string>>();
     internal static readonly Dictionary<uint, uint> arthValues = new Dictionary<uint, uint>();
     internal static readonly Dictionary<uint, int> arsrValues = new Dictionary<uint, int>();
@@ -112,10 +98,6 @@ internal unsafe partial class Module1
     internal static uint xcr, xcq;
     internal static double llu;
     static void Draw(SDC* dc, string pass) { if (!drawnPasses.TryGetValue((IntPtr)dc, out var l)) drawnPasses[(IntPtr)dc] = l = new List<string>(); l.Add(pass); }
-    internal static void xgb(void* p) => delete(p);
-    internal static int aoph(SPropertyPage* d) => 1;
-    internal static int GdipDeletePath(long h) => h == 0 ? 2 : 0;
-    internal static void GdipFree(void* p) => free(p);
     internal static AFX_MSGMAP* aewr() => (AFX_MSGMAP*)StaticBlock();
     internal static AFX_MSGMAP* aeyp() => (AFX_MSGMAP*)StaticBlock();
     internal static AFX_MSGMAP* afae() => (AFX_MSGMAP*)StaticBlock();
@@ -174,7 +156,6 @@ internal unsafe partial class Module1
     internal static bool afhg(TemplatePage* d) => false;
     internal static void afhc(TemplatePage* d) { }
     internal static void afio(TemplatePage* d) { }
-    internal static void aopj(CPropertyPage* d) { }
     internal static void asif(SPropertyPage* d) { }
     internal static void asnl(TemplateDesignDataEdit* d) { }
     internal static nint AfxFindResourceHandle(nint id, int type) => 0;
