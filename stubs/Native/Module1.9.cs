@@ -81,7 +81,7 @@ using Seagull.License;
 [StructLayout(LayoutKind.Sequential, Size = 18776)] internal struct BcIQRcodeData { }
 [StructLayout(LayoutKind.Sequential, Size = 584)] internal struct TableRecordData { }
 [StructLayout(LayoutKind.Sequential, Size = 576)] internal struct TemplateDesignDataEdit { }
-[StructLayout(LayoutKind.Sequential)] internal unsafe struct CUIntArray { public void* vtbl; public uint* m_pData; public long m_nSize, m_nMaxSize, m_nGrowBy; }
+[StructLayout(LayoutKind.Sequential)] internal unsafe struct CUIntArray { public uint* m_pData; public long m_nSize; }
 internal struct BcEncoderUCC { internal enum Type { UccEAN128, UccRSS_14, UccRSS_14_Truncated, UccRSS_Limited } }
 internal struct BcId { internal enum BarCodeId { UccEAN128, UccRSS_14, UccRSS_14_Truncated, UccRSS_Limited } }
 namespace ATL { [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct zr { } }
