@@ -51,6 +51,26 @@ internal partial class SDotNetFont : IEquatable<SDotNetFont>
 	{
 	}
 
+	public unsafe void FromLOGFONT(tagLOGFONTW* source)
+	{
+		lfHeight = source->lfHeight;
+		lfWidth = source->lfWidth;
+		lfEscapement = source->lfEscapement;
+		lfOrientation = source->lfOrientation;
+		lfWeight = source->lfWeight;
+		lfItalic = source->lfItalic;
+		lfUnderline = source->lfUnderline;
+		lfStrikeOut = source->lfStrikeOut;
+		lfCharSet = source->lfCharSet;
+		lfOutPrecision = source->lfOutPrecision;
+		lfClipPrecision = source->lfClipPrecision;
+		lfQuality = source->lfQuality;
+		lfPitchAndFamily = source->lfPitchAndFamily;
+		string face = new string(source->lfFaceName, 0, 32);
+		int end = face.IndexOf('\0');
+		lfFaceName = end < 0 ? face : face.Substring(0, end);
+	}
+
 	/// <summary>
 	/// Hashes only the face name, so two fonts with the same name but other sizes share a hash.
 	/// Faces "Microsoft X" and "MS X" can be equal but hash apart.
