@@ -18,10 +18,13 @@ public unsafe class SDotNetFontTests
     public void ToFontConvertsPixelsAtScreenDpiAndCarriesTheStyleFlags()
     {
         var window = (ui*)Module1.@new(8);
-        Font bold = FromLogFont("DejaVu Sans", -16, 700, italic: 1, underline: 1, strikeOut: 1).ToFont(window);
-        Assert.Equal(12f, bold.SizeInPoints, 2);
-        Assert.Equal(FontStyle.Bold | FontStyle.Italic | FontStyle.Underline | FontStyle.Strikeout, bold.Style);
-        Assert.Equal(FontStyle.Regular, FromLogFont("DejaVu Sans", 16, 600).ToFont(window).Style);
+        using (Font bold = FromLogFont("DejaVu Sans", -16, 700, italic: 1, underline: 1, strikeOut: 1).ToFont(window))
+        using (Font semibold = FromLogFont("DejaVu Sans", 16, 600).ToFont(window))
+        {
+            Assert.Equal(12f, bold.SizeInPoints, 2);
+            Assert.Equal(FontStyle.Bold | FontStyle.Italic | FontStyle.Underline | FontStyle.Strikeout, bold.Style);
+            Assert.Equal(FontStyle.Regular, semibold.Style);
+        }
         Module1.free(window);
     }
 

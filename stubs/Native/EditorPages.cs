@@ -13,7 +13,6 @@ using Seagull.Editors.Script;
 using Seagull.Forms.Controls;
 using NativePDFPrinterClrSupport;
 
-[StructLayout(LayoutKind.Sequential, Size = 0x2fe8)] internal struct ObjectEditorView { }
 
 internal unsafe partial class Module1
 {

@@ -9,7 +9,6 @@ internal unsafe struct tagLOGFONTW
     public byte lfItalic, lfUnderline, lfStrikeOut, lfCharSet, lfOutPrecision, lfClipPrecision, lfQuality, lfPitchAndFamily;
     public fixed char lfFaceName[32];
 }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CDC { }
 
 internal unsafe partial class Module1
 {
