@@ -1,4 +1,4 @@
-// Stand-in for the native property pages' event handlers and the active object editor view: each handler records the last event that reached its page.
+// Stand-in for the native property pages' event handlers: each handler records the last event that reached its page.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -17,11 +17,8 @@ using NativePDFPrinterClrSupport;
 internal unsafe partial class Module1
 {
     internal static readonly Dictionary<IntPtr, object> pageEvents = new Dictionary<IntPtr, object>();
-    internal static ObjectEditorView* activeEditorView;
     static void Received(void* page, object args) => pageEvents[(IntPtr)page] = args;
-    internal static ObjectEditorView* anlx() => activeEditorView;
     internal static bool adno(ObjectEditorView* view) => false;
-    internal static void adnj(ObjectEditorView* view) { }
     internal static void aalb(DataEntryColumnPage* p, object sender, ColumnMovedEventArgs e) => Received(p, e);
     internal static void aalc(DataEntryColumnPage* p, object sender, List<RecordPickerColumnInfo> e) => Received(p, e);
     internal static void aapg(DataEntryPage* p, object sender, EventArgs e) => Received(p, e);
