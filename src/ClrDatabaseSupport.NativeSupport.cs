@@ -37,7 +37,7 @@ internal partial class Module1
         foreach (var alias in aliases)
         {
             // The first table alias whose name matches wins, and later ones are ignored.
-            if (alias.Type == AliasType.Table && alias.Name == tableName)
+            if (alias.Type == AliasType.TableName && alias.Name == tableName)
             {
                 foundTableName = true;
 
@@ -49,7 +49,7 @@ internal partial class Module1
         //find field in target format
         foreach (var alias in aliases)
         {
-            if (alias.Type == AliasType.Field && fieldName == alias.Name)
+            if (alias.Type == AliasType.FieldName && fieldName == alias.Name)
             {
                 // This is reset before each parse so that a result from an earlier alias can't be
                 // used when the parse fails.
@@ -147,7 +147,7 @@ internal partial class Module1
         RecordSetData recordSetData = null;
         DatabaseConnectionData connectionData = null;
         bool returnValue = HelperGetRecordSetDataAndConnectionData(
-            databaseSetupData, recordSetName, ConnectionType.Text, ref recordSetData, ref connectionData, true);
+            databaseSetupData, (ATL.cn*)recordSetName, ConnectionType.TextFile, ref recordSetData, ref connectionData, true);
         if (!returnValue || recordSetData == null || connectionData == null)
             return false;
 
@@ -172,7 +172,7 @@ internal partial class Module1
         RecordSetData recordSetData = null;
         DatabaseConnectionData connectionData = null;
         bool returnValue = HelperGetRecordSetDataAndConnectionData(
-            databaseSetupData, recordSetName, ConnectionType.Text, ref recordSetData, ref connectionData, true);
+            databaseSetupData, (ATL.cn*)recordSetName, ConnectionType.TextFile, ref recordSetData, ref connectionData, true);
         if (!returnValue || recordSetData == null || connectionData == null)
             return 0;
 
@@ -231,7 +231,7 @@ internal partial class Module1
         RecordSetData recordSetData = null;
         DatabaseConnectionData connectionData = null;
         bool returnValue = HelperGetRecordSetDataAndConnectionData(
-            databaseSetupData, recordSetName, ConnectionType.Text, ref recordSetData, ref connectionData, false);
+            databaseSetupData, (ATL.cn*)recordSetName, ConnectionType.TextFile, ref recordSetData, ref connectionData, false);
 
         if (!returnValue
             || recordSetData == null
@@ -286,7 +286,7 @@ internal partial class Module1
         RecordSetData recordSetData = null;
         DatabaseConnectionData connectionData = null;
         bool returnValue = HelperGetRecordSetDataAndConnectionData(
-            databaseSetupData, recordSetName, ConnectionType.Text, ref recordSetData, ref connectionData, false);
+            databaseSetupData, (ATL.cn*)recordSetName, ConnectionType.TextFile, ref recordSetData, ref connectionData, false);
 
         if (!returnValue
             || recordSetData == null
@@ -471,6 +471,29 @@ internal partial class Module1
         return RecordSetHasField(GetNativeDatabaseSetup(GetDocumentDatabaseSetup(pFormatDoc)), recordSetName, tableName, columnName);
     }
 
+    /// <summary>
+    /// True when the record set's last known schema holds the column, in the given table when one
+    /// is given. A null record set or a record set without a known schema gives false.
+    /// </summary>
+    internal static unsafe bool RecordSetHasField(RecordSetData recordSetData, ATL.CString* tableName, ATL.CString* columnName)
+    {
+        if (recordSetData == null || recordSetData.LastKnownSchemaFieldList == null)
+            return false;
+
+        FieldName fieldNameToFind = new FieldName();
+        fieldNameToFind.TableName = new string(GetString((ATL.CSimpleString*)tableName));
+        fieldNameToFind.ColumnName = new string(GetString((ATL.CSimpleString*)columnName));
+        foreach (FieldData fieldData in recordSetData.LastKnownSchemaFieldList)
+        {
+            // Cached schema names are parsed with square-bracket quotes, as in
+            // HelperFindFieldDataFromCachedFieldName.
+            if (fieldNameToFind.CompareAvailable(DatabaseParser.ParseFieldName(fieldData.Name, "[", "]")))
+                return true;
+        }
+
+        return false;
+    }
+
     internal static unsafe bool RemoveTable(FormatDoc* pFormatDoc, ATL.CString* selectedTableName)
     {
         if (pFormatDoc == null)
@@ -528,6 +551,9 @@ internal partial class Module1
     {
         return EnsureLocalDbInstance(null, false) == ClrDatabaseSupport.LocalDbErrorCode.Success;
     }
+
+    // The result of the last LocalDB test. None until a test has run.
+    static LocalDbConnectError localDbConnectError;
 
     internal static unsafe ClrDatabaseSupport.LocalDbErrorCode EnsureLocalDbInstance(char* serverName, bool forceRetest)
     {
@@ -684,7 +710,7 @@ internal partial class Module1
             return false;
 
         int returnValue =
-            (databaseConnectionData.Type == ConnectionType.Text ||
+            (databaseConnectionData.Type == ConnectionType.TextFile ||
              databaseConnectionData.Type == ConnectionType.Xml ||
              databaseConnectionData.Type == ConnectionType.Json)
             ? 1 : 0;
@@ -751,6 +777,28 @@ internal partial class Module1
         }
 
         return returnValue;
+    }
+
+    /// <summary>
+    /// Parses the record set's select command for the connection's type. A record set without a
+    /// select command gives false.
+    /// </summary>
+    internal static unsafe bool SelectOnly(RecordSetData recordSetData, DatabaseConnectionData connectionData)
+    {
+        if (recordSetData.SelectCommand == null || string.IsNullOrEmpty(recordSetData.SelectCommand.Command))
+            return false;
+
+        ATL.CString sqlStatement = new ATL.CString();
+        fixed (char* command = recordSetData.SelectCommand.Command)
+            anjc((ATL.cn*)&sqlStatement, command);
+        try
+        {
+            return SelectOnly(&sqlStatement, connectionData.Type);
+        }
+        finally
+        {
+            anjs((ATL.cn*)&sqlStatement);
+        }
     }
 
     [SecuritySafeCritical]

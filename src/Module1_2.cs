@@ -22,24 +22,24 @@ unsafe internal partial class Module1 {
 		if ((databaseSetupData != null) && (databaseSetupData.RecordSets != null) && (databaseSetupData.RecordSets.Count != 0)) {
 			MultiRecordSetData multiRecordSetData = databaseSetupData.RecordSets[0] as MultiRecordSetData;
 			if (multiRecordSetData != null) {
-				List<JoinData> joins = zqh(multiRecordSetData);
+				List<JoinData> joins = GetJoins(multiRecordSetData);
 				zqi(joins, multiRecordSetData.RecordSets, databaseSetupData.DatabaseConnections);
 			}
 		}
 	}
 
-	internal static Seagull.Data.XmlSerialization.DatabaseSetupData zrz(ATL.cn* xmlConfig) {
+	internal static Seagull.Data.XmlSerialization.DatabaseSetupData GetDatabaseSetupData(ATL.cn* xmlConfig) {
 		// An empty configuration gives null instead of being parsed.
 		if (anpf((ATL.eu*)xmlConfig)) return null;
 		return DbDataTransformer.XmlToDatabaseSetupData(new string(anjt((ATL.eu*)xmlConfig)));
 	}
 
-	internal static Seagull.Data.XmlSerialization.DatabaseSetupData zsa(FormatDoc* pFormatDoc) {
+	internal static Seagull.Data.XmlSerialization.DatabaseSetupData GetDataSourceSetupFromFormatDoc(FormatDoc* pFormatDoc) {
 		if (pFormatDoc == null) {
 			return null;
 		}
 		else {
-			return zrz(aogi((DatabaseConnectionManagerBase*)anxb(pFormatDoc)));
+			return GetDatabaseSetupData(GetDataSourceSetup((DatabaseConnectionManagerBase*)GetDocumentDatabaseConnectionManager(pFormatDoc)));
 		}
 	}
 
@@ -48,7 +48,7 @@ unsafe internal partial class Module1 {
 			return null;
 		}
 		else {
-			return zrz(databaseConfiguration);
+			return GetDatabaseSetupData(databaseConfiguration);
 		}
 	}
 
@@ -87,14 +87,14 @@ unsafe internal partial class Module1 {
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool zse(Seagull.Data.XmlSerialization.DatabaseSetupData databaseSetupData, ATL.cn* recordSetName, ConnectionType connectionType, ref Seagull.Data.XmlSerialization.RecordSetData recordSetData, ref Seagull.Data.XmlSerialization.DatabaseConnectionData databaseConnectionData, [MarshalAs(UnmanagedType.U1)] bool bSearchNamedConnections) {
+	internal static bool HelperGetRecordSetDataAndConnectionData(Seagull.Data.XmlSerialization.DatabaseSetupData databaseSetupData, ATL.cn* recordSetName, ConnectionType connectionType, ref Seagull.Data.XmlSerialization.RecordSetData recordSetData, ref Seagull.Data.XmlSerialization.DatabaseConnectionData databaseConnectionData, [MarshalAs(UnmanagedType.U1)] bool bSearchNamedConnections) {
 		if (databaseSetupData == null) {
 			return false;
 		}
 		// Both out values are reset once setup data exists, so callers never see values from an
 		// earlier lookup. On a null setup, the ref arguments are left unchanged.
 		databaseConnectionData = null;
-		Seagull.Data.XmlSerialization.RecordSetData recordSetData2 = zsb(databaseSetupData.RecordSets, recordSetName);
+		Seagull.Data.XmlSerialization.RecordSetData recordSetData2 = FindRecordSetData(databaseSetupData.RecordSets, recordSetName);
 		recordSetData = recordSetData2;
 		if (recordSetData2 == null) {
 			return false;
@@ -128,7 +128,7 @@ unsafe internal partial class Module1 {
 			// The primary record set is expanded into a flat list. The first member whose
 			// connection resolves and whose type matches is returned, with type 0 meaning any
 			// type.
-			zuk(recordSetData2, list);
+			HelperGetRecordSetDataFlatList(recordSetData2, list);
 			if (list != null) {
 				foreach (Seagull.Data.XmlSerialization.RecordSetData current in list) {
 					if (current != null) {
@@ -194,7 +194,7 @@ unsafe internal partial class Module1 {
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool zso(FormatDoc* pFormatDoc) {
 		if (pFormatDoc != null) {
-			Seagull.Data.XmlSerialization.DatabaseSetupData databaseSetupData = zsa(pFormatDoc);
+			Seagull.Data.XmlSerialization.DatabaseSetupData databaseSetupData = GetDataSourceSetupFromFormatDoc(pFormatDoc);
 			if (databaseSetupData == null) {
 				return false;
 			}
@@ -217,19 +217,19 @@ unsafe internal partial class Module1 {
 	internal static void zsv(FormatDoc* pFormatDoc, ATL.cn* recordSetName, ATL.cn* server) {
 		// Nothing happens unless this check passes. The server is changed only in that case.
 		if (apiu(true, InteractiveType.AllowInteractive, true)) {
-			DatabaseConnectionManagerBase* databaseConnectionManager = zrv(recordSetName, pFormatDoc);
+			DatabaseConnectionManagerBase* databaseConnectionManager = GetOwningConnectionManager(recordSetName, pFormatDoc);
 			DatabaseSetupData databaseSetupData;
 			if (databaseConnectionManager == null) {
 				databaseSetupData = null;
 			}
 			else {
-				databaseSetupData = zrz(aogi(databaseConnectionManager));
+				databaseSetupData = GetDatabaseSetupData(GetDataSourceSetup(databaseConnectionManager));
 			}
 			if (databaseSetupData != null) {
 				Seagull.Data.XmlSerialization.RecordSetData recordSetData = null;
 				Seagull.Data.XmlSerialization.DatabaseConnectionData databaseConnectionData = null;
 				// Automatic works as a wildcard type here, and named connections are searched too.
-				if (zse(databaseSetupData, recordSetName, ConnectionType.Automatic, ref recordSetData, ref databaseConnectionData, true)) {
+				if (HelperGetRecordSetDataAndConnectionData(databaseSetupData, recordSetName, ConnectionType.Automatic, ref recordSetData, ref databaseConnectionData, true)) {
 					DatabaseInterface databaseInterface = DatabaseInterfaceFactory.CreateDatabaseInterface(databaseConnectionData, recordSetData, false);
 					if (databaseInterface != null) {
 						databaseInterface.ServerName = new string(anjt((ATL.eu*)server));
@@ -243,8 +243,8 @@ unsafe internal partial class Module1 {
 							DatabaseCredentialCacheSingleton.Instance.CopyCredentials(databaseConnectionData.ConnectionString, databaseInterface.ConnectionStringWithoutCredentials);
 							string connectionString = databaseInterface.ConnectionStringWithoutCredentials;
 							databaseConnectionData.ConnectionString = connectionString;
-							DocumentDatabaseConnectionManager* databaseConnectionManager2 = anxb(pFormatDoc);
-							zrw(databaseSetupData, recordSetName, pFormatDoc, apgx((DatabaseConnectionManagerBase*)databaseConnectionManager2));
+							DocumentDatabaseConnectionManager* databaseConnectionManager2 = GetDocumentDatabaseConnectionManager(pFormatDoc);
+							HelperUpdateDocumentFromDataSourceSetup(databaseSetupData, recordSetName, pFormatDoc, UseEmbeddedData((DatabaseConnectionManagerBase*)databaseConnectionManager2));
 						}
 					}
 				}
@@ -253,7 +253,7 @@ unsafe internal partial class Module1 {
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool zsw(Seagull.Data.XmlSerialization.RecordSetData recordSetData, List<DatabaseConnectionData> databaseConnections, ref string start, ref string end) {
+	internal static bool HelperGetFieldQuoteChars(Seagull.Data.XmlSerialization.RecordSetData recordSetData, List<DatabaseConnectionData> databaseConnections, ref string start, ref string end) {
 		DatabaseErrorCode databaseErrorCode = 0u;
 		string errorMsg = "";
 		DatabaseConnectionData databaseConnectionData = XmlSerializationUtility.GetDatabaseConnectionData(recordSetData.Connection, databaseConnections, out databaseErrorCode, out errorMsg);
@@ -368,11 +368,11 @@ unsafe internal partial class Module1 {
 	internal static void zto(FormatDoc* pFormatDoc, ATL.cn* pConnectionName, ATL.cn* dataFileName, ATL.cn* embeddedData, int delimitationType, [MarshalAs(UnmanagedType.U1)] bool useFieldNameFromFirstRecord, ATL.cn* delimiter, int nHeaderRecordNumber) {
 		DatabaseSetupData databaseSetupData = null;
 		if (pFormatDoc != null) {
-			databaseSetupData = zsa(pFormatDoc);
+			databaseSetupData = GetDataSourceSetupFromFormatDoc(pFormatDoc);
 			zto(ref databaseSetupData, pConnectionName, dataFileName, embeddedData, delimitationType, useFieldNameFromFirstRecord, delimiter, nHeaderRecordNumber);
 			// These two calls run before the updated setup is stored back with zsg.
 			apir(pFormatDoc);
-			apiq((DatabaseConnectionManagerBase*)anxb(pFormatDoc));
+			apiq((DatabaseConnectionManagerBase*)GetDocumentDatabaseConnectionManager(pFormatDoc));
 			zsg(pFormatDoc, databaseSetupData, true);
 		}
 	}
@@ -432,7 +432,7 @@ unsafe internal partial class Module1 {
 		else {
 			Seagull.Data.XmlSerialization.RecordSetData recordSetData = null;
 			DatabaseConnectionData databaseConnectionData = null;
-			zse(databaseSetupData, recordSetName, ConnectionType.Automatic, ref recordSetData, ref databaseConnectionData, true);
+			HelperGetRecordSetDataAndConnectionData(databaseSetupData, recordSetName, ConnectionType.Automatic, ref recordSetData, ref databaseConnectionData, true);
 			if (databaseConnectionData == null) {
 				return false;
 			}
@@ -540,20 +540,20 @@ unsafe internal partial class Module1 {
 		if (pFormatDoc == null) {
 			return 0;
 		}
-		DatabaseConnectionManagerBase* databaseConnectionManager = zrv(recordSetName, pFormatDoc);
+		DatabaseConnectionManagerBase* databaseConnectionManager = GetOwningConnectionManager(recordSetName, pFormatDoc);
 		DatabaseSetupData databaseSetupData;
 		if (databaseConnectionManager == null) {
 			databaseSetupData = null;
 		}
 		else {
-			databaseSetupData = zrz(aogi(databaseConnectionManager));
+			databaseSetupData = GetDatabaseSetupData(GetDataSourceSetup(databaseConnectionManager));
 		}
 		if (databaseSetupData == null) {
 			return 0;
 		}
 		Seagull.Data.XmlSerialization.RecordSetData recordSetData = null;
 		DatabaseConnectionData databaseConnectionData = null;
-		if (!zse(databaseSetupData, recordSetName, ConnectionType.Automatic, ref recordSetData, ref databaseConnectionData, true)) {
+		if (!HelperGetRecordSetDataAndConnectionData(databaseSetupData, recordSetName, ConnectionType.Automatic, ref recordSetData, ref databaseConnectionData, true)) {
 			return 0;
 		}
 		ConnectionType type = databaseConnectionData.Type;
