@@ -544,3 +544,4 @@ internal unsafe partial class Module1
         { delete((void*)d, 24); }
     }
 }
+internal class Doc { public string xml; public global::Seagull.Services.SecuritySettings.Contracts.SecurityXmlDoc doc; }

@@ -21,6 +21,7 @@ internal sealed class NativeWindow
     public IntPtr Parent;
     public int Id;
     public bool Visible = true, Enabled = true;
+    public System.Windows.Forms.Control Control;
 }
 
 internal unsafe partial class Module1

@@ -1,0 +1,18 @@
+// Stand-in for the app's managed support library: the crash handler, the table paginator, and MFC's managed events helper.
+using System;
+
+namespace BarTender.Managed.CrashDump
+{
+    public static class UnhandledException
+    {
+        static bool installed;
+        public static void InstallUnhandledExceptionHandler()
+        {
+            if (installed) return;
+            installed = true;
+            AppDomain.CurrentDomain.UnhandledException += (s, e) => Console.Error.WriteLine("Unhandled exception: " + e.ExceptionObject);
+        }
+    }
+}
+namespace BarTender.Managed.Layout { public class TablePaginator { } }
+namespace Microsoft.VisualC.MFC { public class CWinFormsEventsHelper { } }
