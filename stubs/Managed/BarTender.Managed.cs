@@ -1,18 +1,25 @@
-// Stand-in for the app's managed support library: the crash handler, the table paginator, and MFC's managed events helper.
-using System;
+// Stand-in for the maker's managed editor library: the image box control and the rich-text view manager, which keeps one view per name.
+using System.Collections.Generic;
 
-namespace BarTender.Managed.CrashDump
+namespace BarTender.Managed
 {
-    public static class UnhandledException
+    public class BtImageBox : System.Windows.Forms.UserControl { }
+
+    public class RichTextViewInfo { public float CorrectiveZoomLevel { get; set; } = 1f; }
+
+    public class RichTextView
     {
-        static bool installed;
-        public static void InstallUnhandledExceptionHandler()
+        public float PreferredWidth { get; set; }
+        public RichTextViewInfo ViewInfo { get; } = new RichTextViewInfo();
+        public bool HasImages { get; set; }
+    }
+
+    public static class RichTextViewManager
+    {
+        static readonly Dictionary<string, RichTextView> views = new Dictionary<string, RichTextView>();
+        public static RichTextView GetView(string name)
         {
-            if (installed) return;
-            installed = true;
-            AppDomain.CurrentDomain.UnhandledException += (s, e) => Console.Error.WriteLine("Unhandled exception: " + e.ExceptionObject);
+            lock (views) return views.TryGetValue(name, out var v) ? v : views[name] = new RichTextView();
         }
     }
 }
-namespace BarTender.Managed.Layout { public class TablePaginator { } }
-namespace Microsoft.VisualC.MFC { public class CWinFormsEventsHelper { } }

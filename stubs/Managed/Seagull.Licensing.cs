@@ -8,11 +8,14 @@ namespace Seagull.Services.Licensing.Contracts
         public Seagull.Services.SecuritySettings.Contracts.SecurityApplication ApplicationID { get; set; }
     }
 }
-namespace Seagull.License.Edition
+namespace Seagull.License
 {
-    public class OemData
+    internal static partial class Edition
     {
-        public static OemData Instance { get; } = new OemData();
-        public bool IsValid => false;
+        public class OemData
+        {
+            public static OemData Instance { get; } = new OemData();
+            public bool IsValid => false;
+        }
     }
 }

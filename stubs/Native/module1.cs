@@ -36,14 +36,11 @@ namespace Microsoft.VisualC.MFC
 namespace SSecurityCenterSupport
 {
     internal enum SecurityPermission { }
-    internal enum InteractiveType { ApiDefault, Interactive, AllowInteractive }
 }
 
-[StructLayout(LayoutKind.Sequential, Size = 0x2fe8)] internal struct ObjectEditorView { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct AddPhraseDialog { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct AppData { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SObject { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CObList { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct PerformanceSeagullData { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct PerformanceSeagullPTFData { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct PrinterCodeTemplateSetting { }
@@ -52,7 +49,6 @@ namespace SSecurityCenterSupport
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct FormatOptionsLanguagesPage { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ColorPickerControlBridge { }
 [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct ManagedColorPickerMenu { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct TableRecordData { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct dd { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct de { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct fg { }
@@ -67,24 +63,18 @@ namespace SSecurityCenterSupport
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct lm { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ColorPickerEventToCallbackHelper { public class delegate_proxy_type { } }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct DbFieldName { internal enum RelevantFieldNamePart { } }
-[StructLayout(LayoutKind.Sequential)] internal struct ColorData { public int Rgb; }
 [StructLayout(LayoutKind.Sequential)] internal unsafe struct SelectionManager { public ObjectDataList* List; }
-[StructLayout(LayoutKind.Sequential)] internal struct ObjectDataList { public int Count; }
 [StructLayout(LayoutKind.Sequential)] internal struct DocumentFormsManager { public int FormCount; public byte NoFeatureA, NoFeatureB, NoFeatureC; }
 [StructLayout(LayoutKind.Sequential)] internal unsafe struct ListItemData { public DatabaseConnectionManagerBase* ConnectionManager; }
 [StructLayout(LayoutKind.Sequential)] internal unsafe struct DatabaseConnectionManagerBase { public DbConfigurationInfo* Configuration; }
 [StructLayout(LayoutKind.Sequential)] internal struct DbConfigurationInfo { public byte FlagD, FlagC; }
-[StructLayout(LayoutKind.Sequential)] internal unsafe struct CPtrList { public __POSITION* m_pNodeHead, m_pNodeTail; public long m_nCount; }
 [StructLayout(LayoutKind.Sequential)] internal unsafe struct __POSITION { public __POSITION* pNext, pPrev; public void* data; }
 [StructLayout(LayoutKind.Sequential)] internal unsafe struct CArchive { public byte* m_lpBufStart, m_lpBufCur, m_lpBufMax; }
 
 internal unsafe partial class Module1
 {
     internal static AddPhraseDialog* ard;
-    internal static ObjectEditorView* activeEditorView;
-    internal static ObjectEditorView* anlx() => activeEditorView;
     internal static readonly System.Collections.Generic.Dictionary<IntPtr, IntPtr> selectionManagers = new System.Collections.Generic.Dictionary<IntPtr, IntPtr>();
-    internal static void aniw(CObList* d) { }
     internal static void ankw(SObject* d) { }
     internal static void xiu(std.ib* d) { }
     internal static void xpc(std.jg* d) { }
