@@ -75,7 +75,7 @@ internal unsafe partial class Module1
 {
     internal static AddPhraseDialog* ard;
     internal static readonly System.Collections.Generic.Dictionary<IntPtr, IntPtr> selectionManagers = new System.Collections.Generic.Dictionary<IntPtr, IntPtr>();
-    internal static void ankw(SObject* d) { }
+    internal static void ankw(SObject* d) => EngineCall("ankw");
     internal static void xiu(std.ib* d) { }
     internal static void xpc(std.jg* d) { }
     internal static void xrv(std.fi* d) { }
