@@ -145,6 +145,8 @@ internal partial class Module1
 
     // ================================================================================
     #region                                                     LayerPropertiesForm
+    internal static _GUID nullGuid;
+
     internal static void InitializeNullGuid()
     {
         // nullGuid holds no reliable value for comparison until this has run.
@@ -204,6 +206,9 @@ internal partial class Module1
 
     // ================================================================================
     #region                                                     Layer List control
+    internal static uint WM_UPDATELAYERLIST;
+    internal static int ID_EDIT_NEW_LAYER_FIRST;
+
     internal static unsafe void RegisterUpdateLayerListMessage()
     {
         // RegisterWindowMessageW returns the same id for the same name everywhere in the system,
@@ -391,6 +396,8 @@ internal partial class Module1
     #endregion
 
     // ================================================================================
+    internal static uint controlDataMessageId;
+
     internal static unsafe void RegisterControlDataMessage()
     {
         // Same rule as the layer-list message: controlDataMessageId is 0 until this has run, and
@@ -724,7 +731,7 @@ internal partial class Module1
 
     internal static unsafe void DataValuesPageWnd_Destruct(Microsoft.VisualC.MFC.DataValuesPageWnd* thisPtr)
     {
-        CWnd_Destruct((CWnd*)thisPtr);
+        anpq((CWnd*)thisPtr);
     }
 
     internal static unsafe void CDataValuesPage_UpdateFormForClass(DataValuesPage* thisPtr)
@@ -997,12 +1004,12 @@ internal partial class Module1
 
     internal static unsafe void DialogObjectList_Destruct(DialogObjectList* thisPtr)
     {
-        CPtrList_Destruct((CPtrList*)thisPtr);
+        anvg((CPtrList*)thisPtr);
     }
 
     internal static unsafe void DialogViewList_Destruct(DialogViewList* thisPtr)
     {
-        CPtrList_Destruct((CPtrList*)thisPtr);
+        anvg((CPtrList*)thisPtr);
     }
 
     internal static unsafe ObjectData* DialogData_CreateObjectData(DialogData* thisPtr)
@@ -1258,6 +1265,8 @@ internal partial class Module1
     // ================================================================================
 
     #region Callback
+    internal static unsafe void* s_callbackObject;
+
     internal static unsafe void Interop_set_CallbackObject(void* callbackObject)
     {
         // Stores the pointer exactly as given, null included. Nothing here frees it, so its
@@ -1268,7 +1277,7 @@ internal partial class Module1
 
     internal static unsafe void ControlHostWnd_Destruct(Microsoft.VisualC.MFC.ControlHostWnd* thisPtr)
     {
-        CWnd_Destruct((CWnd*)thisPtr);
+        anpq((CWnd*)thisPtr);
     }
 
     // ================================================================================
@@ -1333,4 +1342,9 @@ internal partial class Module1
         }
     }
     #endregion
+}
+
+internal class LayerListGlobals
+{
+    public static LayerListControl gUserControl;
 }

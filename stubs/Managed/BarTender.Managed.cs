@@ -1,9 +1,11 @@
-// Stand-in for the maker's managed editor library: the image box control and the rich-text view manager, which keeps one view per name.
+// Stand-in for the maker's managed editor library: the image box control, the data navigation strip's width and the rich-text view manager, which keeps one view per name.
 using System.Collections.Generic;
 
 namespace BarTender.Managed
 {
     public class BtImageBox : System.Windows.Forms.UserControl { }
+
+    public class DataNavigationStrip { public static int RequiredWidth { get; set; } }
 
     public class RichTextViewInfo { public float CorrectiveZoomLevel { get; set; } = 1f; }
 

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-[StructLayout(LayoutKind.Sequential)] internal struct ObjectData { public int XOffset, YOffset; public bool aqwq; public int HelpId; internal enum SizeSupport { All } internal enum SizeMode { } }
+[StructLayout(LayoutKind.Sequential)] internal unsafe struct ObjectData { public int XOffset, YOffset; public bool aqwq; public int HelpId; public char* Name; internal enum SizeSupport { All, SizeSupport_ResizableObject } internal enum SizeMode { SizeMode_AspectLocked } internal enum BackgroundMode { BackgroundMode_Global } }
 [StructLayout(LayoutKind.Sequential, Size = 0xd28)] internal struct BoxData { }
 [StructLayout(LayoutKind.Sequential, Size = 0xca8)] internal struct CircleData { }
 [StructLayout(LayoutKind.Sequential, Size = 0xaa0)] internal struct LineData { }
