@@ -21,6 +21,7 @@ using Seagull.Text.Symbols;
 using ContractPermission = Seagull.Services.SecuritySettings.Contracts.SecurityPermission;
 using LicenseEntry = System.Tuple<Seagull.Services.Licensing.Contracts.LicenseInfo, Seagull.Services.Licensing.ClientExtensions.LicensingServiceInfoEx>;
 using SecurityContext = Seagull.Services.SecuritySettings.Client.SecurityContext;
+using SecurityManager = Seagull.Services.SecuritySettings.Client.SecurityManager;
 
 internal partial class Module1
 {
