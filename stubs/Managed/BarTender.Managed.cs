@@ -1,7 +1,27 @@
-// Stand-in for the app's managed controls library: the table-data property page control.
-using System.Windows.Forms;
+// Stand-in for the maker's managed editor library: the image box control, the table-data property page control and the rich-text view manager, which keeps one view per name.
+using System.Collections.Generic;
 
 namespace BarTender.Managed
 {
-    internal class TableDataPropertyPage : UserControl { }
+    public class BtImageBox : System.Windows.Forms.UserControl { }
+
+    internal class TableDataPropertyPage : System.Windows.Forms.UserControl { }
+
+    public class RichTextViewInfo { public float CorrectiveZoomLevel { get; set; } = 1f; }
+
+    public class RichTextView
+    {
+        public float PreferredWidth { get; set; }
+        public RichTextViewInfo ViewInfo { get; } = new RichTextViewInfo();
+        public bool HasImages { get; set; }
+    }
+
+    public static class RichTextViewManager
+    {
+        static readonly Dictionary<string, RichTextView> views = new Dictionary<string, RichTextView>();
+        public static RichTextView GetView(string name)
+        {
+            lock (views) return views.TryGetValue(name, out var v) ? v : views[name] = new RichTextView();
+        }
+    }
 }

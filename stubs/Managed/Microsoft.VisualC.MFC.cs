@@ -1,4 +1,4 @@
-// Stand-in for MFC's managed support (the WinForms control site and host of the native half).
+// Stand-in for MFC's managed support (the WinForms hosting types of the native half).
 using System.Runtime.InteropServices;
 
 namespace Microsoft.VisualC.MFC

@@ -1,4 +1,4 @@
-// Stand-in for the document repository's client libraries: drafts are the files of the draft folder named by REPOSITORY_DRAFTS_DIR, read into a listing that ReReadDraftDirectory refreshes; plus the location-setup types the native half holds.
+// Stand-in for the document repository's client libraries: drafts are the files of the draft folder named by REPOSITORY_DRAFTS_DIR, read into a listing that ReReadDraftDirectory refreshes.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -20,10 +20,4 @@ namespace Seagull.Librarian
             if (dir != null && Directory.Exists(dir)) foreach (var f in Directory.GetFiles(dir)) Drafts.Add(Path.GetFileName(f));
         }
     }
-}
-
-namespace Seagull.Librarian.LocationSetup
-{
-    internal class LocationResolution { }
-    internal class LocationManager { }
 }

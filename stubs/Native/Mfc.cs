@@ -20,6 +20,8 @@ internal sealed class NativeWindow
 {
     public IntPtr Parent;
     public int Id;
+    public uint Style;
+    public string Text;
     public bool Visible = true, Enabled = true;
 }
 

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Threading;
-using System.Windows.Forms;
 using Seagull.Services.Licensing;
 using Seagull.Services.Licensing.ClientExtensions;
 using Seagull.Services.Licensing.Contracts;
@@ -11,11 +10,9 @@ using Seagull.Services.Licensing.Contracts;
 [StructLayout(LayoutKind.Sequential, Size = 2440)] internal struct NumberControlData { }
 [StructLayout(LayoutKind.Sequential, Size = 3032)] internal struct RadioButtonControlData { }
 [StructLayout(LayoutKind.Sequential, Size = 2432)] internal struct TimePickerControlData { }
-[StructLayout(LayoutKind.Sequential)] internal unsafe struct ObjectData { public char* Name; internal enum SizeSupport { } }
 [StructLayout(LayoutKind.Sequential)] internal unsafe struct ObjectDisplayProperties { public char* Name; public int NameId; }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct WinFormsDataEntryControl { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct TableLayoutPage { }
-[StructLayout(LayoutKind.Sequential, Size = 744)] internal struct TableDataPage { public class delegate_proxy_type { } }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct tw { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct afd { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct afe { }
@@ -43,29 +40,17 @@ namespace ATL
 
 internal unsafe partial class Module1
 {
-    static readonly CRuntimeClass* controlRuntimeClass = (CRuntimeClass*)@new(8);
-    static readonly Dictionary<string, IntPtr> messageMaps = new Dictionary<string, IntPtr>();
-    internal static readonly Dictionary<IntPtr, Control> hostedControls = new Dictionary<IntPtr, Control>();
     internal static readonly List<int> messageBoxIds = new List<int>();
-    static AFX_MSGMAP* MessageMap(string cls) => (AFX_MSGMAP*)(messageMaps.TryGetValue(cls, out var p) ? p : messageMaps[cls] = (IntPtr)@new(16));
-    internal static void xgb(void* p) => delete(p);
     internal static RadioButtonControlData* amcc(RadioButtonControlData* d) => d;
     internal static TimePickerControlData* amex(TimePickerControlData* d) => d;
-    internal static CRuntimeClass* apzk() => controlRuntimeClass;
+    internal static CRuntimeClass* apzk() => (CRuntimeClass*)StaticBlock();
     internal static void apyq(ObjectData* o, ObjectDisplayProperties* p) { p->Name = o->Name; p->NameId = 0; }
     internal static bool apyp(ObjectDisplayProperties* p) => p->Name == null;
     internal static void apyo(ObjectDisplayProperties* p, int nameId) => p->NameId = nameId;
-    internal static AFX_MSGMAP* amhb() => MessageMap("TableDataPage");
-    internal static AFX_MSGMAP* amlw() => MessageMap("RegistrationInfo1Page");
-    internal static AFX_MSGMAP* amos() => MessageMap("SelectLicensingServicePage");
-    internal static int amic(Microsoft.VisualC.MFC.afc* site, Type type, uint style, tagRECT* rect, CWnd* parent, int id)
-    {
-        var control = (Control)Activator.CreateInstance(type);
-        control.Visible = (style & 0x10000000) != 0;
-        hostedControls[(IntPtr)site] = control;
-        windows[(IntPtr)site] = new NativeWindow { Parent = (IntPtr)parent, Id = id, Visible = control.Visible };
-        return 1;
-    }
+    internal static AFX_MSGMAP* amhb() => (AFX_MSGMAP*)StaticBlock();
+    internal static AFX_MSGMAP* amlw() => (AFX_MSGMAP*)StaticBlock();
+    internal static AFX_MSGMAP* amos() => (AFX_MSGMAP*)StaticBlock();
+    internal static int amic(Microsoft.VisualC.MFC.afc* d, Type type, uint style, tagRECT* rect, CWnd* parent, int id) => CreateManagedControl((CWnd*)d, type, style, parent, id);
     internal static void Sleep(uint ms) => Thread.Sleep((int)ms);
     internal static LicensingManagementServiceClient amjs(ClrLSManagementClient* d) => GetLicensingManagementClient(&d->Client);
     internal static void ammk(RegistrationInfo1Page* d) { }
