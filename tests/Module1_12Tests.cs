@@ -73,7 +73,7 @@ public unsafe class Module1_12Tests
 
         var root = (tw*)Module1.@new(8);
         Module1.InitializeTableDataPageProxy(root);
-        var proxy = new TableDataPage.delegate_proxy_type();
+        var proxy = new TableDataPage.delegate_proxy_type(null);
         Module1.SetTableDataPageProxy(root, proxy);
         Assert.Same(proxy, Module1.GetTableDataPageProxy(root));
         Assert.Same(proxy, Module1.DereferenceTableDataPageProxy(root));
