@@ -12,10 +12,10 @@ using Xunit;
 
 public unsafe class Module1_12Tests
 {
-    static LicenseInfo Licence(string key, bool provisional = false, int version = 10, bool printer = true, int edition = 1) =>
+    internal static LicenseInfo Licence(string key, bool provisional = false, int version = 10, bool printer = true, int edition = 1) =>
         new LicenseInfo { ProductKeyCode = key, IsProvisional = provisional, Version = version, IsPrinterBasedLicense = printer, Edition = edition, IsValid = true };
 
-    static LicensingServiceInfoEx Service(bool running, params LicenseInfo[] licences)
+    internal static LicensingServiceInfoEx Service(bool running, params LicenseInfo[] licences)
     {
         var s = new LicensingServiceInfoEx { ServiceInfo = new LicensingServiceInfo { Running = running }, SettingInfo = new LicensingSettingInfo() };
         s.SettingInfo.LicenseInfos.AddRange(licences);
@@ -150,7 +150,6 @@ public unsafe class Module1_12Tests
         Assert.Null(known.SettingInfo);
         Module1.UpdateKnownLicensingService(Environment.MachineName);
         Assert.True(Module1.FindLocalLicensingService().ServiceInfo.IsLocal);
-        Assert.Equal(0, Module1.GetPrinterLicenseCount());
 
         Module1.StopLicensingServiceDiscovery();
         Assert.False(LicensingServiceInfoCollector.Instance.IsStarted);
@@ -171,29 +170,6 @@ public unsafe class Module1_12Tests
 
         Assert.False(Module1.HasNonPrinterBasedLicense(new LicensingServiceInfoEx()));
         Assert.True(Module1.HasNonPrinterBasedLicense(Service(true, Licence("A"), Licence("B", printer: false))));
-
-        int current = Module1.auxi() / 10 * 10;
-        Assert.True(Module1.IsUsablePrinterLicense(Licence("A", version: current + 9), false));
-        Assert.False(Module1.IsUsablePrinterLicense(Licence("A", version: current - 1), false));
-        Assert.False(Module1.IsUsablePrinterLicense(Licence("A", edition: 7), false));
-        Assert.False(Module1.IsUsablePrinterLicense(Licence("A", printer: false), false));
-    }
-
-    [Fact]
-    public void CollectPrinterLicensesKeepsOnePerKey()
-    {
-        var provisionalA = Licence("A", provisional: true);
-        var b = Licence("B");
-        var a = Licence("A");
-        var s1 = Service(true, provisionalA, b);
-        var s2 = Service(true, a, Licence("B"));
-        var stopped = Service(false, Licence("C"));
-        var list = Module1.CollectPrinterLicenses(new List<LicensingServiceInfoEx> { s1, stopped, s2 });
-        Assert.Equal(2, list.Count);
-        Assert.Same(b, list[0].Item1);
-        Assert.Same(s1, list[0].Item2);
-        Assert.Same(a, list[1].Item1);
-        Assert.Same(s2, list[1].Item2);
     }
 
     [Fact]
