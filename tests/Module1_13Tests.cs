@@ -165,8 +165,8 @@ public unsafe class Module1_13Tests
             {
                 Assert.True(Module1.HasFilePermission(outside, (Permission)5, Interactive.AllowInteractive, true));
                 Assert.False(Module1.HasFormatEncryptionKeys());
-                File.WriteAllText(SecurityManager.SettingsPath, $@"<SecuritySettings><Security SecurityEnabled=""true"" AllowLoginOverride=""true""/>
-<EncryptWhenSaving>true</EncryptWhenSaving><EncryptionKeys/><Permissions><Permission Id=""5""/></Permissions>
+                File.WriteAllText(SecurityManager.FilePath, $@"<SecuritySettings><Security SecurityEnabled=""true"" AllowLoginOverride=""true"" EncryptWhenSaving=""true""/>
+<EncryptionKeys/><Permissions><Permission ID=""5""/></Permissions>
 <FilePermissions><Folder Path=""{labels}"" Permissions=""9""/></FilePermissions></SecuritySettings>");
                 Assert.True(Module1.HasFilePermission(inside, (Permission)5, Interactive.AllowInteractive, false));
                 Assert.False(Module1.HasFilePermission(outside, (Permission)5, Interactive.AllowInteractive, false));
@@ -178,7 +178,7 @@ public unsafe class Module1_13Tests
                 Assert.True(Module1.AllowLoginOverride());
                 Assert.True(Module1.GetEncryptLabelFormats());
                 Assert.False(Module1.HasFormatEncryptionKeys());
-                File.WriteAllText(SecurityManager.SettingsPath, @"<SecuritySettings><Security SecurityEnabled=""true""/><EncryptionKeys><Key Name=""k""/></EncryptionKeys></SecuritySettings>");
+                File.WriteAllText(SecurityManager.FilePath, @"<SecuritySettings><Security SecurityEnabled=""true""/><EncryptionKeys><Key Name=""k""/></EncryptionKeys></SecuritySettings>");
                 Assert.True(Module1.HasFormatEncryptionKeys());
                 Assert.False(Module1.GetEncryptLabelFormats());
                 Module1.RefreshEditionInformation();
@@ -198,7 +198,7 @@ public unsafe class Module1_13Tests
             var scope = (ScopedSecurityContext*)Module1.@new(8);
             Assert.True(Module1.BeginSecurityTransaction(scope) == scope);
             Assert.True(Module1.HasPermission((Permission)5, Interactive.ApiDefault, true));
-            File.WriteAllText(SecurityManager.SettingsPath, @"<SecuritySettings><Security SecurityEnabled=""true""/></SecuritySettings>");
+            File.WriteAllText(SecurityManager.FilePath, @"<SecuritySettings><Security SecurityEnabled=""true""/></SecuritySettings>");
             Assert.True(Module1.HasPermission((Permission)5, Interactive.ApiDefault, true));
             Module1.EndSecurityTransaction(scope);
             Assert.False(Module1.HasPermission((Permission)5, Interactive.ApiDefault, true));
@@ -207,7 +207,7 @@ public unsafe class Module1_13Tests
             try
             {
                 Module1.BeginSecurityTransaction(scope);
-                File.Delete(SecurityManager.SettingsPath);
+                File.Delete(SecurityManager.FilePath);
                 Assert.True(Module1.HasPermission((Permission)5, Interactive.ApiDefault, true));
                 Module1.EndSecurityTransaction(scope);
             }

@@ -1,7 +1,8 @@
-// Stand-in for MFC's managed support (the WinForms control host of the native half).
+// Stand-in for MFC's managed support: the WinForms events helper that native hosts hold by handle, and the WinForms control host.
 using System.Runtime.InteropServices;
 
 namespace Microsoft.VisualC.MFC
 {
+    public class CWinFormsEventsHelper { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct afc { }
 }

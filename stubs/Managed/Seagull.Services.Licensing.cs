@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.ServiceModel;
 using Seagull.Services.Licensing.Contracts;
-using Seagull.Services.SecuritySettings.Contracts;
 
 namespace Seagull.Services.Licensing
 {
@@ -36,12 +35,6 @@ namespace Seagull.Services.Licensing.Contracts
         public bool IsPrinterBasedLicense { get; set; }
         public int Edition { get; set; }
         public int Version { get; set; }
-    }
-    internal class ClientInfo
-    {
-        public string UserName { get; set; }
-        public string UserSid { get; set; }
-        public SecurityApplication ApplicationID { get; set; }
     }
     internal class LicensingServiceInfo
     {

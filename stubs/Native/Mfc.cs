@@ -23,6 +23,7 @@ internal sealed class NativeWindow
     public uint Style;
     public string Text;
     public bool Visible = true, Enabled = true;
+    public System.Windows.Forms.Control Control;
 }
 
 internal unsafe partial class Module1

@@ -12,7 +12,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CircleOptionsPage { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct PointXYArrayCollection { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct PointXYArrayStack { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CPtrList { }
+[StructLayout(LayoutKind.Sequential)] internal unsafe struct CPtrList { public __POSITION* m_pNodeHead, m_pNodeTail; public long m_nCount; }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct LineOptionsPage { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct LineCapComboBox { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ModifyRFIDPage { }
@@ -31,7 +31,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ScaleSettingsHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ScaleSettingsPage { }
 [StructLayout(LayoutKind.Sequential, Size = 840)] internal struct ColorPickerButton { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ColorData { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ColorData { public int Rgb; }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ColorPickerButtonWindow { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CColorPickerCustomCtrl { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct FontOutlinePage { }

@@ -55,8 +55,6 @@ internal unsafe partial class Module1
     internal static LicensingManagementServiceClient amjs(ClrLSManagementClient* d) => GetLicensingManagementClient(&d->Client);
     internal static void ammk(RegistrationInfo1Page* d) { }
     internal static void amra(GeoNamesDataBridge* d) { }
-    internal static void AfxThrowMemoryException() => throw new OutOfMemoryException();
-    internal static void AfxThrowInvalidArgException() => throw new ArgumentException();
     internal static int _wcslwr_s(char* s, ulong size)
     {
         if (s == null) { *_errno() = 22; return 22; }

@@ -8,7 +8,6 @@ using Seagull.Librarian;
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CLayoutMgr { internal struct CPane { public int Metric, Index; } internal struct CPaneGroupBox { public CPane Pane; } }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct aft { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct afu { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SObject { }
 [StructLayout(LayoutKind.Sequential, Size = 40)] internal struct SMsgTargetDataServices { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ScopedSecurityContext { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SLocationManager { public class delegate_proxy_type { } }
@@ -23,11 +22,6 @@ using Seagull.Librarian;
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct adr { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct aed { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct xm { }
-
-namespace SSecurityCenterSupport
-{
-    internal enum SecurityPermission { }
-}
 
 internal static class SRepositorySupport { internal enum PathType { FileSystem, Repository } }
 

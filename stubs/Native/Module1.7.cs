@@ -30,7 +30,7 @@ internal struct FormatOptionsDialog { internal enum StartMode { BarCodeProps, Bo
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct LayoutView { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SRect { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ObjectHitTest { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ObjectDataList { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ObjectDataList { public int Count; }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct wx { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CObArray { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct tagCREATESTRUCTW { }
@@ -66,7 +66,6 @@ internal unsafe partial class Module1
     internal static readonly List<long> gdipDeleted = new List<long>();
     internal static uint idl, idj;
     internal static char* hpb, hpa, hoz, hoy, hox, how, hov, hou, hot, hos, hor, hoq, hop, hoo, hon, hom, hol, hok, hoj, hoi, hoh, hog, hof;
-    internal static void xgb(void* p) => delete(p);
     internal static int lstrcmpW(char* a, char* b) => a == null || b == null ? (a == b ? 0 : a == null ? -1 : 1) : Math.Sign(string.CompareOrdinal(new string(a), new string(b)));
     internal static uint GetDoubleClickTime() => (uint)System.Windows.Forms.SystemInformation.DoubleClickTime;
     internal static int GdipDeletePen(long h) { gdipDeleted.Add(h); return h == 0 ? 2 : 0; }
