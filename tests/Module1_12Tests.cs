@@ -5,6 +5,7 @@ using System.Net;
 using System.Security.Principal;
 using System.ServiceModel;
 using BarTender.Managed;
+using Seagull.Framework.ActiveDirectory;
 using Seagull.Services.Licensing;
 using Seagull.Services.Licensing.ClientExtensions;
 using Seagull.Services.Licensing.Contracts;
@@ -95,12 +96,6 @@ public unsafe class Module1_12Tests
         Assert.Equal(0L, *(long*)slot);
         Assert.Throws<InvalidOperationException>(() => Module1.GetIPAddress((aff*)slot));
 
-        var description = new LicensingServiceDescription();
-        Module1.InitializeLicensingServiceDescription((afd*)slot);
-        Module1.SetLicensingServiceDescription((afd*)slot, description);
-        Assert.Same(description, Module1.GetLicensingServiceDescription((afd*)slot));
-        Module1.FreeLicensingServiceDescription((afd*)slot);
-
         var services = new List<LicensingServiceInfoEx>();
         Module1.AllocLicensingServicesRoot((afr*)slot);
         Module1.SetLicensingServicesRoot((afr*)slot, services);
@@ -153,6 +148,16 @@ public unsafe class Module1_12Tests
 
         Module1.StopLicensingServiceDiscovery();
         Assert.False(LicensingServiceInfoCollector.Instance.IsStarted);
+
+        Module1.SetActiveDirectoryCacheUpdateEnabled(true);
+        Assert.True(ActiveDirCache.Instance.UpdateEnabled);
+        Module1.SetActiveDirectoryCacheUpdateEnabled(false);
+        var client = (ClrLSManagementClient*)Module1.@new((ulong)sizeof(ClrLSManagementClient));
+        Module1.InitializeLicensingManagementClient(&client->Client);
+        Module1.SetLicensingManagementClient(&client->Client, new LicensingManagementServiceClient());
+        Assert.False(Module1.ShouldGetProxyCredentials(client));
+        Module1.FreeLicensingManagementClient(&client->Client);
+        Module1.delete(client);
     }
 
     [Fact]

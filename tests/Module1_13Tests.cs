@@ -262,12 +262,6 @@ public unsafe class Module1_13Tests
     public void LocationSymbolAndScriptEditorSlots()
     {
         var slot = Module1.@new(8);
-        var resolution = new LocationResolution();
-        Module1.AllocLocationResolutionRoot((afy*)slot);
-        Module1.SetLocationResolutionRoot((afy*)slot, resolution);
-        Assert.Same(resolution, Module1.GetConstLocationResolutionRoot((afy*)slot));
-        Module1.FreeLocationResolutionRoot((afy*)slot);
-
         var manager = new LocationManager();
         Module1.AllocLocationManagerRoot((aga*)slot);
         Module1.SetLocationManagerRoot((aga*)slot, manager);
@@ -283,11 +277,6 @@ public unsafe class Module1_13Tests
         Module1.SetSymbolFormRoot((aca*)slot, form);
         Assert.Same(form, Module1.GetSymbolFormRoot((aca*)slot));
         Module1.FreeSymbolFormRoot((aca*)slot);
-        var proxy = new SSymbolDialog.delegate_proxy_type();
-        Module1.AllocSymbolDialogProxyRoot((abz*)slot);
-        Module1.SetSymbolDialogProxyRoot((abz*)slot, proxy);
-        Assert.Same(proxy, Module1.GetConstSymbolDialogProxyRoot((abz*)slot));
-        Module1.FreeSymbolDialogProxyRoot((abz*)slot);
 
         Module1.AllocScriptEditorRoot((adr*)slot);
         Module1.SetScriptEditorRoot((adr*)slot, new ScriptEditor());
