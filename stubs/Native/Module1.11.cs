@@ -15,9 +15,7 @@ using BarTender.Managed.Layers;
 [StructLayout(LayoutKind.Sequential, Size = 2424)] internal struct CalendarControlData { }
 [StructLayout(LayoutKind.Sequential, Size = 2448)] internal struct CheckboxControlData { }
 [StructLayout(LayoutKind.Sequential, Size = 2440)] internal struct DatePickerControlData { }
-[StructLayout(LayoutKind.Sequential, Size = 2440)] internal struct NumberControlData { }
 [StructLayout(LayoutKind.Sequential, Size = 2944)] internal struct DialogData { }
-[StructLayout(LayoutKind.Sequential, Size = 576)] internal struct ListItemData { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct DialogObjectList { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct DialogViewList { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct DialogView { }
@@ -27,9 +25,7 @@ using BarTender.Managed.Layers;
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct DataValuesPage { public class delegate_proxy_type { } }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct DataValuesPageDelegateRoot { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct RecordPickerColumnInfoRoot { }
-[StructLayout(LayoutKind.Sequential)] internal unsafe struct ObjectDisplayProperties { public char* Name; public int NameId; }
 [StructLayout(LayoutKind.Sequential)] internal struct SArchive { public uint Version; public int Base, Old, Current, Trailer; }
-[StructLayout(LayoutKind.Sequential)] internal struct DatabaseConnectionManagerBase { public int RefCount; }
 [StructLayout(LayoutKind.Sequential)] internal struct ObjectDatabaseConnectionManager { public DatabaseConnectionManagerBase Base; }
 
 internal unsafe partial class Module1
