@@ -130,12 +130,12 @@ internal partial class Module1
 
     internal static unsafe void GetRadioButtonControlDisplayProperties(RadioButtonControlData* d, ObjectDisplayProperties* displayProperties)
     {
-        apyq((ObjectData*)d, displayProperties);
+        ObjectData_GetDisplayProperties((ObjectData*)d, displayProperties);
         // The resource 33212 is applied only when the check on the base properties succeeds.
         // Otherwise the base properties are left unchanged.
-        if (apyp(displayProperties))
+        if (ObjectDisplayProperties_UsesDefaultName(displayProperties))
         {
-            apyo(displayProperties, 33212);
+            ObjectDisplayProperties_SetNameId(displayProperties, 33212);
         }
     }
 
@@ -274,10 +274,10 @@ internal partial class Module1
 
     internal static unsafe void GetTimePickerControlDisplayProperties(TimePickerControlData* d, ObjectDisplayProperties* displayProperties)
     {
-        apyq((ObjectData*)d, displayProperties);
-        if (apyp(displayProperties))
+        ObjectData_GetDisplayProperties((ObjectData*)d, displayProperties);
+        if (ObjectDisplayProperties_UsesDefaultName(displayProperties))
         {
-            apyo(displayProperties, 33220);
+            ObjectDisplayProperties_SetNameId(displayProperties, 33220);
         }
     }
 

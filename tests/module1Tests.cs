@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Seagull.ColorUtility;
 using Xunit;
 
+[Collection("Security settings")]
 public unsafe class module1Tests : IDisposable
 {
     readonly string dir = Path.Combine(Path.GetTempPath(), "module1Tests-" + Guid.NewGuid().ToString("N"));

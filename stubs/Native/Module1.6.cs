@@ -64,7 +64,6 @@ internal unsafe partial class Module1
     internal static AFX_MSGMAP* acaf() => (AFX_MSGMAP*)StaticBlock();
     internal static AFX_MSGMAP* acbr() => (AFX_MSGMAP*)StaticBlock();
     internal static CRuntimeClass* acyz() => (CRuntimeClass*)StaticBlock();
-    internal static CRuntimeClass* apzk() => (CRuntimeClass*)StaticBlock();
     internal static CRuntimeClass* apyh() => (CRuntimeClass*)StaticBlock();
     internal static FormatView* abmc(FormatView* d) => d;
     internal static ImageCaptureControlData* abua(ImageCaptureControlData* d) => d;
@@ -79,7 +78,6 @@ internal unsafe partial class Module1
     internal static void abxw(long d, bool b) => EngineCall($"abxw {d}");
     internal static List<string> aaep(CStringList* d) { var l = new List<string>(); for (long i = 0; i < d->m_nCount; i++) l.Add(new string(anjt((ATL.eu*)&d->m_pData[i]))); return l; }
     internal static int absc(uint id, void* caption, ATL.cn* name, EGlobalDataResult error, bool b) { EngineCall($"absc {id} {new string(anjt((ATL.eu*)name))} {error}"); return 0; }
-    internal static void Sleep(uint ms) => System.Threading.Thread.Sleep((int)ms);
     internal static long _time64(long* t) { long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds(); if (t != null) *t = now; return now; }
     internal static void SysFreeString(long p) => free(p);
 }

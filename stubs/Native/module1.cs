@@ -65,8 +65,8 @@ namespace SSecurityCenterSupport
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct DbFieldName { internal enum RelevantFieldNamePart { } }
 [StructLayout(LayoutKind.Sequential)] internal unsafe struct SelectionManager { public ObjectDataList* List; }
 [StructLayout(LayoutKind.Sequential)] internal struct DocumentFormsManager { public int FormCount; public byte NoFeatureA, NoFeatureB, NoFeatureC; }
-[StructLayout(LayoutKind.Sequential)] internal unsafe struct ListItemData { public DatabaseConnectionManagerBase* ConnectionManager; }
-[StructLayout(LayoutKind.Sequential)] internal unsafe struct DatabaseConnectionManagerBase { public DbConfigurationInfo* Configuration; }
+[StructLayout(LayoutKind.Sequential, Size = 576)] internal unsafe struct ListItemData { public DatabaseConnectionManagerBase* ConnectionManager; }
+[StructLayout(LayoutKind.Sequential)] internal unsafe struct DatabaseConnectionManagerBase { public DbConfigurationInfo* Configuration; public int RefCount; }
 [StructLayout(LayoutKind.Sequential)] internal struct DbConfigurationInfo { public byte FlagD, FlagC; }
 [StructLayout(LayoutKind.Sequential)] internal unsafe struct __POSITION { public __POSITION* pNext, pPrev; public void* data; }
 [StructLayout(LayoutKind.Sequential)] internal unsafe struct CArchive { public byte* m_lpBufStart, m_lpBufCur, m_lpBufMax; }
@@ -134,8 +134,7 @@ internal unsafe partial class Module1
     internal static bool xwd(ColorData* a, ColorData* b) => a->Rgb == b->Rgb;
     internal static void ybv(ColorData* c, Seagull.ColorUtility.ManagedColorData m) => m.Color = System.Drawing.Color.FromArgb(c->Rgb & 0xff, (c->Rgb >> 8) & 0xff, (c->Rgb >> 16) & 0xff);
     internal static void xzo(ManagedColorPickerMenu* d, BarTender.Managed.IManagedColorPickerCallback callback) => yaa(yac((lm*)d), callback);
-    internal static bool amxh(SSecurityCenterSupport.SecurityPermission permission, SSecurityCenterSupport.InteractiveType interactive, bool suppressLogging)
-        => Seagull.Services.SecuritySettings.Client.SecurityContext.Instance.HasPermissions((Seagull.Services.SecuritySettings.Contracts.SecurityPermission)permission, null, null, suppressLogging, interactive == SSecurityCenterSupport.InteractiveType.AllowInteractive, null);
+    internal static bool amxh(SSecurityCenterSupport.SecurityPermission permission, SSecurityCenterSupport.InteractiveType interactive, bool suppressLogging) => HasPermission(permission, interactive, suppressLogging);
     internal static int xse(Microsoft.VisualC.MFC.km* d, Type type, uint style, tagRECT* rect, CWnd* parent, int id)
     {
         windows[(IntPtr)d] = new NativeWindow { Parent = (IntPtr)parent, Id = id, Control = (System.Windows.Forms.Control)Activator.CreateInstance(type) };
