@@ -1,4 +1,4 @@
-// Stand-in for the maker's licensing library: the edition and trial-feature tables. It knows no licence and no trial.
+// Stand-in for the maker's licensing library: the edition and trial-feature tables, and edition conversion over the edition codes the native half knows. It knows no licence and no trial.
 global using TrialFeaturesManager = Seagull.License;
 using System.Collections.Generic;
 
@@ -24,5 +24,9 @@ namespace Seagull.License
         internal static bool IsTrialEditionEnterprise() => false;
         internal static bool IsAnyFeatureHigherThanTrialEdition(List<FeatureId> ids) => ids.Count > 0;
         internal static bool LookupFeature(FeatureId id, out Edition.FeatureInfo info) => features.TryGetValue(id, out info);
+    }
+    internal static class LicenseConstants
+    {
+        public static bool TryConvertToSupportedEdition(ref int edition) => edition == 1 || edition == 32 || edition == -17 || edition == -1;
     }
 }

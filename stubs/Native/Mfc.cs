@@ -21,7 +21,9 @@ internal sealed class NativeWindow
     public IntPtr Parent;
     public int Id;
     public uint Style;
+    public string Text;
     public bool Visible = true, Enabled = true;
+    public System.Windows.Forms.Control Control;
 }
 
 internal unsafe partial class Module1
