@@ -11,10 +11,8 @@ internal static class ClrDatabaseSupport
     internal enum HeaderRecordAvailability { Guess, Available, NotAvailable }
     internal enum LocalDbErrorCode { None, Success, NotInstalled, ConnectFailed }
 }
-[StructLayout(LayoutKind.Sequential)] internal struct DatabaseConnectionManagerBase { public ATL.cn setup; public bool useEmbeddedData; }
 [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct DocumentDatabaseConnectionManager { }
 [StructLayout(LayoutKind.Sequential)] internal struct DatabaseSetup { public ATL.cn setup; }
-[StructLayout(LayoutKind.Sequential)] internal struct DbFieldName { public ATL.CString recordSetName, tableName, columnName; }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct DataSourceHandle { }
 
 internal unsafe partial class Module1

@@ -5,7 +5,6 @@ using Seagull.Data.Core;
 using Seagull.Data.TextFileClient;
 using Seagull.Data.XmlSerialization;
 
-[StructLayout(LayoutKind.Sequential)] internal struct DbConfigurationInfo { public int recordSetCount; public bool multiRecordSet; public int maxRecordsPerItem; }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct IRecordSetBridge { }
 [StructLayout(LayoutKind.Sequential, Size = 56)] internal struct RecordSetBridge { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct DbRecordSetOptions { }

@@ -62,12 +62,12 @@ namespace SSecurityCenterSupport
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct kp { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct lm { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ColorPickerEventToCallbackHelper { public class delegate_proxy_type { } }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct DbFieldName { internal enum RelevantFieldNamePart { } }
+[StructLayout(LayoutKind.Sequential)] internal struct DbFieldName { public ATL.CString recordSetName, tableName, columnName; internal enum RelevantFieldNamePart { } }
 [StructLayout(LayoutKind.Sequential)] internal unsafe struct SelectionManager { public ObjectDataList* List; }
 [StructLayout(LayoutKind.Sequential)] internal struct DocumentFormsManager { public int FormCount; public byte NoFeatureA, NoFeatureB, NoFeatureC; }
 [StructLayout(LayoutKind.Sequential, Size = 576)] internal unsafe struct ListItemData { public DatabaseConnectionManagerBase* ConnectionManager; }
-[StructLayout(LayoutKind.Sequential)] internal unsafe struct DatabaseConnectionManagerBase { public DbConfigurationInfo* Configuration; public int RefCount; }
-[StructLayout(LayoutKind.Sequential)] internal struct DbConfigurationInfo { public byte FlagD, FlagC; }
+[StructLayout(LayoutKind.Sequential)] internal unsafe struct DatabaseConnectionManagerBase { public DbConfigurationInfo* Configuration; public int RefCount; public ATL.cn setup; public bool useEmbeddedData; }
+[StructLayout(LayoutKind.Sequential)] internal struct DbConfigurationInfo { public byte FlagD, FlagC; public int recordSetCount; public bool multiRecordSet; public int maxRecordsPerItem; }
 [StructLayout(LayoutKind.Sequential)] internal unsafe struct __POSITION { public __POSITION* pNext, pPrev; public void* data; }
 [StructLayout(LayoutKind.Sequential)] internal unsafe struct CArchive { public byte* m_lpBufStart, m_lpBufCur, m_lpBufMax; }
 
