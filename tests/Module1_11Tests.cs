@@ -58,6 +58,8 @@ public unsafe class Module1_11Tests
     [Fact]
     public void LayerPropertiesNullGuidAndFormSlot()
     {
+        Guid stale = Guid.NewGuid();
+        Module1.nullGuid = *(_GUID*)&stale;
         Module1.InitializeNullGuid();
         Assert.Equal(Guid.Empty, Module1.GuidFromNative(Module1.nullGuid));
 
