@@ -80,7 +80,7 @@ public unsafe class Module1_2Tests
         var rs = Cn("RS");
         Assert.Equal(3, Module1.ztx(Doc(Setup(ConnectionType.UDL, "", Rs("RS"))), rs));
         Assert.Equal(21, Module1.ztx(Doc(Setup(ConnectionType.SapHana, "", Rs("RS"))), rs));
-        Assert.Equal(0, Module1.ztx(Doc(Setup(ConnectionType.TextFile, "", Rs("RS"))), rs));
+        Assert.Equal(0, Module1.ztx(Doc(Setup(ConnectionType.Integration, "", Rs("RS"))), rs));
         Assert.Equal(0, Module1.ztx(Doc(null), rs));
         Assert.Equal(0, Module1.ztx(null, rs));
         var dataBuilder = Doc(Setup(ConnectionType.DataBuilder, "", Rs("RS")));

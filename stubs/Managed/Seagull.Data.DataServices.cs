@@ -10,7 +10,7 @@ namespace Seagull.Data.DataBuilder
         public readonly Dictionary<IntPtr, HashSet<string>> Tables = new Dictionary<IntPtr, HashSet<string>>();
         readonly HashSet<IntPtr> cacheUpdated = new HashSet<IntPtr>();
         public IntPtr DocumentOwnerId { get; set; }
-        public string LocalDBServerName { get; private set; }
+        string localDbServerName;
         public bool RemoveTable(string name)
         {
             bool removed = Tables.TryGetValue(DocumentOwnerId, out var t) && t.Remove(name);
@@ -19,7 +19,7 @@ namespace Seagull.Data.DataBuilder
         }
         public bool GetCacheUpdatedForFormat() => cacheUpdated.Remove(DocumentOwnerId);
         public void CleanupDocumentConnections(bool all) { Tables.Remove(DocumentOwnerId); cacheUpdated.Remove(DocumentOwnerId); }
-        public void SetLocalDBServerName(string name) => LocalDBServerName = name;
+        public void SetLocalDBServerName(string name) => localDbServerName = name;
         public SqlServer.LocalDbConnectError EnsureInstanceExistence(string serverName) => SqlServer.LocalDbConnectError.NotInstalled;
     }
 }
