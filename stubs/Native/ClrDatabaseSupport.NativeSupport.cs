@@ -20,8 +20,11 @@ internal unsafe partial class Module1
     static readonly Dictionary<IntPtr, IntPtr> documentConnectionManagers = new Dictionary<IntPtr, IntPtr>(), documentDatabaseSetups = new Dictionary<IntPtr, IntPtr>();
     static IntPtr DocumentBlock(Dictionary<IntPtr, IntPtr> blocks, FormatDoc* d, int size)
     {
-        if (!blocks.TryGetValue((IntPtr)d, out var p)) blocks[(IntPtr)d] = p = (IntPtr)@new((ulong)size);
-        return p;
+        lock (blocks)
+        {
+            if (!blocks.TryGetValue((IntPtr)d, out var p)) blocks[(IntPtr)d] = p = (IntPtr)@new((ulong)size);
+            return p;
+        }
     }
     internal static DocumentDatabaseConnectionManager* GetDocumentDatabaseConnectionManager(FormatDoc* d) => d == null ? null : (DocumentDatabaseConnectionManager*)DocumentBlock(documentConnectionManagers, d, sizeof(DatabaseConnectionManagerBase));
     internal static DatabaseConnectionManagerBase* GetOwningConnectionManager(ATL.cn* recordSetName, FormatDoc* d) => (DatabaseConnectionManagerBase*)GetDocumentDatabaseConnectionManager(d);
