@@ -113,18 +113,18 @@ public unsafe class Module1_8Tests
         Assert.Equal((3, 2, 1, 2), (ar->Base, ar->Old, ar->Current, ar->Trailer));
 
         Assert.Equal(0, Module1.GetUsedFeatures(d, null, true));
-        Assert.True(Module1.UsesFeature(d, TrialFeaturesManager.FeatureId.RecordPicker));
-        Assert.False(Module1.UsesFeature(d, TrialFeaturesManager.FeatureId.None));
+        Assert.True(Module1.UsesFeature(d, Seagull.License.FeatureId.RecordPicker));
         var doc = (FormatDoc*)Module1.@new(8);
-        Module1.activeFormatDoc = doc;
+        Module1.activeDocument = doc;
         try
         {
-            Assert.True(Module1.UsesFeature(d, TrialFeaturesManager.FeatureId.RecordPicker));
-            doc->UsedFeature = TrialFeaturesManager.FeatureId.RecordPicker;
-            Assert.False(Module1.UsesFeature(d, TrialFeaturesManager.FeatureId.RecordPicker));
+            Assert.True(Module1.UsesFeature(d, Seagull.License.FeatureId.RecordPicker));
+            doc->FirstTrialFeature = Seagull.License.FeatureId.Scales;
+            Assert.False(Module1.UsesFeature(d, Seagull.License.FeatureId.RecordPicker));
+            Assert.True(Module1.UsesFeature(d, Seagull.License.FeatureId.Scales));
         }
-        finally { Module1.activeFormatDoc = null; }
-        Assert.False(Module1.IsFeatureSupported(d, TrialFeaturesManager.FeatureId.RecordPicker, uint.MaxValue));
+        finally { Module1.activeDocument = null; }
+        Assert.True(Module1.IsFeatureSupported(d, Seagull.License.FeatureId.RecordPicker, uint.MaxValue));
 
         var props = (ObjectDisplayProperties*)Module1.@new(8);
         Module1.GetDisplayProperties(d, props);

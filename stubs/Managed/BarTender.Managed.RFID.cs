@@ -1,9 +1,11 @@
-// Stand-in for the maker's managed RFID library: the password entry dialog, the security property page control and the security properties.
+// Stand-in for the maker's RFID editor library: the encoder and security properties objects, the property-page controls that the native pages host, and the password entry dialog.
 using System.Collections.Generic;
 using System.Windows.Forms;
 
 namespace BarTender.Managed.RFID
 {
+    public class RFIDEncoderProperties { }
+    public class RFIDEncoderPropertyPage : UserControl { }
     public class RFIDPasswordEntryDialog : Form
     {
         internal readonly ComboBox DataSources = new ComboBox(), DatabaseFields = new ComboBox();

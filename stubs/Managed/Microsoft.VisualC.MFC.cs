@@ -1,4 +1,4 @@
-// Stand-in for MFC's managed support: the CWinFormsControl holders, blank native blocks that the files cast to CWnd.
+// Stand-in for MFC's managed support (the WinForms hosting types of the native half): the CWinFormsControl holders, blank native blocks that the files cast to CWnd.
 using System.Runtime.InteropServices;
 
 namespace Microsoft.VisualC.MFC

@@ -41,7 +41,7 @@ internal struct FormatOptionsDialog { internal enum StartMode { BarCodeProps, Bo
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SToolboxPaneItem { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CRgn { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CDC { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SDC { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SDC { public int aqok; public bool ardn, aqoj; }
 namespace Gdiplus
 {
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct Pen { }
@@ -74,7 +74,7 @@ internal unsafe partial class Module1
     internal static int GdipDeletePath(long h) => GdipDeletePen(h);
     internal static void GdipFree(void* p) => free(p);
     internal static void ycl(SComboBox* d) => anpq((CWnd*)d);
-    internal static void anxj(ModifyPropertyPage* d, bool modified) { }
+    internal static void anxj(ModifyPropertyPage* d, bool modified) => EngineCall($"anxj {modified}");
     internal static int aoph(SPropertyPage* d) => 1;
     internal static AFX_MSGMAP* acdq() => (AFX_MSGMAP*)StaticBlock();
     internal static AFX_MSGMAP* aczc() => (AFX_MSGMAP*)StaticBlock();

@@ -5,7 +5,6 @@ using System.Runtime.InteropServices;
 
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct AutoLock { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CMenu { public IntPtr m_hMenu; }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CUIntArray { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct FontMapper { }
 [StructLayout(LayoutKind.Sequential)] internal struct ObjectDisplayProperties { public bool apyp; public int ResourceId; }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct OrderPage { }
@@ -18,16 +17,14 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct PredefinedStocksPage { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct PreferencesData { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct PrintVerifierPage { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct RFIDSecurityPage { }
 [StructLayout(LayoutKind.Sequential, Size = 2856)] internal struct RecordPickerControlData { }
-[StructLayout(LayoutKind.Sequential)] internal struct PromptEntryControlData { public TrialFeaturesManager.FeatureId Feature; }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct PromptEntryControlData { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct RFIDSecurityPage { }
 [StructLayout(LayoutKind.Sequential)] internal struct SArchive { public uint Version; public int Base, Old, Current, Trailer; }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SRichEditPad { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SRichEdit { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ScreenDataPage { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ToolbarStruct { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CPropertyPage { }
-[StructLayout(LayoutKind.Sequential)] internal struct FormatDoc { public TrialFeaturesManager.FeatureId UsedFeature; }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct BtwVersion { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct PerformancePublisher { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct xk { }
@@ -39,7 +36,6 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ty { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct tz { }
 internal enum ViewId { }
-internal struct TrialFeaturesManager { internal enum FeatureId { None, RecordPicker } }
 namespace LibLicense { [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SuiteVersion { } }
 namespace u { internal struct __clr_placement_new_t { } }
 namespace std { [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct xu { } }
@@ -51,11 +47,9 @@ namespace Gdiplus
 
 internal unsafe partial class Module1
 {
-    internal static FormatDoc* activeFormatDoc;
-    internal static readonly Dictionary<IntPtr, System.Windows.Forms.Control> hostedControls = new Dictionary<IntPtr, System.Windows.Forms.Control>();
     internal static readonly List<string> namedDataSources = new List<string>(), databaseFieldNames = new List<string>(), databaseFieldDisplayNames = new List<string>();
     internal static HWND__* focusWindow;
-    internal static nint AfxFindResourceHandle(long id, long type) => Marshal.GetHINSTANCE(typeof(Module1).Module);
+    internal static nint AfxFindResourceHandle(long id, long type) => AfxFindResourceHandle((nint)id, (int)type);
     internal static nint LoadMenuW(nint module, long id) => 0;
     internal static int arma(CMenu* d, nint menu) { d->m_hMenu = menu; return menu != 0 ? 1 : 0; }
     internal static int GdipDeleteGraphics(long h) => GdipDeletePen(h);
@@ -88,32 +82,25 @@ internal unsafe partial class Module1
     internal static uint asdx() => 0;
     internal static int anwc(CPropertyPage* d, tagMSG* msg) => 0;
     internal static int aonl(SPropertyPage* d, bool onOK) => 1;
-    internal static int aoko(ModifyPropertyPage* d, bool onOK) => 1;
     internal static bool aekb(PrintVerifierPage* d, bool onOK) => true;
-    internal static FormatDoc* ankj(bool create) => activeFormatDoc;
-    internal static RecordPickerControlData* aekt(RecordPickerControlData* d) { ((PromptEntryControlData*)d)->Feature = TrialFeaturesManager.FeatureId.RecordPicker; return d; }
+    internal static RecordPickerControlData* aekt(RecordPickerControlData* d) => d;
     internal static void apzd(PromptEntryControlData* d, SArchive* ar) => ar->Base++;
-    internal static uint aniy(SArchive* ar) => ar->Version;
+    internal static uint SArchive_GetObjectSchema(SArchive* ar) => ar->Version;
     internal static void aekx(RecordPickerControlData* d, SArchive* ar) => ar->Old++;
     internal static void aeky(RecordPickerControlData* d, SArchive* ar) => ar->Current++;
-    internal static void anix(SArchive* ar) => ar->Trailer++;
-    internal static int apyv(PromptEntryControlData* d, CUIntArray* features, bool trialOnly) => 0;
-    internal static bool apyu(PromptEntryControlData* d, TrialFeaturesManager.FeatureId f) => d->Feature == f;
+    internal static void SArchive_FinishObject(SArchive* ar) => ar->Trailer++;
+    internal static int GetPromptTrialFeatures(PromptEntryControlData* d, CUIntArray* features, bool trialOnly) => 0;
+    internal static bool IsPromptFeatureUnreleasedOrUncommitted(PromptEntryControlData* d, TrialFeaturesManager.FeatureId f) => true;
     internal static bool apyt(TrialFeaturesManager.FeatureId a, TrialFeaturesManager.FeatureId b) => a == b;
-    internal static TrialFeaturesManager.FeatureId apys(FormatDoc* doc, bool trialOnly, uint edition) => doc->UsedFeature;
-    internal static bool apyr(PromptEntryControlData* d, TrialFeaturesManager.FeatureId f, uint edition) => false;
+    internal static TrialFeaturesManager.FeatureId GetFirstTrialFeature(FormatDoc* doc, bool trialOnly, uint edition) => doc->FirstTrialFeature;
+    internal static bool IsPromptFeatureUnreleasedOrUncommitted(PromptEntryControlData* d, TrialFeaturesManager.FeatureId f, uint edition) => true;
     internal static void apyq(ObjectData* d, ObjectDisplayProperties* p) { }
     internal static bool apyp(ObjectDisplayProperties* p) => p->apyp;
     internal static void apyo(ObjectDisplayProperties* p, int id) => p->ResourceId = id;
     internal static List<string> aeov() => new List<string>(namedDataSources);
     internal static void aeou(ref List<string> names, ref List<string> displayNames) { names = new List<string>(databaseFieldNames); displayNames = new List<string>(databaseFieldDisplayNames); }
     internal static void aeps(std.xu* d) { }
-    internal static int aepu(Microsoft.VisualC.MFC.xt* d, Type type, uint style, tagRECT* rect, CWnd* parent, int id)
-    {
-        hostedControls[(IntPtr)d] = (System.Windows.Forms.Control)Activator.CreateInstance(type);
-        windows[(IntPtr)d] = new NativeWindow { Parent = (IntPtr)parent, Id = id };
-        return 1;
-    }
+    internal static int aepu(Microsoft.VisualC.MFC.xt* d, Type type, uint style, tagRECT* rect, CWnd* parent, int id) => CreateManagedControl((CWnd*)d, type, style, parent, id);
     internal static void asim(SRichEdit* d) { }
     internal static void aerh(ScreenDataPage* d) { }
     internal static void aevb(AutoLock* d, bool release) { }
