@@ -1,5 +1,3 @@
-namespace BarTend
-{
     using System;
     using System.Diagnostics;
     using System.Runtime.InteropServices;
@@ -10,6 +8,10 @@ namespace BarTend
     
     internal partial class Module1
     {
+        internal static bool pnj, qqn;
+        internal static int qql, qqm;
+        internal static uint qcv, qhd, qka, qlv, qnn;
+        internal static unsafe char* qbk, qgj, qjh, qlj, qmw;
         
         internal static unsafe global::AFX_MSGMAP* BC2DPharmacodePage_GetMessageMap(global::BC2DPharmacodePage* self)
         {
@@ -1110,6 +1112,14 @@ namespace BarTend
             }
         }
 
+        internal static void SetPrintQuantityValues(global::BarTender.Managed.Serialization.SerializationForm form)
+        {
+            if (qql >= 1)
+                form.Copies = qql;
+            if (qqm >= 1)
+                form.SerialCount = qqm;
+        }
+
         internal static unsafe void delete(void* A_0, void* A_1, h.__clr_placement_new_t A_2)
         {
         }
@@ -1525,4 +1535,3 @@ namespace BarTend
             return ajpd();
         }
     }
-}

@@ -1,0 +1,229 @@
+// Stand-in for the native half's pages, dialogs, wizards and C++ library types that BarTend/Module1.cs reaches, and for the engine and MFC calls it makes on them.
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct _variant_t { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct abr { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct aca { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct acg { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ach { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct BC2DPharmacodePage { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct BC4StatePostalPage { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct BCCodablockFPage { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct BCCode25Page { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct BCCode39Page { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct BCCode93iPage { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct BCDotcodePage { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct BCGridMatrixPage { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct BCHanXinCodePage { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct BCPage { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct BCPosiCodePage { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct BCPostalPage { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct BCUPCAPage { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct BCUPCPage { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct BTSymbolButton { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CDialog { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CDragListBox { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CPropertyPage { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct DataSource { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct DataSourcePage { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct DataSourceSourcePage { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct DfWizardPageSelectGlobalDataField { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ExportPreviewLabelExecuter { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct FillStylePage { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct fn { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct FontPage { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct FormatOptionsGeneralPage { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct FormatOptionsViewPage { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct HRBC412Page { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct HRCode25Page { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct HRCode39Page { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct HRPage { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct HRUPCPage { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct HumanReadablePage { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ImageCroppingPage { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ImageEffectsPage { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ImageProcessingPage { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct LineStylePage { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ModifyPropertyPage { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct NewFormatData { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct NewFormatWizard { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct NfwPageBackgroundTemplate { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct NumericRangeCheckingTransformDialog { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct nx { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ObjectData { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ObjectEditorView { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct po { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct PositionPage { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct PrinterTemplatePrintSystemOptionsPage { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct PropertyPageFolderContent_Base { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct PropertyPageFolderContent_LabelDesign { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct PropertyPageFolderContent_PromptDesign { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ReprintExecuter { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ReturnComboBox { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct RFIDPage { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SBitmapButton { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SComboBox { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SDialog { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SDragListBox { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SEdit { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SPropertyPage { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SScaledIntEdit { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SValueMap { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SWizardEx { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SWizardExPage { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SWizardExPageControl { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct uf { }
+[StructLayout(LayoutKind.Sequential, Size = 155648)] internal struct NfwPageControlPageSetupCard { }
+[StructLayout(LayoutKind.Sequential, Size = 129784)] internal struct NfwPageControlPageSetupCD { }
+[StructLayout(LayoutKind.Sequential, Size = 278528)] internal struct NfwPageControlPageSetupLaser { }
+[StructLayout(LayoutKind.Sequential, Size = 281368)] internal struct NfwPageControlPageSetupRoll { }
+[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct tagVARIANT { }
+internal enum RenderSide { }
+[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct v { [StructLayout(LayoutKind.Sequential, Size = 1)] internal struct __clr_placement_new_t { } }
+[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct h { [StructLayout(LayoutKind.Sequential, Size = 1)] internal struct __clr_placement_new_t { } }
+[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct j { [StructLayout(LayoutKind.Sequential, Size = 1)] internal struct __clr_placement_new_t { } }
+namespace std { [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct jm { } [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct aaz { } [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct abb { } [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct abd { } [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct abe { } [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct abf { } [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct abh { } }
+namespace ATL { [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CComBSTR { } [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct abn { } }
+namespace Lib_PropertyPageNavigator { [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct PropertyPageItem { } }
+
+internal unsafe partial class Module1
+{
+    static readonly Dictionary<string, IntPtr> staticBlocks = new Dictionary<string, IntPtr>();
+    static void* staticBlock(string key, ulong size) { lock (staticBlocks) { if (!staticBlocks.TryGetValue(key, out var p)) staticBlocks[key] = p = (IntPtr)@new(size); return (void*)p; } }
+    internal static AFX_MSGMAP* ahav() => (AFX_MSGMAP*)staticBlock(nameof(ahav), 16);
+    internal static AFX_MSGMAP* ahbq() => (AFX_MSGMAP*)staticBlock(nameof(ahbq), 16);
+    internal static AFX_MSGMAP* ahcf() => (AFX_MSGMAP*)staticBlock(nameof(ahcf), 16);
+    internal static AFX_MSGMAP* ahdh() => (AFX_MSGMAP*)staticBlock(nameof(ahdh), 16);
+    internal static AFX_MSGMAP* ahdt() => (AFX_MSGMAP*)staticBlock(nameof(ahdt), 16);
+    internal static AFX_MSGMAP* ahel() => (AFX_MSGMAP*)staticBlock(nameof(ahel), 16);
+    internal static AFX_MSGMAP* ahfg() => (AFX_MSGMAP*)staticBlock(nameof(ahfg), 16);
+    internal static AFX_MSGMAP* ahfw() => (AFX_MSGMAP*)staticBlock(nameof(ahfw), 16);
+    internal static AFX_MSGMAP* ahlg() => (AFX_MSGMAP*)staticBlock(nameof(ahlg), 16);
+    internal static AFX_MSGMAP* ahlx() => (AFX_MSGMAP*)staticBlock(nameof(ahlx), 16);
+    internal static AFX_MSGMAP* ahml() => (AFX_MSGMAP*)staticBlock(nameof(ahml), 16);
+    internal static AFX_MSGMAP* ahna() => (AFX_MSGMAP*)staticBlock(nameof(ahna), 16);
+    internal static AFX_MSGMAP* ahnp() => (AFX_MSGMAP*)staticBlock(nameof(ahnp), 16);
+    internal static AFX_MSGMAP* ahoe() => (AFX_MSGMAP*)staticBlock(nameof(ahoe), 16);
+    internal static AFX_MSGMAP* ahwi() => (AFX_MSGMAP*)staticBlock(nameof(ahwi), 16);
+    internal static AFX_MSGMAP* ahzo() => (AFX_MSGMAP*)staticBlock(nameof(ahzo), 16);
+    internal static AFX_MSGMAP* aiam() => (AFX_MSGMAP*)staticBlock(nameof(aiam), 16);
+    internal static AFX_MSGMAP* aicb() => (AFX_MSGMAP*)staticBlock(nameof(aicb), 16);
+    internal static AFX_MSGMAP* aiee() => (AFX_MSGMAP*)staticBlock(nameof(aiee), 16);
+    internal static AFX_MSGMAP* aigy() => (AFX_MSGMAP*)staticBlock(nameof(aigy), 16);
+    internal static AFX_MSGMAP* aikg() => (AFX_MSGMAP*)staticBlock(nameof(aikg), 16);
+    internal static AFX_MSGMAP* aile() => (AFX_MSGMAP*)staticBlock(nameof(aile), 16);
+    internal static AFX_MSGMAP* aium() => (AFX_MSGMAP*)staticBlock(nameof(aium), 16);
+    internal static AFX_MSGMAP* aiwe() => (AFX_MSGMAP*)staticBlock(nameof(aiwe), 16);
+    internal static AFX_MSGMAP* ajan() => (AFX_MSGMAP*)staticBlock(nameof(ajan), 16);
+    internal static AFX_MSGMAP* ajck() => (AFX_MSGMAP*)staticBlock(nameof(ajck), 16);
+    internal static AFX_MSGMAP* ajdk() => (AFX_MSGMAP*)staticBlock(nameof(ajdk), 16);
+    internal static AFX_MSGMAP* ajhw() => (AFX_MSGMAP*)staticBlock(nameof(ajhw), 16);
+    internal static AFX_MSGMAP* ajka() => (AFX_MSGMAP*)staticBlock(nameof(ajka), 16);
+    internal static AFX_MSGMAP* ajlp() => (AFX_MSGMAP*)staticBlock(nameof(ajlp), 16);
+    internal static AFX_MSGMAP* ajmy() => (AFX_MSGMAP*)staticBlock(nameof(ajmy), 16);
+    internal static AFX_MSGMAP* ajpd() => (AFX_MSGMAP*)staticBlock(nameof(ajpd), 16);
+    internal static CRuntimeClass* athr() => (CRuntimeClass*)staticBlock(nameof(athr), 8);
+    internal static ATL.CString* GetString(uint id) => (ATL.CString*)staticBlock(nameof(GetString), 8);
+    internal static readonly Dictionary<IntPtr, bool> modifiedPages = new Dictionary<IntPtr, bool>();
+    internal static void anxj(ModifyPropertyPage* p, bool modified) => modifiedPages[(IntPtr)p] = modified;
+    internal static int anus(SPropertyPage* p) => 1;
+    internal static int aoph(SPropertyPage* p) => 1;
+    internal static void aopj(CPropertyPage* p) { }
+    internal static int aoko(ModifyPropertyPage* p, bool onOK) => 1;
+    internal static void assk(ModifyPropertyPage* p, uint descriptionId) { }
+    internal static void assk(ModifyPropertyPage* p, uint descriptionId, bool value) { }
+    internal static bool ahbl(BC2DPharmacodePage* p, bool enable)
+    {
+        bool any = false;
+        foreach (var w in windows.Values) if (w.Parent == (IntPtr)p) { w.Enabled = enable; any = true; }
+        return any;
+    }
+    internal static void ahhd(BCPage* p) { }
+    internal static bool ahhe(BCPage* p) => *(bool*)p;
+    internal static long anlg(CDialog* d) { using (var f = new Form()) return f.ShowDialog() == DialogResult.OK ? 1 : 2; }
+    internal static void atfy(SWizardEx* w) { }
+    internal static void atfx(SWizardEx* w) { }
+    internal static NfwPageControlPageSetupCard* ahxt(NfwPageControlPageSetupCard* p) => p;
+    internal static NfwPageControlPageSetupCard* ahxt(NfwPageControlPageSetupCard* p, NfwPageControlPageSetupCard* src) { *p = *src; return p; }
+    internal static NfwPageControlPageSetupCD* ahye(NfwPageControlPageSetupCD* p) => p;
+    internal static NfwPageControlPageSetupCD* ahye(NfwPageControlPageSetupCD* p, NfwPageControlPageSetupCD* src) { *p = *src; return p; }
+    internal static NfwPageControlPageSetupLaser* ahyq(NfwPageControlPageSetupLaser* p) => p;
+    internal static NfwPageControlPageSetupLaser* ahyq(NfwPageControlPageSetupLaser* p, NfwPageControlPageSetupLaser* src) { *p = *src; return p; }
+    internal static NfwPageControlPageSetupRoll* ahzf(NfwPageControlPageSetupRoll* p) => p;
+    internal static NfwPageControlPageSetupRoll* ahzf(NfwPageControlPageSetupRoll* p, NfwPageControlPageSetupRoll* src) { *p = *src; return p; }
+    internal static int ahyx(NfwPageControlPageSetupLaser* p, int step, ulong* userData) => step + 1;
+    internal static bool ahyy(NfwPageControlPageSetupLaser* p, int step, ulong* userData) => true;
+    internal static void xgb(void* p) => delete(p);
+    internal static void ahqb(std.jm* s) { free(*(void**)s); *(void**)s = null; }
+    internal static void ahuh(std.abd* s) { free(*(void**)s); *(void**)s = null; }
+    internal static void ahuh(ulong p) => free((void*)p);
+    internal static void VariantInit(tagVARIANT* v) => *(ushort*)v = 0;
+    internal static uint SysStringByteLen(ulong bstr) => bstr == 0 ? 0 : *(uint*)(bstr - 4);
+    internal static char* SysAllocStringByteLen(sbyte* s, uint len)
+    {
+        var b = (byte*)@new(len + 6);
+        *(uint*)b = len;
+        if (s != null) Buffer.MemoryCopy(s, b + 4, len, len);
+        return (char*)(b + 4);
+    }
+    internal static char* PathFindFileNameW(char* path)
+    {
+        char* name = path;
+        for (char* c = path; *c != 0; c++) if ((*c == '\\' || *c == '/' || *c == ':') && c[1] != 0 && c[1] != '\\' && c[1] != '/') name = c + 1;
+        return name;
+    }
+    static uint nextMessage = 0xC000;
+    static readonly Dictionary<string, uint> registeredMessages = new Dictionary<string, uint>();
+    internal static uint RegisterWindowMessageW(char* name)
+    {
+        if (name == null || *name == 0) return 0;
+        var key = new string(name).ToUpperInvariant();
+        lock (registeredMessages) { if (!registeredMessages.TryGetValue(key, out var id)) registeredMessages[key] = id = nextMessage++; return id; }
+    }
+    internal static void aicy() { }
+    internal static void atko(SBitmapButton* b, uint flags, CPoint point) { }
+    internal static void aiem(BTSymbolButton* b) { using (var f = new Seagull.Text.Symbols.SymbolForm()) f.ShowDialog(); }
+    internal static long anxq(CWnd* w) => 0;
+    internal static void aihf(NumericRangeCheckingTransformDialog* d, int value) { }
+    internal static void amsh(SDialog* d) { }
+    internal static void anwq(CWnd* w) { }
+    internal static int SeagullMessage(uint id, CWnd* parent, char* text, long a1, long a2, long a3, long a4, long a5, long a6, long a7, long a8, long a9, long a10, long a11, long a12, long a13, long a14, long a15) => 1;
+    static readonly Dictionary<IntPtr, List<KeyValuePair<string, IntPtr>>> folderItems = new Dictionary<IntPtr, List<KeyValuePair<string, IntPtr>>>();
+    internal static readonly Dictionary<IntPtr, IntPtr> selectedItems = new Dictionary<IntPtr, IntPtr>();
+    internal static Lib_PropertyPageNavigator.PropertyPageItem* CreatePropertyPageItem(PropertyPageFolderContent_Base* folder, string name)
+    {
+        var item = (IntPtr)@new(8);
+        if (!folderItems.TryGetValue((IntPtr)folder, out var list)) folderItems[(IntPtr)folder] = list = new List<KeyValuePair<string, IntPtr>>();
+        list.Add(new KeyValuePair<string, IntPtr>(name, item));
+        return (Lib_PropertyPageNavigator.PropertyPageItem*)item;
+    }
+    internal static Lib_PropertyPageNavigator.PropertyPageItem* aimr(PropertyPageFolderContent_Base* folder, ATL.cn* name)
+    {
+        if (folderItems.TryGetValue((IntPtr)folder, out var list)) foreach (var i in list) if (i.Key == new string(anjt((ATL.eu*)name))) return (Lib_PropertyPageNavigator.PropertyPageItem*)i.Value;
+        return null;
+    }
+    internal static void aimx(PropertyPageFolderContent_Base* folder, Lib_PropertyPageNavigator.PropertyPageItem* item, bool force) => selectedItems[(IntPtr)folder] = (IntPtr)item;
+    internal static void aivd(DataSourceDataTypePage* p) { }
+    internal static void aivc(DataSourceDataTypePage* p) { }
+    static readonly Dictionary<IntPtr, IntPtr> pageSources = new Dictionary<IntPtr, IntPtr>();
+    internal static CWnd* aiwv(DataSourcePage* p) { foreach (var w in windows) if (w.Value.Parent == (IntPtr)p) return (CWnd*)w.Key; return null; }
+    internal static DataSource* aiwu(DataSourcePage* p) => pageSources.TryGetValue((IntPtr)p, out var s) ? (DataSource*)s : null;
+    internal static void aiym(DataSourcePage* p, DataSource* s) => pageSources[(IntPtr)p] = (IntPtr)s;
+    internal static void aiwq(DataSourcePage* p) { }
+    internal static void aiyj(DataSourcePage* p) { }
+    internal static void aiwr(DataSourcePage* p) { }
+    internal static void aiyk(DataSourcePage* p) { }
+    internal static void aixh(DataSourcePage* p, int message) { }
+    internal static ObjectEditorView* currentView;
+    internal static ObjectEditorView* anlx() => currentView;
+    internal static void adna(ObjectEditorView* v) { }
+    internal static void aizq(fn* p) { }
+    internal static void atzo(CDragListBox* p) => anpq((CWnd*)p);
+    internal static void ycl(SComboBox* p) => anpq((CWnd*)p);
+    internal static void ylx(SEdit* p) => anpq((CWnd*)p);
+    internal static void ajgw(nx* p) { }
+    internal static void ajhj(abr* p) { }
+}
