@@ -47,14 +47,11 @@ using System.Windows.Forms;
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ImageEffectsPage { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ImageProcessingPage { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct LineStylePage { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ModifyPropertyPage { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct NewFormatData { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct NewFormatWizard { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct NfwPageBackgroundTemplate { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct NumericRangeCheckingTransformDialog { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct nx { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ObjectData { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ObjectEditorView { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct po { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct PositionPage { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct PrinterTemplatePrintSystemOptionsPage { }
@@ -65,11 +62,9 @@ using System.Windows.Forms;
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ReturnComboBox { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct RFIDPage { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SBitmapButton { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SComboBox { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SDialog { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SDragListBox { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SEdit { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SPropertyPage { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SScaledIntEdit { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SValueMap { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SWizardEx { }
@@ -91,46 +86,41 @@ namespace Lib_PropertyPageNavigator { [StructLayout(LayoutKind.Sequential, Size 
 
 internal unsafe partial class Module1
 {
-    static readonly Dictionary<string, IntPtr> staticBlocks = new Dictionary<string, IntPtr>();
-    static void* staticBlock(string key, ulong size) { lock (staticBlocks) { if (!staticBlocks.TryGetValue(key, out var p)) staticBlocks[key] = p = (IntPtr)@new(size); return (void*)p; } }
-    internal static AFX_MSGMAP* ahav() => (AFX_MSGMAP*)staticBlock(nameof(ahav), 16);
-    internal static AFX_MSGMAP* ahbq() => (AFX_MSGMAP*)staticBlock(nameof(ahbq), 16);
-    internal static AFX_MSGMAP* ahcf() => (AFX_MSGMAP*)staticBlock(nameof(ahcf), 16);
-    internal static AFX_MSGMAP* ahdh() => (AFX_MSGMAP*)staticBlock(nameof(ahdh), 16);
-    internal static AFX_MSGMAP* ahdt() => (AFX_MSGMAP*)staticBlock(nameof(ahdt), 16);
-    internal static AFX_MSGMAP* ahel() => (AFX_MSGMAP*)staticBlock(nameof(ahel), 16);
-    internal static AFX_MSGMAP* ahfg() => (AFX_MSGMAP*)staticBlock(nameof(ahfg), 16);
-    internal static AFX_MSGMAP* ahfw() => (AFX_MSGMAP*)staticBlock(nameof(ahfw), 16);
-    internal static AFX_MSGMAP* ahlg() => (AFX_MSGMAP*)staticBlock(nameof(ahlg), 16);
-    internal static AFX_MSGMAP* ahlx() => (AFX_MSGMAP*)staticBlock(nameof(ahlx), 16);
-    internal static AFX_MSGMAP* ahml() => (AFX_MSGMAP*)staticBlock(nameof(ahml), 16);
-    internal static AFX_MSGMAP* ahna() => (AFX_MSGMAP*)staticBlock(nameof(ahna), 16);
-    internal static AFX_MSGMAP* ahnp() => (AFX_MSGMAP*)staticBlock(nameof(ahnp), 16);
-    internal static AFX_MSGMAP* ahoe() => (AFX_MSGMAP*)staticBlock(nameof(ahoe), 16);
-    internal static AFX_MSGMAP* ahwi() => (AFX_MSGMAP*)staticBlock(nameof(ahwi), 16);
-    internal static AFX_MSGMAP* ahzo() => (AFX_MSGMAP*)staticBlock(nameof(ahzo), 16);
-    internal static AFX_MSGMAP* aiam() => (AFX_MSGMAP*)staticBlock(nameof(aiam), 16);
-    internal static AFX_MSGMAP* aicb() => (AFX_MSGMAP*)staticBlock(nameof(aicb), 16);
-    internal static AFX_MSGMAP* aiee() => (AFX_MSGMAP*)staticBlock(nameof(aiee), 16);
-    internal static AFX_MSGMAP* aigy() => (AFX_MSGMAP*)staticBlock(nameof(aigy), 16);
-    internal static AFX_MSGMAP* aikg() => (AFX_MSGMAP*)staticBlock(nameof(aikg), 16);
-    internal static AFX_MSGMAP* aile() => (AFX_MSGMAP*)staticBlock(nameof(aile), 16);
-    internal static AFX_MSGMAP* aium() => (AFX_MSGMAP*)staticBlock(nameof(aium), 16);
-    internal static AFX_MSGMAP* aiwe() => (AFX_MSGMAP*)staticBlock(nameof(aiwe), 16);
-    internal static AFX_MSGMAP* ajan() => (AFX_MSGMAP*)staticBlock(nameof(ajan), 16);
-    internal static AFX_MSGMAP* ajck() => (AFX_MSGMAP*)staticBlock(nameof(ajck), 16);
-    internal static AFX_MSGMAP* ajdk() => (AFX_MSGMAP*)staticBlock(nameof(ajdk), 16);
-    internal static AFX_MSGMAP* ajhw() => (AFX_MSGMAP*)staticBlock(nameof(ajhw), 16);
-    internal static AFX_MSGMAP* ajka() => (AFX_MSGMAP*)staticBlock(nameof(ajka), 16);
-    internal static AFX_MSGMAP* ajlp() => (AFX_MSGMAP*)staticBlock(nameof(ajlp), 16);
-    internal static AFX_MSGMAP* ajmy() => (AFX_MSGMAP*)staticBlock(nameof(ajmy), 16);
-    internal static AFX_MSGMAP* ajpd() => (AFX_MSGMAP*)staticBlock(nameof(ajpd), 16);
-    internal static CRuntimeClass* athr() => (CRuntimeClass*)staticBlock(nameof(athr), 8);
-    internal static ATL.CString* GetString(uint id) => (ATL.CString*)staticBlock(nameof(GetString), 8);
-    internal static readonly Dictionary<IntPtr, bool> modifiedPages = new Dictionary<IntPtr, bool>();
-    internal static void anxj(ModifyPropertyPage* p, bool modified) => modifiedPages[(IntPtr)p] = modified;
+    internal static AFX_MSGMAP* ahav() => (AFX_MSGMAP*)StaticBlock();
+    internal static AFX_MSGMAP* ahbq() => (AFX_MSGMAP*)StaticBlock();
+    internal static AFX_MSGMAP* ahcf() => (AFX_MSGMAP*)StaticBlock();
+    internal static AFX_MSGMAP* ahdh() => (AFX_MSGMAP*)StaticBlock();
+    internal static AFX_MSGMAP* ahdt() => (AFX_MSGMAP*)StaticBlock();
+    internal static AFX_MSGMAP* ahel() => (AFX_MSGMAP*)StaticBlock();
+    internal static AFX_MSGMAP* ahfg() => (AFX_MSGMAP*)StaticBlock();
+    internal static AFX_MSGMAP* ahfw() => (AFX_MSGMAP*)StaticBlock();
+    internal static AFX_MSGMAP* ahlg() => (AFX_MSGMAP*)StaticBlock();
+    internal static AFX_MSGMAP* ahlx() => (AFX_MSGMAP*)StaticBlock();
+    internal static AFX_MSGMAP* ahml() => (AFX_MSGMAP*)StaticBlock();
+    internal static AFX_MSGMAP* ahna() => (AFX_MSGMAP*)StaticBlock();
+    internal static AFX_MSGMAP* ahnp() => (AFX_MSGMAP*)StaticBlock();
+    internal static AFX_MSGMAP* ahoe() => (AFX_MSGMAP*)StaticBlock();
+    internal static AFX_MSGMAP* ahwi() => (AFX_MSGMAP*)StaticBlock();
+    internal static AFX_MSGMAP* ahzo() => (AFX_MSGMAP*)StaticBlock();
+    internal static AFX_MSGMAP* aiam() => (AFX_MSGMAP*)StaticBlock();
+    internal static AFX_MSGMAP* aicb() => (AFX_MSGMAP*)StaticBlock();
+    internal static AFX_MSGMAP* aiee() => (AFX_MSGMAP*)StaticBlock();
+    internal static AFX_MSGMAP* aigy() => (AFX_MSGMAP*)StaticBlock();
+    internal static AFX_MSGMAP* aikg() => (AFX_MSGMAP*)StaticBlock();
+    internal static AFX_MSGMAP* aile() => (AFX_MSGMAP*)StaticBlock();
+    internal static AFX_MSGMAP* aium() => (AFX_MSGMAP*)StaticBlock();
+    internal static AFX_MSGMAP* aiwe() => (AFX_MSGMAP*)StaticBlock();
+    internal static AFX_MSGMAP* ajan() => (AFX_MSGMAP*)StaticBlock();
+    internal static AFX_MSGMAP* ajck() => (AFX_MSGMAP*)StaticBlock();
+    internal static AFX_MSGMAP* ajdk() => (AFX_MSGMAP*)StaticBlock();
+    internal static AFX_MSGMAP* ajhw() => (AFX_MSGMAP*)StaticBlock();
+    internal static AFX_MSGMAP* ajka() => (AFX_MSGMAP*)StaticBlock();
+    internal static AFX_MSGMAP* ajlp() => (AFX_MSGMAP*)StaticBlock();
+    internal static AFX_MSGMAP* ajmy() => (AFX_MSGMAP*)StaticBlock();
+    internal static AFX_MSGMAP* ajpd() => (AFX_MSGMAP*)StaticBlock();
+    internal static CRuntimeClass* athr() => (CRuntimeClass*)StaticBlock();
+    internal static ATL.CString* GetString(uint id) => (ATL.CString*)StaticBlock();
     internal static int anus(SPropertyPage* p) => 1;
-    internal static int aoph(SPropertyPage* p) => 1;
     internal static void aopj(CPropertyPage* p) { }
     internal static int aoko(ModifyPropertyPage* p, bool onOK) => 1;
     internal static void assk(ModifyPropertyPage* p, uint descriptionId) { }
@@ -156,7 +146,6 @@ internal unsafe partial class Module1
     internal static NfwPageControlPageSetupRoll* ahzf(NfwPageControlPageSetupRoll* p, NfwPageControlPageSetupRoll* src) { *p = *src; return p; }
     internal static int ahyx(NfwPageControlPageSetupLaser* p, int step, ulong* userData) => step + 1;
     internal static bool ahyy(NfwPageControlPageSetupLaser* p, int step, ulong* userData) => true;
-    internal static void xgb(void* p) => delete(p);
     internal static void ahqb(std.jm* s) { free(*(void**)s); *(void**)s = null; }
     internal static void ahuh(std.abd* s) { free(*(void**)s); *(void**)s = null; }
     internal static void ahuh(ulong p) => free((void*)p);
@@ -222,7 +211,6 @@ internal unsafe partial class Module1
     internal static void adna(ObjectEditorView* v) { }
     internal static void aizq(fn* p) { }
     internal static void atzo(CDragListBox* p) => anpq((CWnd*)p);
-    internal static void ycl(SComboBox* p) => anpq((CWnd*)p);
     internal static void ylx(SEdit* p) => anpq((CWnd*)p);
     internal static void ajgw(nx* p) { }
     internal static void ajhj(abr* p) { }

@@ -74,7 +74,8 @@ internal unsafe partial class Module1
     internal static int GdipDeletePath(long h) => GdipDeletePen(h);
     internal static void GdipFree(void* p) => free(p);
     internal static void ycl(SComboBox* d) => anpq((CWnd*)d);
-    internal static void anxj(ModifyPropertyPage* d, bool modified) { }
+    internal static readonly Dictionary<IntPtr, bool> modifiedPages = new Dictionary<IntPtr, bool>();
+    internal static void anxj(ModifyPropertyPage* d, bool modified) => modifiedPages[(IntPtr)d] = modified;
     internal static int aoph(SPropertyPage* d) => 1;
     internal static AFX_MSGMAP* acdq() => (AFX_MSGMAP*)StaticBlock();
     internal static AFX_MSGMAP* aczc() => (AFX_MSGMAP*)StaticBlock();
