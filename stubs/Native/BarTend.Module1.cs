@@ -26,7 +26,6 @@ using System.Windows.Forms;
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct BTSymbolButton { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CDialog { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CDragListBox { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CPropertyPage { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct DataSource { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct DataSourcePage { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct DataSourceSourcePage { }
@@ -53,7 +52,6 @@ using System.Windows.Forms;
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct NumericRangeCheckingTransformDialog { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct nx { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct po { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct PositionPage { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct PrinterTemplatePrintSystemOptionsPage { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct PropertyPageFolderContent_Base { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct PropertyPageFolderContent_LabelDesign { }
@@ -121,21 +119,20 @@ internal unsafe partial class Module1
     internal static CRuntimeClass* athr() => (CRuntimeClass*)StaticBlock();
     internal static ATL.CString* GetString(uint id) => (ATL.CString*)StaticBlock();
     internal static int anus(SPropertyPage* p) => 1;
-    internal static void aopj(CPropertyPage* p) { }
     internal static int aoko(ModifyPropertyPage* p, bool onOK) => 1;
-    internal static void assk(ModifyPropertyPage* p, uint descriptionId) { }
-    internal static void assk(ModifyPropertyPage* p, uint descriptionId, bool value) { }
+    internal static void assk(ModifyPropertyPage* p, uint descriptionId) => EngineCall($"assk {descriptionId}");
+    internal static void assk(ModifyPropertyPage* p, uint descriptionId, bool value) => EngineCall($"assk {descriptionId} {value}");
     internal static bool ahbl(BC2DPharmacodePage* p, bool enable)
     {
         bool any = false;
         foreach (var w in windows.Values) if (w.Parent == (IntPtr)p) { w.Enabled = enable; any = true; }
         return any;
     }
-    internal static void ahhd(BCPage* p) { }
+    internal static void ahhd(BCPage* p) => EngineCall("ahhd");
     internal static bool ahhe(BCPage* p) => *(bool*)p;
     internal static long anlg(CDialog* d) { using (var f = new Form()) return f.ShowDialog() == DialogResult.OK ? 1 : 2; }
-    internal static void atfy(SWizardEx* w) { }
-    internal static void atfx(SWizardEx* w) { }
+    internal static void atfy(SWizardEx* w) => EngineCall("atfy");
+    internal static void atfx(SWizardEx* w) => EngineCall("atfx");
     internal static NfwPageControlPageSetupCard* ahxt(NfwPageControlPageSetupCard* p) => p;
     internal static NfwPageControlPageSetupCard* ahxt(NfwPageControlPageSetupCard* p, NfwPageControlPageSetupCard* src) { *p = *src; return p; }
     internal static NfwPageControlPageSetupCD* ahye(NfwPageControlPageSetupCD* p) => p;
@@ -164,22 +161,13 @@ internal unsafe partial class Module1
         for (char* c = path; *c != 0; c++) if ((*c == '\\' || *c == '/' || *c == ':') && c[1] != 0 && c[1] != '\\' && c[1] != '/') name = c + 1;
         return name;
     }
-    static uint nextMessage = 0xC000;
-    static readonly Dictionary<string, uint> registeredMessages = new Dictionary<string, uint>();
-    internal static uint RegisterWindowMessageW(char* name)
-    {
-        if (name == null || *name == 0) return 0;
-        var key = new string(name).ToUpperInvariant();
-        lock (registeredMessages) { if (!registeredMessages.TryGetValue(key, out var id)) registeredMessages[key] = id = nextMessage++; return id; }
-    }
     internal static void aicy() { }
-    internal static void atko(SBitmapButton* b, uint flags, CPoint point) { }
-    internal static void aiem(BTSymbolButton* b) { using (var f = new Seagull.Text.Symbols.SymbolForm()) f.ShowDialog(); }
-    internal static long anxq(CWnd* w) => 0;
-    internal static void aihf(NumericRangeCheckingTransformDialog* d, int value) { }
-    internal static void amsh(SDialog* d) { }
-    internal static void anwq(CWnd* w) { }
-    internal static int SeagullMessage(uint id, CWnd* parent, char* text, long a1, long a2, long a3, long a4, long a5, long a6, long a7, long a8, long a9, long a10, long a11, long a12, long a13, long a14, long a15) => 1;
+    internal static void atko(SBitmapButton* b, uint flags, CPoint point) => EngineCall("atko");
+    internal static void aiem(BTSymbolButton* b) => EngineCall("aiem");
+    internal static void aihf(NumericRangeCheckingTransformDialog* d, int value) => EngineCall($"aihf {value}");
+    internal static void amsh(SDialog* d) => EngineCall("amsh");
+    internal static void anwq(CWnd* w) => EngineCall("anwq");
+    internal static int SeagullMessage(uint id, CWnd* parent, char* text, long a1, long a2, long a3, long a4, long a5, long a6, long a7, long a8, long a9, long a10, long a11, long a12, long a13, long a14, long a15) { EngineCall($"SeagullMessage {id}"); return 1; }
     static readonly Dictionary<IntPtr, List<KeyValuePair<string, IntPtr>>> folderItems = new Dictionary<IntPtr, List<KeyValuePair<string, IntPtr>>>();
     internal static readonly Dictionary<IntPtr, IntPtr> selectedItems = new Dictionary<IntPtr, IntPtr>();
     internal static Lib_PropertyPageNavigator.PropertyPageItem* CreatePropertyPageItem(PropertyPageFolderContent_Base* folder, string name)
@@ -195,20 +183,18 @@ internal unsafe partial class Module1
         return null;
     }
     internal static void aimx(PropertyPageFolderContent_Base* folder, Lib_PropertyPageNavigator.PropertyPageItem* item, bool force) => selectedItems[(IntPtr)folder] = (IntPtr)item;
-    internal static void aivd(DataSourceDataTypePage* p) { }
-    internal static void aivc(DataSourceDataTypePage* p) { }
+    internal static void aivd(DataSourceDataTypePage* p) => EngineCall("aivd");
+    internal static void aivc(DataSourceDataTypePage* p) => EngineCall("aivc");
     static readonly Dictionary<IntPtr, IntPtr> pageSources = new Dictionary<IntPtr, IntPtr>();
     internal static CWnd* aiwv(DataSourcePage* p) { foreach (var w in windows) if (w.Value.Parent == (IntPtr)p) return (CWnd*)w.Key; return null; }
     internal static DataSource* aiwu(DataSourcePage* p) => pageSources.TryGetValue((IntPtr)p, out var s) ? (DataSource*)s : null;
-    internal static void aiym(DataSourcePage* p, DataSource* s) => pageSources[(IntPtr)p] = (IntPtr)s;
-    internal static void aiwq(DataSourcePage* p) { }
-    internal static void aiyj(DataSourcePage* p) { }
-    internal static void aiwr(DataSourcePage* p) { }
-    internal static void aiyk(DataSourcePage* p) { }
-    internal static void aixh(DataSourcePage* p, int message) { }
-    internal static ObjectEditorView* currentView;
-    internal static ObjectEditorView* anlx() => currentView;
-    internal static void adna(ObjectEditorView* v) { }
+    internal static void aiym(DataSourcePage* p, DataSource* s) { EngineCall("aiym"); pageSources[(IntPtr)p] = (IntPtr)s; }
+    internal static void aiwq(DataSourcePage* p) => EngineCall("aiwq");
+    internal static void aiyj(DataSourcePage* p) => EngineCall("aiyj");
+    internal static void aiwr(DataSourcePage* p) => EngineCall("aiwr");
+    internal static void aiyk(DataSourcePage* p) => EngineCall("aiyk");
+    internal static void aixh(DataSourcePage* p, int message) => EngineCall($"aixh {message}");
+    internal static void adna(ObjectEditorView* v) => EngineCall("adna");
     internal static void aizq(fn* p) { }
     internal static void atzo(CDragListBox* p) => anpq((CWnd*)p);
     internal static void ylx(SEdit* p) => anpq((CWnd*)p);

@@ -29,7 +29,13 @@ internal unsafe partial class Module1
         AppDomain.CurrentDomain.ProcessExit += (s, e) => ((delegate*<void>)fn)();
         return 0;
     }
-    internal static void* memmove(void* dst, void* src, ulong n) { Buffer.MemoryCopy(src, dst, n, n); return dst; }
+    internal static void* memmove(void* dst, void* src, ulong n)
+    {
+        byte* d = (byte*)dst, s = (byte*)src;
+        if (d > s) for (ulong i = n; i-- > 0;) d[i] = s[i];
+        else for (ulong i = 0; i < n; i++) d[i] = s[i];
+        return dst;
+    }
     internal static int* _errno() => errnoSlot;
     internal static void _invalid_parameter_noinfo() { }
 }
