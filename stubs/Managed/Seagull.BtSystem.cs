@@ -1,4 +1,4 @@
-// Stand-in for the data services (a server that can't be had): the server properties are read from DataServices.xml in the folder named by DATA_SERVICES_DIR (default under the user's application data); no file means no server.
+// Stand-in for the data services (a server that can't be had): the server properties are read from DataServices.xml in the folder named by DATA_SERVICES_DIR (default under the user's application data); no file means no server. Print jobs handed to it are kept in its monitor list.
 using System;
 using System.IO;
 using System.Xml.Linq;
@@ -10,8 +10,10 @@ namespace Seagull.BtSystem
     internal class XmlDataService { public XmlDataServiceSettings Settings { get; set; } }
 }
 
-internal static class SMsgDataServices
+internal static unsafe class SMsgDataServices
 {
+    internal static readonly System.Collections.Generic.List<(long PrintId, string Printer, string Format)> monitoredPrintJobs = new System.Collections.Generic.List<(long, string, string)>();
+    public static void StartPrintJobMonitor(long originalPrintId, _GUID printJobGuid, char* printerName, char* realPrinterName, char* hostName, char* portName, char* modelName, char* printerComment, int spoolerId, _GUID formatGuid, char* formatPath, uint formatChecksum, char* dataServicesXml, bool printToFile, char* printToFileName, bool sendFormat) => monitoredPrintJobs.Add((originalPrintId, new string(printerName), new string(formatPath)));
     public static XmlDataService GetServerProperties()
     {
         string path = Path.Combine(Environment.GetEnvironmentVariable("DATA_SERVICES_DIR") ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "DataServices"), "DataServices.xml");

@@ -30,3 +30,12 @@ namespace Seagull.License
         public static bool TryConvertToSupportedEdition(ref int edition) => edition == 1 || edition == 32 || edition == -17 || edition == -1;
     }
 }
+namespace Seagull.License
+{
+    public delegate int DelegateShowUnlicensedFeatureWarning(string feature, uint buttons);
+    public class FeatureCheckingForm : System.Windows.Forms.Form
+    {
+        public DelegateShowUnlicensedFeatureWarning ShowUnlicensedFeatureWarningCallback { get; set; }
+        public uint UnlicensedFeatureWarningButtons { get; set; }
+    }
+}

@@ -13,6 +13,7 @@ namespace Seagull.Services.Licensing
         public LicensingInfoServiceInfo Ping() => throw new EndpointNotFoundException("No licensing service is listening.");
     }
     internal class LicensingManagementServiceClient { }
+    internal class LicensingControlServiceClient { }
     internal class LicensingServiceDescription { }
     internal static class ClientUtility
     {
@@ -24,7 +25,7 @@ namespace Seagull.Services.Licensing
 
 namespace Seagull.Services.Licensing.Contracts
 {
-    internal class LicensingInfoServiceInfo { }
+    internal class LicensingInfoServiceInfo { public int LicensingControlServiceTcpPort { get; set; } }
     internal enum LicenseKeyStatus { }
     internal class LicenseInfo
     {

@@ -9,7 +9,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct AFX_MSGMAP { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CDataExchange { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct HWND__ { }
-[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct tagRECT { }
+[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct tagRECT { public int left, top, right, bottom; }
 [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct CRect { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CPoint { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct tagPOINT { }
