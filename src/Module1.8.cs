@@ -445,7 +445,7 @@ internal partial class Module1 {
         // The base data is read or written first, so that the stream position lines up with the
         // version-dependent part that follows.
         apzd((PromptEntryControlData*)d, ar);
-        uint version = aniy(ar);
+        uint version = SArchive_GetObjectSchema(ar);
         // Archives older than 111046 go through the older reader; that version and later use the
         // current one. Moving this boundary would misread existing files.
         if (version < 111046u) {
@@ -456,7 +456,7 @@ internal partial class Module1 {
         // The trailing call happens only for version 87803 and later. It must stay after the body
         // so that older archives stay in step.
         if (version >= 87803u) {
-            anix(ar);
+            SArchive_FinishObject(ar);
         }
     }
     internal static unsafe int GetUsedFeatures(RecordPickerControlData* d, CUIntArray* features, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bTrialFeaturesOnly) {
@@ -486,9 +486,9 @@ internal partial class Module1 {
         return apyr((PromptEntryControlData*)d, specifiedFeature, nTestEdition);
     }
     internal static unsafe void GetDisplayProperties(RecordPickerControlData* d, ObjectDisplayProperties* displayProperties) {
-        apyq((ObjectData*)d, displayProperties);
-        if (apyp(displayProperties)) {
-            apyo(displayProperties, 33230);
+        ObjectData_GetDisplayProperties((ObjectData*)d, displayProperties);
+        if (ObjectDisplayProperties_UsesDefaultName(displayProperties)) {
+            ObjectDisplayProperties_SetNameId(displayProperties, 33230);
         }
     }
     internal static unsafe void InitializeControl(RecordPickerControlData* d, CWnd* pParent) {

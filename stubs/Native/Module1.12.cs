@@ -44,9 +44,6 @@ internal unsafe partial class Module1
     internal static RadioButtonControlData* amcc(RadioButtonControlData* d) => d;
     internal static TimePickerControlData* amex(TimePickerControlData* d) => d;
     internal static CRuntimeClass* apzk() => (CRuntimeClass*)StaticBlock();
-    internal static void apyq(ObjectData* o, ObjectDisplayProperties* p) { p->Name = o->Name; p->NameId = 0; }
-    internal static bool apyp(ObjectDisplayProperties* p) => p->Name == null;
-    internal static void apyo(ObjectDisplayProperties* p, int nameId) => p->NameId = nameId;
     internal static AFX_MSGMAP* amhb() => (AFX_MSGMAP*)StaticBlock();
     internal static AFX_MSGMAP* amlw() => (AFX_MSGMAP*)StaticBlock();
     internal static AFX_MSGMAP* amos() => (AFX_MSGMAP*)StaticBlock();
