@@ -211,6 +211,25 @@ internal partial class Module1
 		return name;
 	}
 
+	internal static string ConvertTargetName(string targetName, ClrDatabaseConversionSupport.ColumnNameType convertToType)
+	{
+		FieldName fieldName = DatabaseParser.ParseBracketedFieldName(targetName);
+		if (fieldName == null)
+			return targetName;
+		string columnName = ConvertColumnName(fieldName.ColumnName, convertToType);
+		if (columnName == fieldName.ColumnName)
+			return targetName;
+		fieldName.ColumnName = columnName;
+		return fieldName.FullyQualifiedWithQuotesEscaped;
+	}
+
+	internal static void ConvertFieldListNames(List<FieldData> fieldDataList, ClrDatabaseConversionSupport.ColumnNameType convertToType)
+	{
+		if (fieldDataList != null)
+			foreach (FieldData fieldData in fieldDataList)
+				fieldData.Name = ConvertTargetName(fieldData.Name, convertToType);
+	}
+
 	/// <summary>
 	/// Rewrites only the column names that belong to recordSetNameForceConvert. If neither side of
 	/// the join belongs to it, or the condition does not parse, the original string is returned, so
@@ -291,7 +310,7 @@ internal partial class Module1
 
 
 			// Convert the RecordSet.
-			List<RecordSetData> recordSetList = GetRecordSets(databaseSetupData);
+			List<RecordSetData> recordSetList = HelperGetRecordSetDataFlatList(databaseSetupData);
 			foreach (RecordSetData recordSet in recordSetList)
 			{
 				if (recordSet.Name == recordSetName && (recordSet.SelectCommand != null))
@@ -365,27 +384,6 @@ internal partial class Module1
 
 			recordSetData.AliasList = newAliasList;
 		}
-	}
-
-	/// <summary>
-	/// Copies only Name and Type into new FieldData objects, so edits to the copy do not touch the
-	/// source list. A null input gives null.
-	/// </summary>
-	internal static List<FieldData> CopyFieldDataList(List<FieldData> oldList)
-	{
-		if (oldList == null)
-			return null;
-		
-		List<FieldData> newList = new List<FieldData>();
-		foreach (FieldData oldFieldData in oldList)
-		{
-			FieldData newfd = new FieldData();
-			newfd.Name = oldFieldData.Name;
-			newfd.Type = oldFieldData.Type;
-			newList.Add(newfd);
-		}
-
-		return newList;
 	}
 
 	/// <summary>

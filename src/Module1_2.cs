@@ -151,7 +151,7 @@ unsafe internal partial class Module1 {
 		}
 	}
 
-	internal static Seagull.Data.XmlSerialization.RecordSetData zsh(Seagull.Data.XmlSerialization.DatabaseSetupData databaseSetupData) {
+	internal static Seagull.Data.XmlSerialization.RecordSetData GetDataObject(Seagull.Data.XmlSerialization.DatabaseSetupData databaseSetupData) {
 		return databaseSetupData.GetPrimaryRecordSetData();
 	}
 
@@ -370,10 +370,10 @@ unsafe internal partial class Module1 {
 		if (pFormatDoc != null) {
 			databaseSetupData = GetDataSourceSetupFromFormatDoc(pFormatDoc);
 			zto(ref databaseSetupData, pConnectionName, dataFileName, embeddedData, delimitationType, useFieldNameFromFirstRecord, delimiter, nHeaderRecordNumber);
-			// These two calls run before the updated setup is stored back with zsg.
+			// These two calls run before the updated setup is stored back with ApplyDatabaseSetup.
 			apir(pFormatDoc);
 			apiq((DatabaseConnectionManagerBase*)GetDocumentDatabaseConnectionManager(pFormatDoc));
-			zsg(pFormatDoc, databaseSetupData, true);
+			ApplyDatabaseSetup(pFormatDoc, databaseSetupData, true);
 		}
 	}
 
@@ -453,7 +453,7 @@ unsafe internal partial class Module1 {
 	/// using the record set's own field quote characters. Without both setup data and a record set,
 	/// it does nothing.
 	/// </summary>
-	internal static void ztv(DatabaseSetupData databaseSetupData, RecordSetData recordSetData) {
+	internal static void ConvertSelectCommandToWildcard(DatabaseSetupData databaseSetupData, RecordSetData recordSetData) {
 		if (databaseSetupData != null && recordSetData != null) {
 			List<DatabaseConnectionData> databaseConnections = databaseSetupData.DatabaseConnections;
 			DatabaseErrorCode databaseErrorCode = 0;

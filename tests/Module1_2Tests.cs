@@ -56,7 +56,7 @@ public unsafe class Module1_2Tests
         Assert.True(Module1.zsf(setup, ConnectionType.Odbc, ref rs, ref conn));
         Assert.Same(setup.RecordSets[0], rs);
         Assert.False(Module1.zsf(setup, ConnectionType.Xml, ref rs, ref conn));
-        Assert.Same(setup.RecordSets[0], Module1.zsh(setup));
+        Assert.Same(setup.RecordSets[0], Module1.GetDataObject(setup));
 
         var aliases = new List<AliasData> { new AliasData { Type = AliasType.TableName, Name = "T", Target = "Orders" }, new AliasData { Type = AliasType.FieldName, Name = "Q", Target = "[Orders].[Qty]" } };
         string start = "[", end = "]";
@@ -117,11 +117,11 @@ public unsafe class Module1_2Tests
         var rs = Rs("RS", "Conn", "[Field 1]");
         rs.SelectCommand = new SelectCommandData { Command = "SELECT [Field 1], [Field 2], [Field 10x] FROM [T] WHERE ([Field 3]=1)" };
         var setup = Setup(ConnectionType.TextFile, "", rs);
-        Module1.ztv(setup, rs);
+        Module1.ConvertSelectCommandToWildcard(setup, rs);
         Assert.Equal("SELECT [__field__1], [__field__2], [Field 10x] FROM [T] WHERE ([Field 3]=1)", rs.SelectCommand.Command);
         rs.LastKnownSchemaFieldList[0].Name = "[__field__1]";
         rs.SelectCommand.Command = "SELECT [Field 1] FROM [T]";
-        Module1.ztv(setup, rs);
+        Module1.ConvertSelectCommandToWildcard(setup, rs);
         Assert.Equal("SELECT [Field 1] FROM [T]", rs.SelectCommand.Command);
     }
 

@@ -14,7 +14,11 @@ namespace Seagull.Data.Formatting
 }
 namespace Seagull.Editors.Metadata { public class DocumentMetadataControl { } }
 namespace Seagull.Editors.Script { public class ScriptEditorEventArgs : System.EventArgs { } }
-namespace Seagull.Data.Configuration { public class FilterVariableInfo { } }
+namespace Seagull.Data.Configuration
+{
+    public enum FilterVariableTypes { Prompt = 1 }
+    public class FilterVariableInfo { public string PlainName { get; set; } public FilterVariableTypes VariableType { get; set; } }
+}
 namespace BarTender.Managed { public class TableDataEventArgs : System.EventArgs { } }
 namespace BarTender.Managed.Controls { public class DropDownSelectionChangedEventArgs : System.EventArgs { } }
 namespace BarTender.Managed.Script { public class QueryPromptEventArgs : System.EventArgs { } }

@@ -1,6 +1,7 @@
-// Stand-in for the maker's data core: field names and their parser, connection kinds, error codes, the SQL select parser and the per-kind databases.
+// Stand-in for the maker's data core: field names, their parser and join conditions, connection kinds, error codes, operators, the SQL select parser and its queries, localizable column names (Field N, wildcard __field__N) and the per-kind databases.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 
@@ -16,8 +17,22 @@ namespace Seagull.Data.Core
     }
     public enum DatabaseErrorCode { Success, ConnectionNotFound }
 
-    public class FieldName
+    public abstract class QuotedNameBase { public abstract string Name { get; } }
+    public class FieldName : QuotedNameBase
     {
+        public FieldName() { }
+        public FieldName(string recordSetName, string tableName, string columnName, char startQuote, char endQuote)
+        {
+            RecordSetName = recordSetName; TableName = tableName; ColumnName = columnName;
+            FieldStartQuoteChar = startQuote.ToString(); FieldEndQuoteChar = endQuote.ToString();
+        }
+        public override string Name => ColumnName;
+        public string FieldStartQuoteChar { get; set; } = "[";
+        public string FieldEndQuoteChar { get; set; } = "]";
+        public string DisplayableColumnName => LocalizationUtility.ConvertWildcardNamesToLocalized(ColumnName);
+        public string FullyQualifiedWithQuotesEscaped => string.Join(".", new[] { RecordSetName, TableName, ColumnName }.Where(n => !string.IsNullOrEmpty(n)).Select(n => FieldStartQuoteChar + n.Replace(FieldEndQuoteChar, FieldEndQuoteChar + FieldEndQuoteChar) + FieldEndQuoteChar));
+        public FieldName ShallowCopy() => (FieldName)MemberwiseClone();
+        public static string GenerateLocalizableColumnName(int position) => LocalizationUtility.WildcardPrefix + position;
         public string RecordSetName { get; set; }
         public string TableName { get; set; }
         public string ColumnName { get; set; }
@@ -68,14 +83,45 @@ namespace Seagull.Data.Core
                 i++;
             }
             if (parts.Count == 0) return false;
-            fieldName = new FieldName { ColumnName = parts[parts.Count - 1], TableName = parts.Count > 1 ? string.Join(".", parts.GetRange(0, parts.Count - 1)) : null };
+            fieldName = new FieldName { ColumnName = parts[parts.Count - 1], TableName = parts.Count > 1 ? string.Join(".", parts.GetRange(0, parts.Count - 1)) : null, FieldStartQuoteChar = startQuote, FieldEndQuoteChar = endQuote };
+            return true;
+        }
+        static readonly Regex join = new Regex(@"^\s*(.+?)\s*(<>|<=|>=|=|<|>)\s*(.+?)\s*$");
+        public static bool ParseJoinCondition(string text, char startQuote, char endQuote, out FieldName left, out FieldName right, ref DbOperator op)
+        {
+            left = right = null;
+            var m = join.Match(text ?? "");
+            if (!m.Success || !ParseFieldName(m.Groups[1].Value, startQuote.ToString(), endQuote.ToString(), out left) || !ParseFieldName(m.Groups[3].Value, startQuote.ToString(), endQuote.ToString(), out right) || left.TableName == null || right.TableName == null) return false;
+            foreach (var f in new[] { left, right })
+            {
+                int dot = f.TableName.IndexOf('.');
+                f.RecordSetName = dot < 0 ? f.TableName : f.TableName.Substring(0, dot);
+                f.TableName = dot < 0 ? null : f.TableName.Substring(dot + 1);
+            }
+            op = (DbOperator)Array.IndexOf(DatabaseSupport.DbOperatorStrings, m.Groups[2].Value);
             return true;
         }
     }
 
     public static class LocalizationUtility
     {
+        internal const string WildcardPrefix = "__field__", LocalizedPrefix = "Field ";
         public static string ExtractLocalizedNamePrefix(string name) => name?.TrimEnd('0', '1', '2', '3', '4', '5', '6', '7', '8', '9');
+        public static string ExtractNumericSuffix(string name) => name?.Substring(ExtractLocalizedNamePrefix(name).Length);
+        public static string ConvertWildcardNamesToLocalized(string text) => text == null ? null : Regex.Replace(text, WildcardPrefix + "([0-9]+)", LocalizedPrefix + "$1");
+        public static string ConvertLocalizedColumnNameToWildcardName(string name) => name == null ? null : Regex.Replace(name, "^" + LocalizedPrefix + "([0-9]+)$", WildcardPrefix + "$1");
+    }
+
+    public enum DbOperator { IsEqualTo, IsNotEqualTo, IsLessThan, IsLessThanOrEqualTo, IsGreaterThan, IsGreaterThanOrEqualTo, IsNull, IsNotNull, IsEmpty, IsNotEmpty, IsTrue, IsFalse, IsGreaterThanFieldValue, IsGreaterThanOrEqualToFieldValue }
+    public static class DatabaseSupport
+    {
+        public static readonly string[] DbOperatorStrings = { "=", "<>", "<", "<=", ">", ">=", "IS NULL", "IS NOT NULL", "= ''", "<> ''", "= TRUE", "= FALSE", ">", ">=" };
+    }
+    public class QueryDataInfo
+    {
+        public string OpenBrace { get; set; } = "";
+        public DbOperator Operator { get; set; }
+        public FieldName FieldName { get; set; }
     }
 
     public class SqlParserComponents
@@ -89,6 +135,7 @@ namespace Seagull.Data.Core
         public string SqlStatement { get; }
         public ParsingOptions ParseOptions { get; set; }
         public bool AllowDuplicates { get; set; }
+        public List<QueryDataInfo> Queries { get; } = new List<QueryDataInfo>();
     }
 }
 

@@ -1,4 +1,4 @@
-// Stand-in for the maker's database interfaces: per-connection quote characters, server name and credential-free connection strings, and the shared credential cache.
+// Stand-in for the maker's database interfaces: per-connection quote characters, server name, credential-free connection strings and a table's column names (from the connection's schema), the shared credential cache, and Excel field names between the OLE DB form (# for .) and the CData form.
 using System;
 using System.Collections.Generic;
 using System.Data.Common;
@@ -31,6 +31,17 @@ namespace Seagull.Data.Databases
                 return copy.ConnectionString;
             }
         }
+        public void GetColumnNames(DbConnection connection, string table, out List<string> columns, out List<string> columnsWithNoConstraint, out string fieldType)
+        {
+            columns = new List<string>(); fieldType = null;
+            try { foreach (System.Data.DataRow row in connection.GetSchema("Columns", new[] { null, null, table, null }).Rows) columns.Add((string)row["COLUMN_NAME"]); }
+            catch (Exception e) { fieldType = e.Message; }
+            columnsWithNoConstraint = new List<string>(columns);
+        }
+    }
+    public static class ExcelCDataUtility
+    {
+        public static string ConvertOleDbFieldNameToCDataFormat(string name) => name.Replace('#', '.');
     }
     public static class DatabaseInterfaceFactory
     {

@@ -1,4 +1,4 @@
-// Stand-in for the maker's data-setup model (database setup, record sets, multi record sets, joins, connections, fields, aliases), serialized as XML.
+// Stand-in for the maker's data-setup model (database setup, record sets, multi record sets, joins, connections, fields, aliases), serialized as XML, and its look-ups.
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using Seagull.Data.Core;
@@ -29,10 +29,18 @@ namespace Seagull.Data.XmlSerialization
         public RecordsPerItemData RecordsPerItemData { get; set; }
     }
     public class SelectCommandData { public string Command { get; set; } public bool Custom { get; set; } }
-    public class JoinData { }
+    public class JoinData { public string Condition { get; set; } }
     public class RecordsPerItemData { public int Max { get; set; } }
-    public class FieldData { public string Name { get; set; } }
-    public enum AliasType { TableName = 1, FieldName }
+    public class FieldData
+    {
+        public string Name { get; set; }
+        public System.Data.DbType Type { get; set; }
+        public string XmlRepeatingRule { get; set; }
+        public string RepeatingRule { get; set; }
+        public string SAPIDocConcatenation { get; set; }
+        public string SAPIDocSelectionRule { get; set; }
+    }
+    public enum AliasType { None, TableName, FieldName, ExpressionOutput, LocalReference }
     public class AliasData { public AliasType Type { get; set; } public string Name { get; set; } public string Target { get; set; } }
     public class DatabaseConnectionData { public string Name { get; set; } public ConnectionType Type { get; set; } public string ConnectionString { get; set; } }
 }
@@ -48,5 +56,9 @@ namespace Seagull.Data.XmlSerialization.XmlSerializationUtility
             errorMessage = found == null ? $"Connection '{name}' not found." : "";
             return found;
         }
+    }
+    public static class MultiRecordSetDataExtensions
+    {
+        public static List<JoinData> GetJoinDatas(this MultiRecordSetData m) => m.Joins ?? (m.Join == null ? null : new List<JoinData> { m.Join });
     }
 }

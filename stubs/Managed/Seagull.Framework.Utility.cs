@@ -1,4 +1,4 @@
-// Stand-in for the maker's framework utilities: a native window handle wrapped as a WinForms owner, the help path, the assembly's version numbers, the Wasatch printer calls (from the printer settings file; a job is dropped into the printer's port folder) and the logon check.
+// Stand-in for the maker's framework utilities: a native window handle wrapped as a WinForms owner, the help path, the assembly's version numbers, the Wasatch printer calls (from the printer settings file; a job is dropped into the printer's port folder) and the logon check (a remote session).
 using System.IO;
 using System.Security.Principal;
 using Seagull.PrinterSetup.PrinterSettingsConfiguration;
@@ -35,6 +35,6 @@ namespace Seagull.Framework.Extensions
 {
     public static class WindowsIdentityExtensions
     {
-        public static bool IsLoggedOnAcrossNetwork(this WindowsIdentity identity) => identity.Groups?.Contains(new SecurityIdentifier(WellKnownSidType.NetworkSid, null)) == true;
+        public static bool IsLoggedOnAcrossNetwork(this WindowsIdentity identity) => System.Windows.Forms.SystemInformation.TerminalServerSession;
     }
 }

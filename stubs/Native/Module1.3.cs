@@ -1,8 +1,9 @@
-// Stand-in for the native half's calls that Module1.3.cs makes: the performance publisher, the unlicensed-feature warning and printer-settings callbacks, library info, scale control data, XML strings and print-condition processing.
+// Stand-in for the native half's calls that Module1.3.cs makes: a record set's column-name conversion, the performance publisher, the unlicensed-feature warning and printer-settings callbacks, library info, scale control data, XML strings and print-condition processing.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using BarTender.Managed.ConditionalPrinting;
+using Seagull.Data.XmlSerialization;
 
 [StructLayout(LayoutKind.Sequential)] internal struct PerformancePublisher { public bool publishing; public int size; }
 [StructLayout(LayoutKind.Sequential)] internal struct LibraryInfo { public ATL.cn path, name; public LibraryType type; internal enum LibraryType { LIBRARYTYPE_NORMAL, LIBRARYTYPE_INTERNET } }
@@ -13,6 +14,7 @@ using BarTender.Managed.ConditionalPrinting;
 namespace std { [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct qp { } }
 namespace msclr.interop.details { [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct qq { } }
 namespace ab { internal struct __clr_placement_new_t { } }
+internal static class ClrDatabaseConversionSupport { internal enum ColumnNameType { HandleOnly, Localized, Wildcard, AsIs } internal enum LastKnownSchemaQuoteType { UnQualified, Qualified } }
 
 internal unsafe partial class Module1
 {
@@ -31,5 +33,6 @@ internal unsafe partial class Module1
     internal static LibraryInfo.LibraryType ankg(LibraryInfo* l) => l->type;
     internal static char* aoyx(ScaleControlData* d) => anjt((ATL.eu*)&d->xml);
     internal static void aozv(SXmlString* s) => anjs(&s->text);
+    internal static void zoo(DatabaseSetupData setup, RecordSetData recordSet, ClrDatabaseConversionSupport.ColumnNameType type) { ConvertRecordSetNames(setup, recordSet.Name, type); ConvertFieldListNames(recordSet.LastKnownSchemaFieldList, type); ConvertAliasList(recordSet, type); }
     internal static void zkj(List<PrintConditionField> fields, long printId, bool preview) => EngineCall($"zkj {fields.Count} {printId} {preview}");
 }

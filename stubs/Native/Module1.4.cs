@@ -1,6 +1,9 @@
-// Stand-in for the native half's calls that Module1.4.cs makes: GCHandle roots, the duplicate-objects data and measurement units, licence control data (none arrives from the licensing service), the C++ runtime's exception and guard blocks, the column manager, trackers, image lists and the Win32 OffsetRect.
+// Stand-in for the native half's calls that Module1.4.cs makes: the format's record set and field names, GCHandle roots, the duplicate-objects data and measurement units, licence control data (none arrives from the licensing service), the C++ runtime's exception and guard blocks, the column manager, trackers, image lists and the Win32 OffsetRect.
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.InteropServices;
+using Seagull.Data.XmlSerialization;
 
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct TextFileDbDataReaderRoot { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct DatabaseConfigurationDelegateRoot { }
@@ -31,6 +34,8 @@ namespace std
 internal unsafe partial class Module1
 {
     internal static int measurementUnits;
+    internal static bool UpdateFormatRecordSet(FormatDoc* d, DatabaseSetupData setup, RecordSetData recordSet) { if (d != null) HelperUpdateDocumentFromDataSourceSetup(setup, (ATL.cn*)null, d, false); return d != null; }
+    internal static void ConvertFormatFieldNames(FormatDoc* d, List<FieldData> fields, ClrDatabaseConversionSupport.ColumnNameType type) => EngineCall($"ConvertFormatFieldNames {type} {string.Join(",", fields.Select(f => f.Name))}");
     internal static LicenseControlData* licenseControlData;
     internal static int GetDuplicateMode(DuplicateObjectsData* d) => d->mode;
     internal static void SetDuplicateMode(DuplicateObjectsData* d, int v) => d->mode = v;
@@ -52,7 +57,6 @@ internal unsafe partial class Module1
     internal static uint GetDecimalPlaces(int units) => units == (int)Seagull.PrintTicket.Units.Dots ? 0u : units == (int)Seagull.PrintTicket.Units.Centimeters ? 2u : 3u;
     internal static LicenseControlData* GetControlDataSynchronized() => licenseControlData;
     internal static int GetLicenseControlBatchSize(LicenseControlData* d) => d->batchSize;
-    internal static long _time64(long* t) { long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds(); if (t != null) *t = now; return now; }
     internal static ColumnManager* ConstructColumnManager(ColumnManager* m) => m;
     internal static CRuntimeClass* GetColumnManagerClass() => (CRuntimeClass*)StaticBlock();
     internal static bool SearchItem(ColumnManager* m, ColumnInfo* c, int direction) { EngineCall($"SearchItem {direction}"); return false; }

@@ -1,4 +1,4 @@
-// Stand-in for the native half's calls that Module1_2.cs makes: configuration info, record-set bridge, setup storage, text-file connection building, the security check; and Module1.3.cs's GetJoins(MultiRecordSetData) until that file is in the build.
+// Stand-in for the native half's calls that Module1_2.cs makes: configuration info, record-set bridge, setup storage, text-file connection building, the security check.
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using Seagull.Data.Core;
@@ -12,9 +12,8 @@ using Seagull.Data.XmlSerialization;
 
 internal unsafe partial class Module1
 {
-    internal static List<JoinData> GetJoins(MultiRecordSetData m) => m.Join != null ? new List<JoinData> { m.Join } : new List<JoinData>(m.Joins ?? new List<JoinData>());
     internal static void zqi(List<JoinData> joins, List<RecordSetData> recordSets, List<DatabaseConnectionData> connections) => EngineCall($"zqi {joins.Count}");
-    internal static void zsg(FormatDoc* d, DatabaseSetupData setup, bool b) => HelperUpdateDocumentFromDataSourceSetup(setup, (ATL.cn*)null, d, b);
+    internal static void ApplyDatabaseSetup(FormatDoc* d, DatabaseSetupData setup, bool b) => HelperUpdateDocumentFromDataSourceSetup(setup, (ATL.cn*)null, d, b);
     internal static void ztn(ref DatabaseConnectionData connection, ref List<DatabaseConnectionData> connections, ATL.cn* dataFileName, ATL.cn* embeddedData, int delimitationType, bool useFieldNameFromFirstRecord, ATL.cn* delimiter, int headerRecordNumber, ATL.cn* connectionName)
     {
         var builder = new TextFileDbConnectionStringBuilder("") { PathName = new string(anjt((ATL.eu*)dataFileName)), FieldSeparation = (FieldSeparatorType)delimitationType, FirstRecordIsHeader = useFieldNameFromFirstRecord };
