@@ -56,7 +56,7 @@ internal static partial class Module1
 
 	internal unsafe static void ReleaseHostWindow(Microsoft.VisualC.MFC.ColumnPageFormsControl* d)
 	{
-		ReleaseWindow((CWnd*)d);
+		anpq((CWnd*)d);
 	}
 
 	internal unsafe static void DoDataExchange(DataEntryColumnPage* d, CDataExchange* pDX)
@@ -67,20 +67,20 @@ internal static partial class Module1
 	{
 		// Column settings are loaded before the base activation runs.
 		LoadColumnSettings(d);
-		return BaseOnSetActive((SPropertyPage*)d);
+		return aoph((SPropertyPage*)d);
 	}
 
 	internal unsafe static int OnApply(DataEntryColumnPage* d, [MarshalAs(UnmanagedType.U1)] bool onOK)
 	{
 		// Pending edits in the active editor view are committed before the base apply, so that
 		// they are part of the applied state.
-		ObjectEditorView* ptr = GetActiveEditorView();
-		if (ptr != null && IsEditorViewDirty(ptr))
+		ObjectEditorView* ptr = anlx();
+		if (ptr != null && adno(ptr))
 		{
-			CommitEditorView(ptr);
+			adnj(ptr);
 		}
 		// The base apply is always called with false, whatever onOK holds.
-		return BaseOnApply((ModifyPropertyPage*)d, false);
+		return aoko((ModifyPropertyPage*)d, false);
 	}
 
 	[SecuritySafeCritical]
@@ -192,7 +192,7 @@ internal static partial class Module1
 
 	internal unsafe static void ReleaseHostWindow(Microsoft.VisualC.MFC.DataEntryFormsControl* d)
 	{
-		ReleaseWindow((CWnd*)d);
+		anpq((CWnd*)d);
 	}
 
 	internal unsafe static void DoDataExchange(DataEntryPage* d, CDataExchange* pDX)
@@ -202,7 +202,7 @@ internal static partial class Module1
 	internal unsafe static int OnSetActive(DataEntryPage* d)
 	{
 		LoadDataEntrySettings(d);
-		return BaseOnSetActive((SPropertyPage*)d);
+		return aoph((SPropertyPage*)d);
 	}
 
 	[SecuritySafeCritical]
@@ -309,6 +309,32 @@ internal static partial class Module1
 		// managed callers.
 		DateTime data = Module1.AdjustDateTimeWithOffset(Module1.SystemTimeToDateTime(dateTimeIn), offsetValue, offsetUnit, negativeOffset);
 		return Module1.DateTimeToSystemTime(data);
+	}
+
+	internal static DateTime AdjustDateTimeWithOffset(ValueType dateTime, double offsetValue, int offsetUnit, [MarshalAs(UnmanagedType.U1)] bool negativeOffset)
+	{
+		// Unit codes: 0 days, 1 weeks, 2 months, 3 years, 4 hours, 5 minutes, 6 seconds. Fractions of
+		// a month or year count in days of the month reached. Any other unit leaves the value as is.
+		DateTime value = (DateTime)dateTime;
+		double amount = negativeOffset ? -offsetValue : offsetValue;
+		switch (offsetUnit)
+		{
+			case 0: return value.AddDays(amount);
+			case 1: return value.AddDays(amount * 7.0);
+			case 2: return AddMonthsWithFraction(value, amount);
+			case 3: return AddMonthsWithFraction(value, amount * 12.0);
+			case 4: return value.AddHours(amount);
+			case 5: return value.AddMinutes(amount);
+			case 6: return value.AddSeconds(amount);
+		}
+		return value;
+	}
+
+	static DateTime AddMonthsWithFraction(DateTime value, double months)
+	{
+		int whole = (int)Math.Truncate(months);
+		DateTime result = value.AddMonths(whole);
+		return result.AddDays((months - whole) * DateTime.DaysInMonth(result.Year, result.Month));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -537,7 +563,7 @@ internal static partial class Module1
 
 	internal unsafe static void SetControlLabel(DataSourceOptionPage* d, int ctrlId, int labelId)
 	{
-		Module1.SetControlLabel(d, Module1.GetDlgItem((CWnd*)d, ctrlId), labelId);
+		Module1.SetControlLabel(d, Module1.anpk((CWnd*)d, ctrlId), labelId);
 	}
 
 	internal unsafe static int GetHelpId(DataSourceOptionPage* d)
@@ -706,14 +732,14 @@ internal static partial class Module1
 				Module1.DestroyMetadata(d);
 				// The size passed here matches the single 64-bit handle field that the native
 				// object holds.
-				Module1.OperatorDelete((void*)d, 8UL);
+				Module1.delete((void*)d, 8UL);
 			}
 		}
 	}
 
 	internal unsafe static CObject* CreateDocumentMetadataControl()
 	{
-		DocumentMetadataControl* ptr = (DocumentMetadataControl*)Module1.OperatorNew(248UL);
+		DocumentMetadataControl* ptr = (DocumentMetadataControl*)Module1.@new(248UL);
 		// The placement flag is set on both branches once construction returns. If the constructor
 		// throws, the finally block still sees false and releases the raw memory, so an allocated
 		// block is never leaked.
@@ -736,7 +762,7 @@ internal static partial class Module1
 		{
 			if (!isObjectBeingPlacedInBuffer)
 			{
-				Module1.DeleteUnconstructed((void*)ptr);
+				Module1.xgb((void*)ptr);
 			}
 		}
 		return (CObject*)result;
@@ -764,7 +790,7 @@ internal static partial class Module1
 		{
 			return null;
 		}
-		DfWizardPageSelectGlobalDataField* ptr = (DfWizardPageSelectGlobalDataField*)Module1.OperatorNew(936UL);
+		DfWizardPageSelectGlobalDataField* ptr = (DfWizardPageSelectGlobalDataField*)Module1.@new(936UL);
 		// Only this one page id produces a page. Every other id returns null, and callers must
 		// handle that.
 		bool isObjectBeingPlacedInBuffer = false;
@@ -786,7 +812,7 @@ internal static partial class Module1
 		{
 			if (!isObjectBeingPlacedInBuffer)
 			{
-				Module1.DeleteUnconstructed((void*)ptr);
+				Module1.xgb((void*)ptr);
 			}
 		}
 		return (DotNetDfWizardPage*)result;
@@ -855,7 +881,7 @@ internal static partial class Module1
 
 	internal unsafe static void ReleaseHostWindow(Microsoft.VisualC.MFC.PathDropDownFormsControl* d)
 	{
-		ReleaseWindow((CWnd*)d);
+		anpq((CWnd*)d);
 	}
 
 	internal unsafe static PathItemInfo* AllocatePathItems(std.PathItemVectorStorage* d, ulong _Count)
@@ -865,7 +891,7 @@ internal static partial class Module1
 		// gives 18446744073709551600 bytes, just under the ulong maximum.
 		if (_Count > 1152921504606846975UL)
 		{
-			ThrowLengthError();
+			xfy();
 		}
 		ulong size = _Count * 16UL;
 		void* result;
@@ -873,11 +899,11 @@ internal static partial class Module1
 		// use plain operator new, and a count of zero returns null without allocating.
 		if (size >= 4096UL)
 		{
-			result = Module1.AllocateAligned(size);
+			result = Module1.xfz(size);
 		}
 		else if (size != 0UL)
 		{
-			result = Module1.OperatorNew(size);
+			result = Module1.@new(size);
 		}
 		else
 		{
@@ -893,17 +919,17 @@ internal static partial class Module1
 		// need 4120 bytes and go to the aligned path.
 		if (_Count > 461168601842738790UL)
 		{
-			ThrowLengthError();
+			xfy();
 		}
 		ulong size = _Count * 40UL;
 		void* result;
 		if (size >= 4096UL)
 		{
-			result = Module1.AllocateAligned(size);
+			result = Module1.xfz(size);
 		}
 		else if (size != 0UL)
 		{
-			result = Module1.OperatorNew(size);
+			result = Module1.@new(size);
 		}
 		else
 		{
@@ -930,7 +956,7 @@ internal static partial class Module1
 
 	internal unsafe static CObject* CreateDropdownRecordPickerControlData()
 	{
-		DropdownRecordPickerControlData* ptr = (DropdownRecordPickerControlData*)Module1.OperatorNew(2584UL);
+		DropdownRecordPickerControlData* ptr = (DropdownRecordPickerControlData*)Module1.@new(2584UL);
 		bool isObjectBeingPlacedInBuffer = false;
 		DropdownRecordPickerControlData* result;
 		try
@@ -950,7 +976,7 @@ internal static partial class Module1
 		{
 			if (!isObjectBeingPlacedInBuffer)
 			{
-				Module1.DeleteUnconstructed((void*)ptr);
+				Module1.xgb((void*)ptr);
 			}
 		}
 		return (CObject*)result;
@@ -965,7 +991,7 @@ internal static partial class Module1
 	{
 		// The clone is built fresh through the default constructor. None of the state of d is
 		// copied to it.
-		DropdownRecordPickerControlData* ptr = (DropdownRecordPickerControlData*)Module1.OperatorNew(2584UL);
+		DropdownRecordPickerControlData* ptr = (DropdownRecordPickerControlData*)Module1.@new(2584UL);
 		bool isObjectBeingPlacedInBuffer = false;
 		DropdownRecordPickerControlData* result;
 		try
@@ -985,7 +1011,7 @@ internal static partial class Module1
 		{
 			if (!isObjectBeingPlacedInBuffer)
 			{
-				Module1.DeleteUnconstructed((void*)ptr);
+				Module1.xgb((void*)ptr);
 			}
 		}
 		return (ObjectData*)result;
@@ -1009,7 +1035,7 @@ internal static partial class Module1
 		bool num = Module1.IsPromptFeatureUnreleasedOrUncommitted((PromptEntryControlData*)d, specifiedFeature);
 		if (specifiedFeature == TrialFeaturesManager.FeatureId.DropdownRecordPicker)
 		{
-			FormatDoc* ptr = Module1.GetActiveFormatDoc(true);
+			FormatDoc* ptr = Module1.ankj(true);
 			// uint.MaxValue is passed as the edition argument to the first-trial-feature lookup.
 			if (ptr != null && Module1.GetFirstTrialFeature(ptr, true, uint.MaxValue) != TrialFeaturesManager.FeatureId.None)
 			{
@@ -1027,11 +1053,11 @@ internal static partial class Module1
 
 	internal unsafe static void ModifyObjectProperties(DropdownRecordPickerControlData* d, ObjectDisplayProperties* displayProperties)
 	{
-		Module1.ModifyBaseObjectProperties((ObjectData*)d, displayProperties);
-		// A dialog resource id is assigned only when the object is shown in the dialog box.
-		if (displayProperties->mbShowInDialogBox)
+		Module1.ObjectData_GetDisplayProperties((ObjectData*)d, displayProperties);
+		// A name resource id is assigned only while the object uses its default name.
+		if (Module1.ObjectDisplayProperties_UsesDefaultName(displayProperties))
 		{
-			Module1.SetDialogResourceId(displayProperties, 33231);
+			Module1.ObjectDisplayProperties_SetNameId(displayProperties, 33231);
 		}
 	}
 

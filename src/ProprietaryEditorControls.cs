@@ -128,7 +128,7 @@ internal class DocumentMetadataControlGlobals
 {
 	public static HwndSource gHwndSource;
 
-	public static DocumentMetadataControl gUserControl;
+	public static Seagull.Editors.Metadata.DocumentMetadataControl gUserControl;
 }
 /// <summary>
 /// Native data-type page of 880 bytes; its handlers return values from the native side to the

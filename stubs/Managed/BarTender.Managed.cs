@@ -1,9 +1,15 @@
-// Stand-in for the maker's managed editor library: the image box control, the table-data property page control, the data navigation strip's width and the rich-text view manager, which keeps one view per name.
+// Stand-in for the maker's managed editor library: the image box control, the corner options, the table-data property page control, the data navigation strip's width and the rich-text view manager, which keeps one view per name.
 using System.Collections.Generic;
 
 namespace BarTender.Managed
 {
     public class BtImageBox : System.Windows.Forms.UserControl { }
+
+    public class CornerOptions
+    {
+        public enum CornerType { Square, Rounded }
+        public class CornerInfo { public CornerType CornerType { get; set; } public bool WidthEqualsHeight { get; set; } public int Width { get; set; } public int Height { get; set; } }
+    }
 
     internal class TableDataPropertyPage : System.Windows.Forms.UserControl { }
 

@@ -1,4 +1,4 @@
-// Stand-in for the maker's data core: field names and their parser, connection kinds, error codes, the SQL select parser and the per-kind databases.
+// Stand-in for the maker's data core: record sets, field names and their parser, connection kinds, error codes, the SQL select parser and the per-kind databases.
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -16,11 +16,17 @@ namespace Seagull.Data.Core
     }
     public enum DatabaseErrorCode { Success, ConnectionNotFound }
 
+    public class RecordSet { }
+
     public class FieldName
     {
         public string RecordSetName { get; set; }
         public string TableName { get; set; }
         public string ColumnName { get; set; }
+        public bool HasPrimaryKey { get; set; }
+        public bool IsPrimaryKey { get; set; }
+        public bool SupportsDataUpdate { get; set; }
+        public bool HasWritePermissions { get; set; }
         public bool CompareAvailable(FieldName other)
         {
             if (other == null || !Same(ColumnName, other.ColumnName)) return false;

@@ -2,4 +2,5 @@
 namespace Seagull.Forms.Controls
 {
     public class ImageCaptureSettings { }
+    public class DataEntryPropertyPage : System.Windows.Forms.UserControl { }
 }

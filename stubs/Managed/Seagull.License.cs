@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace Seagull.License
 {
-    internal enum FeatureId { Scales }
+    internal enum FeatureId { None, Scales, DropdownRecordPicker }
     internal enum EditionLevel { }
     internal static partial class Edition
     {

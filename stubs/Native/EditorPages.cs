@@ -18,7 +18,7 @@ internal unsafe partial class Module1
 {
     internal static readonly Dictionary<IntPtr, object> pageEvents = new Dictionary<IntPtr, object>();
     static void Received(void* page, object args) => pageEvents[(IntPtr)page] = args;
-    internal static bool adno(ObjectEditorView* view) => false;
+    internal static bool adno(ObjectEditorView* view) => view->Modified;
     internal static void aalb(DataEntryColumnPage* p, object sender, ColumnMovedEventArgs e) => Received(p, e);
     internal static void aalc(DataEntryColumnPage* p, object sender, List<RecordPickerColumnInfo> e) => Received(p, e);
     internal static void aapg(DataEntryPage* p, object sender, EventArgs e) => Received(p, e);

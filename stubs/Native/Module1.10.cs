@@ -40,7 +40,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ScriptDocumentFolderHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ScriptDocumentItemHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ScriptEditorEngine_PCT { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct FormatDoc { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct FormatDoc { public TrialFeaturesManager.FeatureId FirstTrialFeature; }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct BTLocationManager { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct LocationSetupHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct PageView { }

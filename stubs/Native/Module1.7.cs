@@ -12,7 +12,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential)] internal unsafe struct ShapeParameters { public fixed float Value[15], Min[15], Max[15]; }
 [StructLayout(LayoutKind.Sequential)] internal struct LineStyleData { public int Width; }
 [StructLayout(LayoutKind.Sequential)] internal struct ViewOptionsData { public bool afmo, afmp, afmq, afmr; }
-[StructLayout(LayoutKind.Sequential, Size = 0x2fe8)] internal unsafe struct ObjectEditorView { public int Zoom, Mode; public FormatOptionsDialog.StartMode StartMode; public ViewOptionsData* Options; }
+[StructLayout(LayoutKind.Sequential, Size = 0x2fe8)] internal unsafe struct ObjectEditorView { public int Zoom, Mode; public FormatOptionsDialog.StartMode StartMode; public ViewOptionsData* Options; public bool Modified; }
 [StructLayout(LayoutKind.Sequential)] internal struct CCmdUI { public bool Checked; }
 internal struct FormatOptionsDialog { internal enum StartMode { BarCodeProps, BoxProps, CircleProps } }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CompoundPatternComboBox { }

@@ -62,7 +62,7 @@ namespace SSecurityCenterSupport
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct kp { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct lm { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ColorPickerEventToCallbackHelper { public class delegate_proxy_type { } }
-[StructLayout(LayoutKind.Sequential)] internal struct DbFieldName { public ATL.CString recordSetName, tableName, columnName; internal enum RelevantFieldNamePart { } }
+[StructLayout(LayoutKind.Sequential)] internal struct DbFieldName { public ATL.CString recordSetName, tableName, columnName; public int hasPrimaryKey, isPrimaryKey, hasUpdate, hasWritePermissions; internal enum RelevantFieldNamePart { } }
 [StructLayout(LayoutKind.Sequential)] internal unsafe struct SelectionManager { public ObjectDataList* List; }
 [StructLayout(LayoutKind.Sequential)] internal struct DocumentFormsManager { public int FormCount; public byte NoFeatureA, NoFeatureB, NoFeatureC; }
 [StructLayout(LayoutKind.Sequential, Size = 576)] internal unsafe struct ListItemData { public DatabaseConnectionManagerBase* ConnectionManager; }
