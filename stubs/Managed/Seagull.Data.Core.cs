@@ -1,4 +1,4 @@
-// Stand-in for the maker's data core: field names, their parser and join conditions, connection kinds, error codes, operators, the SQL select parser and its queries, localizable column names (Field N, wildcard __field__N) and the per-kind databases.
+// Stand-in for the maker's data core: record sets, field names, their parser and join conditions, connection kinds, error codes, operators, the SQL select parser and its queries, localizable column names (Field N, wildcard __field__N) and the per-kind databases.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -16,6 +16,8 @@ namespace Seagull.Data.Core
         MariaDB = 1 << 19, DataBuilder = 1 << 20, Integration = 1 << 21, MongoDB = 1 << 22, Neo4j = 1 << 23, FileMaker = 1 << 24, SapHana = 1 << 25
     }
     public enum DatabaseErrorCode { Success, ConnectionNotFound }
+
+    public class RecordSet { }
 
     public abstract class QuotedNameBase { public abstract string Name { get; } }
     public class FieldName : QuotedNameBase
@@ -36,6 +38,10 @@ namespace Seagull.Data.Core
         public string RecordSetName { get; set; }
         public string TableName { get; set; }
         public string ColumnName { get; set; }
+        public bool HasPrimaryKey { get; set; }
+        public bool IsPrimaryKey { get; set; }
+        public bool SupportsDataUpdate { get; set; }
+        public bool HasWritePermissions { get; set; }
         public bool CompareAvailable(FieldName other)
         {
             if (other == null || !Same(ColumnName, other.ColumnName)) return false;

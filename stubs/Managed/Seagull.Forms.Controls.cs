@@ -10,4 +10,5 @@ namespace Seagull.Forms.Controls
             catch (System.InvalidOperationException) { return null; }
         }
     }
+    public class DataEntryPropertyPage : System.Windows.Forms.UserControl { }
 }
