@@ -17,7 +17,6 @@ using Seagull.Data.XmlSerialization;
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ColumnInfo { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ControlView { }
 [StructLayout(LayoutKind.Sequential, Size = 448)] internal struct SImage { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CornersPage { }
 namespace std
 {
     [StructLayout(LayoutKind.Sequential, Size = 32)] internal struct exception { }
