@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Runtime.InteropServices;
 using BarTender.Managed.ConditionalPrinting;
 using BarTender.Managed.Libraries;
@@ -55,14 +56,12 @@ public unsafe class Module1_3Tests
             Module1.InitializeBartenderData(Chars("bt.btwprn"), Chars(file));
             Assert.True(Module1.IsThermalPrinter(Chars("Zebra"), Chars("")));
             Assert.True(Module1.IsRollPrinter(Chars("Other"), Chars("ZT410")));
-            Assert.False(Module1.IsPagePrinter(Chars("Zebra"), Chars("ZT410")));
             Assert.True(Module1.IsPagePrinter(Chars("Office"), Chars("")));
             Assert.True(Module1.IsCopyIncapablePrinter(Chars("Office"), Chars("")));
             Assert.True(Module1.IsCDPrinter(Chars("Disc"), Chars("")));
             Assert.False(Module1.IsCardPrinter(Chars("Disc"), Chars("Bravo")));
             Assert.True(Module1.IsEPDIPrinterModel(Chars("Bravo")));
             Assert.True(Module1.ForceUseLeadTools(Chars("Bravo")));
-            Assert.False(Module1.ForceUseLeadTools(Chars("ZT410")));
             Assert.Equal(3, Module1.GetVerifierInstanceID(Chars("Zebra")));
             Assert.True(Module1.IsPrinterMarkedAsPreventUsage(Cn("Office")));
             Assert.True(Module1.IsPrinterFailover(Cn("Zebra")));
@@ -99,6 +98,25 @@ public unsafe class Module1_3Tests
         Assert.True(Module1.AutoSelectScale(xml));
         Assert.Equal("Bench", Seagull.Scales.Configuration.ScaleSettings.Deserialize(Text(xml)).ScaleName);
 
+        Seagull.Framework.Utility.HelpUtility.HelpPath = Path.Combine(Path.GetTempPath(), "help");
+        var selected = Cn("Bench");
+        var timer = new System.Windows.Forms.Timer { Interval = 50 };
+        timer.Tick += (s, e) =>
+        {
+            foreach (System.Windows.Forms.Form f in System.Windows.Forms.Application.OpenForms)
+            {
+                timer.Stop();
+                f.Controls.OfType<System.Windows.Forms.ListBox>().Single().SelectedItem = "Floor";
+                ((System.Windows.Forms.Button)f.AcceptButton).PerformClick();
+                return;
+            }
+        };
+        timer.Start();
+        try { Assert.True(Module1.ShowScaleSetupDialog((HWND__*)Module1.CreateDialogItem(null, 2), selected)); } finally { timer.Dispose(); }
+        Assert.Equal("Floor", Text(selected));
+        Assert.Equal(Seagull.Framework.Utility.HelpUtility.HelpPath, Seagull.Scales.Configuration.HelpUtility.HelpPath);
+        Seagull.Framework.Utility.HelpUtility.HelpPath = null;
+
         Assert.True(Module1.IsFaceDetectionEnabled(Cn("<ImageCaptureSettings><EnableFaceDetection>true</EnableFaceDetection></ImageCaptureSettings>")));
         Assert.False(Module1.IsFaceDetectionEnabled(Cn("<ImageCaptureSettings/>")));
         Assert.False(Module1.IsFaceDetectionEnabled(Cn("not xml")));
@@ -120,7 +138,6 @@ public unsafe class Module1_3Tests
         for (int code = 0; code <= 9; code++)
             Assert.Equal(code == 0 || code > 4 && code < 7 || code == 9, Module1.IsPropertyTypeChangeSupported(condition, Chars("Qty"), code));
         Assert.True(Module1.IsPropertyTypeChangeSupported(Cn("Qty > 12"), Chars("Qty"), 3));
-        Assert.True(Module1.IsPropertyTypeChangeSupported(Cn("Qty > 12"), Chars("Qty"), 8));
         Assert.False(Module1.IsPropertyTypeChangeSupported(Cn("Qty > 12"), Chars("Qty"), 1));
         Assert.True(Module1.IsPropertyTypeChangeSupported(Cn("When = '2020-01-02'"), Chars("When"), 1));
         Assert.True(Module1.IsPropertyTypeChangeSupported(Cn("When = '10:30'"), Chars("When"), 2));

@@ -206,11 +206,15 @@ public unsafe class Module1_4Tests
         Assert.Equal("target", Module1.GetObjectTarget((ObjectRoot*)slot));
         Module1.FreeObjectHandle((ObjectRoot*)slot);
         Assert.Equal(0L, *(long*)slot);
+        var proxy = new DatabaseConfigurationProxy.delegate_proxy_type(null);
         Module1.AllocDatabaseConfigurationDelegateHandle((DatabaseConfigurationDelegateRoot*)slot);
-        Assert.Null(Module1.GetDatabaseConfigurationDelegateTarget((DatabaseConfigurationDelegateRoot*)slot));
+        Module1.SetDatabaseConfigurationDelegate((DatabaseConfigurationDelegateRoot*)slot, proxy);
+        Assert.Same(proxy, Module1.GetDatabaseConfigurationDelegate((DatabaseConfigurationDelegateRoot*)slot));
         Module1.FreeDatabaseConfigurationDelegateHandle((DatabaseConfigurationDelegateRoot*)slot);
+        var pdfProxy = new NativePDFPrinterClrSupport.NativePDFPrinterFileLocationDataSource.delegate_proxy_type(null);
         Module1.AllocPdfFileLocationDelegateHandle((PdfFileLocationDelegateRoot*)slot);
-        Assert.Null(Module1.GetPdfFileLocationDelegate((PdfFileLocationDelegateRoot*)slot));
+        Module1.SetPdfFileLocationDelegate((PdfFileLocationDelegateRoot*)slot, pdfProxy);
+        Assert.Same(pdfProxy, Module1.GetPdfFileLocationDelegateTarget((PdfFileLocationDelegateRoot*)slot));
         Module1.FreePdfFileLocationDelegateHandle((PdfFileLocationDelegateRoot*)slot);
         Assert.Equal(0L, *(long*)slot);
         var reader = new TextFileDbDataReader();

@@ -36,8 +36,7 @@ namespace BarTender.Managed.Forms
 {
     public class InsertLayoutDialog : OkCancelForm
     {
-        public InsertLayoutDialog(bool isGrid) { IsGrid = isGrid; }
-        public bool IsGrid { get; }
+        public InsertLayoutDialog(bool isGrid) { }
         public int NumberOfRows { get; set; } = 1;
         public int NumberOfColumns { get; set; } = 1;
     }

@@ -10,8 +10,8 @@ namespace Seagull.Scales
 {
     public class ScaleDefinition { public string Name { get; set; } public string Model { get; set; } }
     public class ScaleModel { public string Name { get; set; } }
-    public interface IScale { ScaleDefinition Definition { get; } }
-    internal class Scale : IScale { public ScaleDefinition Definition { get; set; } }
+    public interface IScale { }
+    internal class Scale : IScale { public ScaleDefinition Definition; }
 }
 
 internal static unsafe class ScaleSupport
