@@ -2,4 +2,6 @@
 namespace Seagull.Librarian.LocationSetup
 {
     public class LocationSetup { }
+    internal class LocationResolution { }
+    internal class LocationManager { }
 }

@@ -1,2 +1,5 @@
-// Stand-in for the maker's symbol library: the symbol picker form.
-namespace Seagull.Text.Symbols { public class SymbolForm : System.Windows.Forms.Form { } }
+// Stand-in for the maker's symbol-font library: the symbol form.
+namespace Seagull.Text.Symbols
+{
+    internal class SymbolForm { }
+}

@@ -6,11 +6,9 @@ using System.Windows.Forms;
 
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct _variant_t { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct abr { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct aca { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct acg { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ach { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct BC2DPharmacodePage { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct BC4StatePostalPage { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct BCCodablockFPage { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct BCCode25Page { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct BCCode39Page { }
@@ -18,7 +16,6 @@ using System.Windows.Forms;
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct BCDotcodePage { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct BCGridMatrixPage { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct BCHanXinCodePage { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct BCPage { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct BCPosiCodePage { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct BCPostalPage { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct BCUPCAPage { }
@@ -26,10 +23,8 @@ using System.Windows.Forms;
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct BTSymbolButton { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CDialog { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CDragListBox { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct DataSource { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct DataSourcePage { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct DataSourceSourcePage { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct DfWizardPageSelectGlobalDataField { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ExportPreviewLabelExecuter { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct FillStylePage { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct fn { }
@@ -39,7 +34,6 @@ using System.Windows.Forms;
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct HRBC412Page { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct HRCode25Page { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct HRCode39Page { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct HRPage { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct HRUPCPage { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct HumanReadablePage { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ImageCroppingPage { }
@@ -60,7 +54,6 @@ using System.Windows.Forms;
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ReturnComboBox { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct RFIDPage { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SBitmapButton { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SDialog { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SDragListBox { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SEdit { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SScaledIntEdit { }
@@ -79,8 +72,7 @@ internal enum RenderSide { }
 [StructLayout(LayoutKind.Sequential, Size = 1)] internal struct h { [StructLayout(LayoutKind.Sequential, Size = 1)] internal struct __clr_placement_new_t { } }
 [StructLayout(LayoutKind.Sequential, Size = 1)] internal struct j { [StructLayout(LayoutKind.Sequential, Size = 1)] internal struct __clr_placement_new_t { } }
 namespace std { [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct jm { } [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct aaz { } [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct abb { } [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct abd { } [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct abe { } [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct abf { } [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct abh { } }
-namespace ATL { [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CComBSTR { } [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct abn { } }
-namespace Lib_PropertyPageNavigator { [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct PropertyPageItem { } }
+namespace ATL { [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct abn { } }
 
 internal unsafe partial class Module1
 {
@@ -119,7 +111,6 @@ internal unsafe partial class Module1
     internal static CRuntimeClass* athr() => (CRuntimeClass*)StaticBlock();
     internal static ATL.CString* GetString(uint id) => (ATL.CString*)StaticBlock();
     internal static int anus(SPropertyPage* p) => 1;
-    internal static int aoko(ModifyPropertyPage* p, bool onOK) => 1;
     internal static void assk(ModifyPropertyPage* p, uint descriptionId) => EngineCall($"assk {descriptionId}");
     internal static void assk(ModifyPropertyPage* p, uint descriptionId, bool value) => EngineCall($"assk {descriptionId} {value}");
     internal static bool ahbl(BC2DPharmacodePage* p, bool enable)
@@ -129,7 +120,6 @@ internal unsafe partial class Module1
         return any;
     }
     internal static void ahhd(BCPage* p) => EngineCall("ahhd");
-    internal static bool ahhe(BCPage* p) => *(bool*)p;
     internal static long anlg(CDialog* d) { using (var f = new Form()) return f.ShowDialog() == DialogResult.OK ? 1 : 2; }
     internal static void atfy(SWizardEx* w) => EngineCall("atfy");
     internal static void atfx(SWizardEx* w) => EngineCall("atfx");

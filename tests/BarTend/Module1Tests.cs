@@ -354,13 +354,11 @@ public unsafe class BarTendModule1Tests
         Assert.Equal(0, *(long*)slot);
         Assert.Throws<InvalidOperationException>(() => Module1.DelegateProxyHandle_Free(slot));
 
-        using (var form = new SymbolForm())
-        {
-            var handle = GCHandle.Alloc(form);
-            var root = (aca*)Module1.@new(8);
-            *(IntPtr*)root = GCHandle.ToIntPtr(handle);
-            Assert.Same(form, Module1.SymbolFormHandle_GetTarget(root));
-            handle.Free();
-        }
+        var form = new SymbolForm();
+        var handle = GCHandle.Alloc(form);
+        var root = (aca*)Module1.@new(8);
+        *(IntPtr*)root = GCHandle.ToIntPtr(handle);
+        Assert.Same(form, Module1.SymbolFormHandle_GetTarget(root));
+        handle.Free();
     }
 }
