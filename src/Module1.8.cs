@@ -486,9 +486,9 @@ internal partial class Module1 {
         return IsPromptFeatureUnreleasedOrUncommitted((PromptEntryControlData*)d, specifiedFeature, nTestEdition);
     }
     internal static unsafe void GetDisplayProperties(RecordPickerControlData* d, ObjectDisplayProperties* displayProperties) {
-        apyq((ObjectData*)d, displayProperties);
-        if (apyp(displayProperties)) {
-            apyo(displayProperties, 33230);
+        ObjectData_GetDisplayProperties((ObjectData*)d, displayProperties);
+        if (ObjectDisplayProperties_UsesDefaultName(displayProperties)) {
+            ObjectDisplayProperties_SetNameId(displayProperties, 33230);
         }
     }
     internal static unsafe void InitializeControl(RecordPickerControlData* d, CWnd* pParent) {

@@ -126,12 +126,11 @@ public unsafe class Module1_8Tests
         finally { Module1.activeDocument = null; }
         Assert.True(Module1.IsFeatureSupported(d, Seagull.License.FeatureId.RecordPicker, uint.MaxValue));
 
-        var props = (ObjectDisplayProperties*)Module1.@new(8);
+        var props = (ObjectDisplayProperties*)Module1.@new((ulong)sizeof(ObjectDisplayProperties));
         Module1.GetDisplayProperties(d, props);
-        Assert.Equal(0, props->ResourceId);
-        props->apyp = true;
-        Module1.GetDisplayProperties(d, props);
-        Assert.Equal(33230, props->ResourceId);
+        Assert.Equal(33230, props->NameId);
+        fixed (char* name = "Picker") { ((ObjectData*)d)->Name = name; Module1.GetDisplayProperties(d, props); }
+        Assert.Equal(0, props->NameId);
         foreach (var p in new void*[] { d, copy, ar, doc, props }) Module1.delete(p);
     }
 

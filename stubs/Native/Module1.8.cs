@@ -5,8 +5,6 @@ using System.Runtime.InteropServices;
 
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct AutoLock { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CMenu { public IntPtr m_hMenu; }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct FontMapper { }
-[StructLayout(LayoutKind.Sequential)] internal struct ObjectDisplayProperties { public bool apyp; public int ResourceId; }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct OrderPage { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct PagePreview { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct PageSetupDialog { }
@@ -18,18 +16,14 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct PreferencesData { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct PrintVerifierPage { }
 [StructLayout(LayoutKind.Sequential, Size = 2856)] internal struct RecordPickerControlData { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct PromptEntryControlData { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct RFIDSecurityPage { }
-[StructLayout(LayoutKind.Sequential)] internal struct SArchive { public uint Version; public int Base, Old, Current, Trailer; }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SRichEditPad { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SRichEdit { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ScreenDataPage { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ToolbarStruct { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct BtwVersion { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct PerformancePublisher { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct xk { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct xl { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct xm { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct xn { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct xv { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct tx { }
@@ -68,15 +62,12 @@ internal unsafe partial class Module1
     internal static AFX_MSGMAP* aeog() => (AFX_MSGMAP*)StaticBlock();
     internal static AFX_MSGMAP* aeql() => (AFX_MSGMAP*)StaticBlock();
     internal static AFX_MSGMAP* aesw() => (AFX_MSGMAP*)StaticBlock();
-    internal static CRuntimeClass* apyh() => (CRuntimeClass*)StaticBlock();
-    internal static CRuntimeClass* apzk() => (CRuntimeClass*)StaticBlock();
     internal static void adrv(OrderPage* d) { }
     internal static void adzx(PaperPage* d) { }
     internal static void aeba(PaperPageThermal* d) { }
     internal static void aebi(PaperPageThermal* d) { }
     internal static void aeby() { }
     internal static void aeca() { }
-    internal static PerformancePublisher* znb() => (PerformancePublisher*)StaticBlock();
     internal static BtwVersion* znd() => (BtwVersion*)StaticBlock();
     internal static bool asdy(LibLicense.SuiteVersion* version) => false;
     internal static uint asdx() => 0;
@@ -85,18 +76,9 @@ internal unsafe partial class Module1
     internal static bool aekb(PrintVerifierPage* d, bool onOK) => true;
     internal static RecordPickerControlData* aekt(RecordPickerControlData* d) => d;
     internal static void apzd(PromptEntryControlData* d, SArchive* ar) => ar->Base++;
-    internal static uint SArchive_GetObjectSchema(SArchive* ar) => ar->Version;
     internal static void aekx(RecordPickerControlData* d, SArchive* ar) => ar->Old++;
     internal static void aeky(RecordPickerControlData* d, SArchive* ar) => ar->Current++;
-    internal static void SArchive_FinishObject(SArchive* ar) => ar->Trailer++;
-    internal static int GetPromptTrialFeatures(PromptEntryControlData* d, CUIntArray* features, bool trialOnly) => 0;
-    internal static bool IsPromptFeatureUnreleasedOrUncommitted(PromptEntryControlData* d, TrialFeaturesManager.FeatureId f) => true;
     internal static bool apyt(TrialFeaturesManager.FeatureId a, TrialFeaturesManager.FeatureId b) => a == b;
-    internal static TrialFeaturesManager.FeatureId GetFirstTrialFeature(FormatDoc* doc, bool trialOnly, uint edition) => doc->FirstTrialFeature;
-    internal static bool IsPromptFeatureUnreleasedOrUncommitted(PromptEntryControlData* d, TrialFeaturesManager.FeatureId f, uint edition) => true;
-    internal static void apyq(ObjectData* d, ObjectDisplayProperties* p) { }
-    internal static bool apyp(ObjectDisplayProperties* p) => p->apyp;
-    internal static void apyo(ObjectDisplayProperties* p, int id) => p->ResourceId = id;
     internal static List<string> aeov() => new List<string>(namedDataSources);
     internal static void aeou(ref List<string> names, ref List<string> displayNames) { names = new List<string>(databaseFieldNames); displayNames = new List<string>(databaseFieldDisplayNames); }
     internal static void aeps(std.xu* d) { }
