@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-[StructLayout(LayoutKind.Sequential)] internal struct ObjectData { public int XOffset, YOffset; public bool aqwq; public int HelpId; internal enum SizeSupport { All } internal enum SizeMode { } }
+[StructLayout(LayoutKind.Sequential)] internal unsafe struct ObjectData { public int XOffset, YOffset; public bool aqwq; public int HelpId; public char* Name; internal enum SizeSupport { All, SizeSupport_ResizableObject } internal enum SizeMode { SizeMode_AspectLocked } internal enum BackgroundMode { BackgroundMode_Global } }
 [StructLayout(LayoutKind.Sequential, Size = 0xd28)] internal struct BoxData { }
 [StructLayout(LayoutKind.Sequential, Size = 0xca8)] internal struct CircleData { }
 [StructLayout(LayoutKind.Sequential, Size = 0xaa0)] internal struct LineData { }
@@ -12,7 +12,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential)] internal unsafe struct ShapeParameters { public fixed float Value[15], Min[15], Max[15]; }
 [StructLayout(LayoutKind.Sequential)] internal struct LineStyleData { public int Width; }
 [StructLayout(LayoutKind.Sequential)] internal struct ViewOptionsData { public bool afmo, afmp, afmq, afmr; }
-[StructLayout(LayoutKind.Sequential, Size = 0x2fe8)] internal unsafe struct ObjectEditorView { public int Zoom, Mode; public FormatOptionsDialog.StartMode StartMode; public ViewOptionsData* Options; }
+[StructLayout(LayoutKind.Sequential, Size = 0x2fe8)] internal unsafe struct ObjectEditorView { public int Zoom, Mode; public FormatOptionsDialog.StartMode StartMode; public ViewOptionsData* Options; public bool Modified; }
 [StructLayout(LayoutKind.Sequential)] internal struct CCmdUI { public bool Checked; }
 internal struct FormatOptionsDialog { internal enum StartMode { BarCodeProps, BoxProps, CircleProps } }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CompoundPatternComboBox { }
@@ -30,7 +30,7 @@ internal struct FormatOptionsDialog { internal enum StartMode { BarCodeProps, Bo
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct LayoutView { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SRect { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ObjectHitTest { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ObjectDataList { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ObjectDataList { public int Count; }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct wx { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CObArray { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct tagCREATESTRUCTW { }
@@ -66,7 +66,6 @@ internal unsafe partial class Module1
     internal static readonly List<long> gdipDeleted = new List<long>();
     internal static uint idl, idj;
     internal static char* hpb, hpa, hoz, hoy, hox, how, hov, hou, hot, hos, hor, hoq, hop, hoo, hon, hom, hol, hok, hoj, hoi, hoh, hog, hof;
-    internal static void xgb(void* p) => delete(p);
     internal static int lstrcmpW(char* a, char* b) => a == null || b == null ? (a == b ? 0 : a == null ? -1 : 1) : Math.Sign(string.CompareOrdinal(new string(a), new string(b)));
     internal static uint GetDoubleClickTime() => (uint)System.Windows.Forms.SystemInformation.DoubleClickTime;
     internal static int GdipDeletePen(long h) { gdipDeleted.Add(h); return h == 0 ? 2 : 0; }
