@@ -5,10 +5,19 @@ internal static class Program
 {
     static readonly (string Line, Action Call)[] StartUp =
     {
+        ("zis: binding redirects installed", Module1.zis),
         ("xun: exit handler xuo registered", Module1.xun),
         ("xup: exit handler xuq registered", Module1.xup),
         ("xhw: unhandled-exception handler installed", Module1.xhw),
+        ("zil: UI culture updated, compatible text rendering off", Module1.zil),
+        ("zik: help path given to both help utilities", SetHelpPath),
+        ("ziu: security resource released", Module1.ziu),
     };
+
+    static unsafe void SetHelpPath()
+    {
+        fixed (char* path = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Help")) Module1.zik(path);
+    }
 
     static void Main()
     {

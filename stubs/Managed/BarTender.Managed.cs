@@ -1,9 +1,16 @@
-// Stand-in for the maker's managed editor library: the image box control, the corner options, the table-data property page control, the data navigation strip's width and the rich-text view manager, which keeps one view per name.
+// Stand-in for the maker's managed editor library: the image box control, the list-box property page control, the help path, the corner options, the table-data property page control, the data navigation strip's width and the rich-text view manager, which keeps one view per name.
 using System.Collections.Generic;
 
 namespace BarTender.Managed
 {
     public class BtImageBox : System.Windows.Forms.UserControl { }
+    public class ListBoxPropertyPage : System.Windows.Forms.UserControl { }
+
+    public static class HelpUtility
+    {
+        public static string HelpPath { get; private set; }
+        public static void InitializeHelpPath(string helpPath) => HelpPath = helpPath;
+    }
 
     public class CornerOptions
     {

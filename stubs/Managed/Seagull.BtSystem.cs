@@ -1,5 +1,6 @@
-// Stand-in for the data services (a server that can't be had): the server properties are read from DataServices.xml in the folder named by DATA_SERVICES_DIR (default under the user's application data); no file means no server.
+// Stand-in for the data services (a server that can't be had): the server properties are read from DataServices.xml in the folder named by DATA_SERVICES_DIR (default under the user's application data); no file means no server, and then print logging is off; completed print logs are kept in memory.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Xml.Linq;
 using Seagull.BtSystem;
@@ -12,6 +13,9 @@ namespace Seagull.BtSystem
 
 internal static class SMsgDataServices
 {
+    public static readonly List<long> CompletedLogging = new List<long>();
+    public static void CompleteLogging(long printId) => CompletedLogging.Add(printId);
+    public static bool IsEnabled() => GetServerProperties() != null;
     public static XmlDataService GetServerProperties()
     {
         string path = Path.Combine(Environment.GetEnvironmentVariable("DATA_SERVICES_DIR") ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "DataServices"), "DataServices.xml");
