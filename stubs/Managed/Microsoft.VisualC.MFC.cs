@@ -7,4 +7,5 @@ namespace Microsoft.VisualC.MFC
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct afc { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct DataValuesPageWnd { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ControlHostWnd { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ace { }
 }

@@ -62,21 +62,16 @@ namespace Microsoft.VisualC.MFC
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ClipArtBrowser { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CharacterFilterTransformFormBridge { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct BCGS1DatamatrixPage { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct BCPostalPage { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct BCUSPSPlanetPage { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct BCCEPNetPage { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct BCSingaporePostPage { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CButton { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SCheckBox { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SRadioButton { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SEdit { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SIntEdit { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SEditPath { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SEditFileName { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SDecimal { }
-[StructLayout(LayoutKind.Sequential, Size = 0x100)] internal struct ColumnInfo { }
-[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct tagVARIANT { }
-[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct _variant_t { }
 [StructLayout(LayoutKind.Sequential)] internal unsafe struct CStringArray { public ATL.cn* m_pData; public long m_nSize, m_nGrowBy; }
 [StructLayout(LayoutKind.Sequential)] internal unsafe struct TextData { public bool aomp; public AutoFitData* aokj; }
 [StructLayout(LayoutKind.Sequential)] internal struct AutoFitData { public bool aomr; }
@@ -106,7 +101,6 @@ internal unsafe partial class Module1
     internal static void yit(std.no* d) { }
     internal static void yik(std.ni* d, std.nk* a) { }
     internal static void anzi(CButton* d) => anpq((CWnd*)d);
-    internal static void ylx(SEdit* d) => anpq((CWnd*)d);
     internal static void aorj(SEditPath* d) => anpq((CWnd*)d);
     internal static void ageh(BCRegularPage* d) => anpq((CWnd*)d);
     internal static void zei(BCDatamatrixPage* d) => anpq((CWnd*)d);
