@@ -33,6 +33,7 @@ public unsafe class Module1Dot2Tests
         fixed (char* path = "/tmp/help") Module1.zik(path);
         Assert.Equal("/tmp/help", BarTender.Managed.HelpUtility.HelpPath);
         Assert.Equal("/tmp/help", Seagull.Framework.Utility.HelpUtility.HelpPath);
+        BarTender.Managed.HelpUtility.InitializeHelpPath(null); Seagull.Framework.Utility.HelpUtility.HelpPath = null;
     }
 
     [Fact]
