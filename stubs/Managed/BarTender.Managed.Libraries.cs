@@ -1,8 +1,9 @@
-// Stand-in for the maker's library support: a library (a folder, or an internet library, which is read-only) and whether it can be edited.
+// Stand-in for the maker's library support: a library (a folder, or an internet library, which is read-only) and whether it can be edited, and the print-languages property page hosted on the native page.
 using System.IO;
 
 namespace BarTender.Managed.Libraries
 {
+    public class PrintLanguagesPropertyPage : System.Windows.Forms.UserControl { }
     public enum LibraryType { Normal, Internet }
     public class Library { public string Path { get; set; } public string Name { get; set; } public LibraryType Type { get; set; } }
     public static class LibrarySupport

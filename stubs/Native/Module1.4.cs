@@ -14,7 +14,7 @@ using Seagull.Data.XmlSerialization;
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ClrLSClient { }
 [StructLayout(LayoutKind.Sequential)] internal struct LicenseControlData { public int batchSize; }
 [StructLayout(LayoutKind.Sequential, Size = 64)] internal struct ColumnManager { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ColumnInfo { }
+[StructLayout(LayoutKind.Sequential, Size = 0x100)] internal struct ColumnInfo { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ControlView { }
 [StructLayout(LayoutKind.Sequential, Size = 448)] internal struct SImage { }
 namespace std
