@@ -464,18 +464,18 @@ internal partial class Module1 {
         if (features == null) {
             return 0;
         }
-        return apyv((PromptEntryControlData*)d, features, bTrialFeaturesOnly);
+        return GetPromptTrialFeatures((PromptEntryControlData*)d, features, bTrialFeaturesOnly);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool UsesFeature(RecordPickerControlData* d, TrialFeaturesManager.FeatureId specifiedFeature) {
         FormatDoc* document;
-        bool usesFeature = apyu((PromptEntryControlData*)d, specifiedFeature);
+        bool usesFeature = IsPromptFeatureUnreleasedOrUncommitted((PromptEntryControlData*)d, specifiedFeature);
         // For the record-picker feature, the document's own answer takes priority. If it reports
         // any feature other than None, this control is reported as not using it, whatever the base
         // result was.
         if (apyt(specifiedFeature, TrialFeaturesManager.FeatureId.RecordPicker)) {
             document = ankj(true);
-            if (document != null && apys(document, true, uint.MaxValue) != TrialFeaturesManager.FeatureId.None) {
+            if (document != null && GetFirstTrialFeature(document, true, uint.MaxValue) != TrialFeaturesManager.FeatureId.None) {
                 return false;
             }
         }
@@ -483,7 +483,7 @@ internal partial class Module1 {
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsFeatureSupported(RecordPickerControlData* d, TrialFeaturesManager.FeatureId specifiedFeature, uint nTestEdition) {
-        return apyr((PromptEntryControlData*)d, specifiedFeature, nTestEdition);
+        return IsPromptFeatureUnreleasedOrUncommitted((PromptEntryControlData*)d, specifiedFeature, nTestEdition);
     }
     internal static unsafe void GetDisplayProperties(RecordPickerControlData* d, ObjectDisplayProperties* displayProperties) {
         ObjectData_GetDisplayProperties((ObjectData*)d, displayProperties);

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace Seagull.License
 {
-    internal enum FeatureId { Scales }
+    internal enum FeatureId { None, Scales, DropdownRecordPicker, RecordPicker }
     internal enum EditionLevel { }
     internal static partial class Edition
     {
@@ -28,5 +28,14 @@ namespace Seagull.License
     internal static class LicenseConstants
     {
         public static bool TryConvertToSupportedEdition(ref int edition) => edition == 1 || edition == 32 || edition == -17 || edition == -1;
+    }
+}
+namespace Seagull.License
+{
+    public delegate int DelegateShowUnlicensedFeatureWarning(string feature, uint buttons);
+    public class FeatureCheckingForm : System.Windows.Forms.Form
+    {
+        public DelegateShowUnlicensedFeatureWarning ShowUnlicensedFeatureWarningCallback { get; set; }
+        public uint UnlicensedFeatureWarningButtons { get; set; }
     }
 }
