@@ -211,10 +211,9 @@ public unsafe class Module1Dot2Tests
         var listBox = (Microsoft.VisualC.MFC.oj*)Module1.@new(8);
         Assert.Equal(1, Module1.yei(languages, 0, null, parent, 1001));
         Assert.Equal(1, Module1.yqk(listBox, 0, null, parent, 1002));
-        Assert.IsType<PrintLanguagesPropertyPage>(Module1.hostedControls[(IntPtr)languages]);
-        Assert.IsType<BarTender.Managed.ListBoxPropertyPage>(Module1.hostedControls[(IntPtr)listBox]);
+        Assert.IsType<PrintLanguagesPropertyPage>(Module1.windows[(IntPtr)languages].Control);
+        Assert.IsType<BarTender.Managed.ListBoxPropertyPage>(Module1.windows[(IntPtr)listBox].Control);
         Assert.True(Module1.anpk(parent, 1002) == listBox);
-        foreach (var host in new[] { (IntPtr)languages, (IntPtr)listBox }) { Module1.hostedControls[host].Dispose(); Module1.hostedControls.Remove(host); }
         Module1.yel(languages); Module1.ypt(listBox);
         Assert.True(Module1.anpk(parent, 1002) == null);
         Module1.anpq(item); Module1.anpq(parent);

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using BarTender.Managed.FillOptions;
@@ -7,10 +8,10 @@ using ItemType = Seagull.Editors.Script.ScriptDocumentItem.ScriptDocumentItemTyp
 
 public unsafe class Module1_10Tests
 {
-    static bool ShowAndClose(BtFillOptionsForm* d, HWND__* parent, DialogResult result)
+    static bool ShowAndClose(BtFillOptionsForm* d, HWND__* parent, FillOptionsForm.FillMode mode, bool ok)
     {
         var timer = new Timer { Interval = 50 };
-        timer.Tick += (s, e) => { foreach (Form f in Application.OpenForms) if (f is FillOptionsForm) { timer.Stop(); f.DialogResult = result; return; } };
+        timer.Tick += (s, e) => { foreach (Form f in Application.OpenForms) if (f is FillOptionsForm) { timer.Stop(); f.Controls.OfType<ComboBox>().Single().SelectedItem = mode; (ok ? f.AcceptButton : f.CancelButton).PerformClick(); return; } };
         timer.Start();
         try { return Module1.akjb(d, parent); } finally { timer.Dispose(); }
     }
@@ -30,6 +31,7 @@ public unsafe class Module1_10Tests
         fixed (char* p = "No colour") Module1.anjc(text, p);
         Module1.akiz(holder, (ATL.CString*)text);
         Assert.Equal("No colour", form.NoColorText);
+        Assert.Contains(form.Controls.OfType<Label>(), l => l.Text == "No colour");
         var style = (FillStyleData*)Module1.@new(8);
         *(long*)style = 42;
         Module1.akix(holder, style, true);
@@ -37,12 +39,11 @@ public unsafe class Module1_10Tests
         Assert.NotNull(form.ShowColorDropDownCallback);
         Assert.Equal(42, *(long*)Module1.akja(holder));
 
-        Assert.True(ShowAndClose(holder, parent, DialogResult.OK));
-        Assert.False(ShowAndClose(holder, parent, DialogResult.Cancel));
-        Assert.False(ShowAndClose(holder, null, DialogResult.Abort));
-        Assert.True(Module1.akjc(holder));
-        form.Mode = FillOptionsForm.FillMode.Gradient;
+        Assert.True(ShowAndClose(holder, parent, FillOptionsForm.FillMode.Gradient, true));
         Assert.False(Module1.akjc(holder));
+        Assert.False(ShowAndClose(holder, parent, FillOptionsForm.FillMode.Solid, false));
+        Assert.True(ShowAndClose(holder, null, FillOptionsForm.FillMode.Solid, true));
+        Assert.True(Module1.akjc(holder));
 
         Module1.aklc(&holder);
         Assert.True(holder == null);
@@ -123,18 +124,26 @@ public unsafe class Module1_10Tests
     public void HostedControls()
     {
         var parent = Module1.CreateDialogItem(null, 2);
+        var rect = new tagRECT { left = 10, top = 20, right = 310, bottom = 220 };
         var rfid = (RFIDEncoderPageControl*)Module1.@new(8);
-        Assert.Equal(1, Module1.ajyl(rfid, 0x10000000u, null, parent, 1001));
+        Assert.Equal(1, Module1.ajyl(rfid, 0x10000000u, &rect, parent, 1001));
         Assert.True(Module1.anpk(parent, 1001) == (CWnd*)rfid);
-        Assert.IsType<BarTender.Managed.RFID.RFIDEncoderPropertyPage>(Module1.hostedControls[(IntPtr)rfid]);
+        var page = Assert.IsType<BarTender.Managed.RFID.RFIDEncoderPropertyPage>(Module1.windows[(IntPtr)rfid].Control);
+        Assert.Equal(new System.Drawing.Rectangle(10, 20, 300, 200), page.Bounds);
+        Assert.Null(page.Parent);
         var image = (ScaleSettingsPage*)Module1.@new(8);
-        Assert.Equal(1, Module1.akir(image, 0x10000000u, null, parent, 1002));
-        Assert.True(Module1.anpk(parent, 1002) == (CWnd*)image);
-        Assert.IsType<BarTender.Managed.BtImageBox>(Module1.hostedControls[(IntPtr)image]);
-        Module1.ajxa(rfid);
+        Assert.Equal(0, Module1.akir(image, 0x10000000u, &rect, null, 1002));
+        Assert.False(Module1.windows.ContainsKey((IntPtr)image));
+        Assert.Equal(1, Module1.akir(image, 0x10000000u, &rect, (CWnd*)rfid, 1002));
+        Assert.True(Module1.anpk((CWnd*)rfid, 1002) == (CWnd*)image);
+        var box = Assert.IsType<BarTender.Managed.BtImageBox>(Module1.windows[(IntPtr)image].Control);
+        Assert.Same(page, box.Parent);
         Module1.akit(image);
-        Assert.True(Module1.anpk(parent, 1001) == null && Module1.anpk(parent, 1002) == null);
+        Assert.True(box.IsDisposed && Module1.anpk((CWnd*)rfid, 1002) == null);
+        Module1.ajxa(rfid);
+        Assert.True(page.IsDisposed && Module1.anpk(parent, 1001) == null);
         Module1.anpq(parent);
+        Module1.delete(rfid, 8); Module1.delete(image, 8);
     }
 
     [Fact]

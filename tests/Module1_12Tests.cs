@@ -63,11 +63,10 @@ public unsafe class Module1_12Tests
         var parent = Module1.CreateDialogItem(null, 900);
         var site = (Microsoft.VisualC.MFC.afc*)Module1.@new(8);
         Assert.NotEqual(0, Module1.CreateTableDataPropertyPage(site, 0x50000000u, null, parent, 1201));
-        Assert.IsType<TableDataPropertyPage>(Module1.hostedControls[(IntPtr)site]);
+        Assert.IsType<TableDataPropertyPage>(Module1.windows[(IntPtr)site].Control);
         Assert.True(Module1.anpk(parent, 1201) == (CWnd*)site);
         Module1.ReleaseTableDataPropertyControl(site);
         Assert.True(Module1.anpk(parent, 1201) == null);
-        Module1.hostedControls.Remove((IntPtr)site);
         Assert.True(Module1.GetTableDataPageMessageMap(null) != null);
         Assert.True(Module1.TableLayoutPageCanApply(null));
         Assert.True(Module1.GetWinFormsDataEntryControlSite(null) == null);

@@ -70,11 +70,10 @@ public unsafe class Module1_5Tests
         var host = (Microsoft.VisualC.MFC.DataEntryFormsControl*)Module1.@new(8);
         var parent = Module1.CreateDialogItem(null, 1);
         Assert.Equal(1, Module1.CreateHostWindow(host, 0x50000000u, null, parent, 1200));
-        Assert.IsType<DataEntryPropertyPage>(Module1.hostedControls[(IntPtr)host]);
+        Assert.IsType<DataEntryPropertyPage>(Module1.windows[(IntPtr)host].Control);
         Assert.True(Module1.anpk(parent, 1200) == (CWnd*)host);
         Module1.ReleaseHostWindow(host);
         Assert.True(Module1.anpk(parent, 1200) == null);
-        Module1.hostedControls.Remove((IntPtr)host);
         Module1.anpq(parent);
         Module1.free(view);
         Module1.free(column);

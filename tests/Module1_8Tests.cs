@@ -159,11 +159,10 @@ public unsafe class Module1_8Tests
         var parent = (CWnd*)Module1.@new(8);
         var holder = (Microsoft.VisualC.MFC.xt*)Module1.@new(8);
         Assert.Equal(1, Module1.CreateControl(holder, 0, null, parent, 4100));
-        Assert.IsType<RFIDSecurityPropertyPage>(Module1.hostedControls[(IntPtr)holder]);
+        Assert.IsType<RFIDSecurityPropertyPage>(Module1.windows[(IntPtr)holder].Control);
         Assert.True(Module1.anpk(parent, 4100) == (CWnd*)holder);
         Module1.DestroyControl(holder);
         Assert.True(Module1.anpk(parent, 4100) == null);
-        Module1.hostedControls.Remove((IntPtr)holder);
         Module1.delete(holder); Module1.delete(parent);
     }
 

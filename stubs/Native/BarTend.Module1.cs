@@ -120,7 +120,7 @@ internal unsafe partial class Module1
         return any;
     }
     internal static void ahhd(BCPage* p) => EngineCall("ahhd");
-    internal static long anlg(CDialog* d) { using (var f = new Form()) return f.ShowDialog() == DialogResult.OK ? 1 : 2; }
+    internal static long anlg(CDialog* d) { using (var f = new BarTender.Managed.OkCancelForm()) return f.ShowDialog() == DialogResult.OK ? 1 : 2; }
     internal static void atfy(SWizardEx* w) => EngineCall("atfy");
     internal static void atfx(SWizardEx* w) => EngineCall("atfx");
     internal static NfwPageControlPageSetupCard* ahxt(NfwPageControlPageSetupCard* p) => p;

@@ -50,5 +50,9 @@ internal unsafe partial class Module1
         if (!windows.TryGetValue((IntPtr)w, out var s)) return 0;
         bool was = s.Enabled; s.Enabled = enable != 0; return was ? 0 : 1;
     }
-    internal static void anpq(CWnd* w) => windows.Remove((IntPtr)w);
+    internal static void anpq(CWnd* w)
+    {
+        if (windows.TryGetValue((IntPtr)w, out var s)) s.Control?.Dispose();
+        windows.Remove((IntPtr)w);
+    }
 }

@@ -63,7 +63,6 @@ internal unsafe partial class Module1
     internal static List<string> engineCalls => engineCallList ??= new List<string>();
     static void EngineCall(string name) => engineCalls.Add(name);
     static readonly Dictionary<string, uint> registeredMessages = new Dictionary<string, uint>();
-    internal static readonly Dictionary<IntPtr, System.Windows.Forms.Control> hostedControls = new Dictionary<IntPtr, System.Windows.Forms.Control>();
     static readonly BarTender.Managed.FillOptions.DelegateShowColorDropDown colorDropDown = () => EngineCall("teu");
     internal static readonly void* teu = (void*)Marshal.GetFunctionPointerForDelegate(colorDropDown);
     internal static char* tuc, twl;
@@ -107,14 +106,17 @@ internal unsafe partial class Module1
     internal static void akgn(ScalePage* d) => EngineCall("akgn");
     internal static void akgh(ScalePage* d) => EngineCall("akgh");
 
-    static int CreateManagedControl(CWnd* d, Type type, uint style, CWnd* parent, int id)
+    static int CreateManagedControl(CWnd* d, Type type, uint style, tagRECT* rect, CWnd* parent, int id)
     {
-        hostedControls[(IntPtr)d] = (System.Windows.Forms.Control)Activator.CreateInstance(type);
-        windows[(IntPtr)d] = new NativeWindow { Parent = (IntPtr)parent, Id = id, Style = style };
+        if (parent == null) return 0;
+        var control = (System.Windows.Forms.Control)Activator.CreateInstance(type);
+        if (rect != null) control.Bounds = System.Drawing.Rectangle.FromLTRB(rect->left, rect->top, rect->right, rect->bottom);
+        if (windows.TryGetValue((IntPtr)parent, out var p) && p.Control != null) control.Parent = p.Control;
+        windows[(IntPtr)d] = new NativeWindow { Parent = (IntPtr)parent, Id = id, Style = style, Control = control };
         return 1;
     }
-    internal static int ajyl(RFIDEncoderPageControl* d, Type type, uint style, tagRECT* rect, CWnd* parent, int id) => CreateManagedControl((CWnd*)d, type, style, parent, id);
-    internal static int akir(ScaleSettingsPage* d, Type type, uint style, tagRECT* rect, CWnd* parent, int id) => CreateManagedControl((CWnd*)d, type, style, parent, id);
+    internal static int ajyl(RFIDEncoderPageControl* d, Type type, uint style, tagRECT* rect, CWnd* parent, int id) => CreateManagedControl((CWnd*)d, type, style, rect, parent, id);
+    internal static int akir(ScaleSettingsPage* d, Type type, uint style, tagRECT* rect, CWnd* parent, int id) => CreateManagedControl((CWnd*)d, type, style, rect, parent, id);
 
     internal static ColorPickerButton* akjr(ColorPickerButton* d, bool b) => d;
     internal static void akkx(ColorPickerButton* d, ColorData* color) { }

@@ -47,7 +47,7 @@ internal unsafe partial class Module1
     internal static AFX_MSGMAP* amhb() => (AFX_MSGMAP*)StaticBlock();
     internal static AFX_MSGMAP* amlw() => (AFX_MSGMAP*)StaticBlock();
     internal static AFX_MSGMAP* amos() => (AFX_MSGMAP*)StaticBlock();
-    internal static int amic(Microsoft.VisualC.MFC.afc* d, Type type, uint style, tagRECT* rect, CWnd* parent, int id) => CreateManagedControl((CWnd*)d, type, style, parent, id);
+    internal static int amic(Microsoft.VisualC.MFC.afc* d, Type type, uint style, tagRECT* rect, CWnd* parent, int id) => CreateManagedControl((CWnd*)d, type, style, rect, parent, id);
     internal static void Sleep(uint ms) => Thread.Sleep((int)ms);
     internal static LicensingManagementServiceClient amjs(ClrLSManagementClient* d) => GetLicensingManagementClient(&d->Client);
     internal static void ammk(RegistrationInfo1Page* d) { }

@@ -93,8 +93,8 @@ internal unsafe partial class Module1
     internal static AFX_MSGMAP* zgo() => (AFX_MSGMAP*)StaticBlock();
     internal static void yef(void* d) => EngineCall("yef");
     internal static Guid aaer(_GUID g) => *(Guid*)&g;
-    internal static int yei(Microsoft.VisualC.MFC.mp* d, Type type, uint style, tagRECT* rect, CWnd* parent, int id) => CreateManagedControl((CWnd*)d, type, style, parent, id);
-    internal static int yqk(Microsoft.VisualC.MFC.oj* d, Type type, uint style, tagRECT* rect, CWnd* parent, int id) => CreateManagedControl((CWnd*)d, type, style, parent, id);
+    internal static int yei(Microsoft.VisualC.MFC.mp* d, Type type, uint style, tagRECT* rect, CWnd* parent, int id) => CreateManagedControl((CWnd*)d, type, style, rect, parent, id);
+    internal static int yqk(Microsoft.VisualC.MFC.oj* d, Type type, uint style, tagRECT* rect, CWnd* parent, int id) => CreateManagedControl((CWnd*)d, type, style, rect, parent, id);
     internal static void yfn(std.mu* d) { }
     internal static void yfo(std.mt* d) { }
     internal static void yfp(std.ms* d) { }

@@ -62,7 +62,7 @@ internal unsafe partial class Module1
     internal static CRuntimeClass* GetDropdownRecordPickerControlDataClass() => (CRuntimeClass*)StaticBlock();
     internal static void LoadColumnSettings(DataEntryColumnPage* d) => EngineCall("LoadColumnSettings");
     internal static void LoadDataEntrySettings(DataEntryPage* d) => EngineCall("LoadDataEntrySettings");
-    internal static int CreateHostWindow(Microsoft.VisualC.MFC.DataEntryFormsControl* d, Type type, uint style, tagRECT* rect, CWnd* parent, int id) => CreateManagedControl((CWnd*)d, type, style, parent, id);
+    internal static int CreateHostWindow(Microsoft.VisualC.MFC.DataEntryFormsControl* d, Type type, uint style, tagRECT* rect, CWnd* parent, int id) => CreateManagedControl((CWnd*)d, type, style, rect, parent, id);
     internal static void SetControlLabel(DataSourceOptionPage* d, CWnd* control, int labelId) => EngineCall($"SetControlLabel {(control != null && windows.TryGetValue((IntPtr)control, out var w) ? w.Id : 0)} {labelId}");
     internal static bool PreTranslateInput(tagMSG* msg) => false;
     internal static int BasePreTranslateMessage(CWnd* d, tagMSG* msg) { EngineCall("BasePreTranslateMessage"); return 0; }

@@ -82,7 +82,7 @@ internal unsafe partial class Module1
     internal static List<string> aeov() => new List<string>(namedDataSources);
     internal static void aeou(ref List<string> names, ref List<string> displayNames) { names = new List<string>(databaseFieldNames); displayNames = new List<string>(databaseFieldDisplayNames); }
     internal static void aeps(std.xu* d) { }
-    internal static int aepu(Microsoft.VisualC.MFC.xt* d, Type type, uint style, tagRECT* rect, CWnd* parent, int id) => CreateManagedControl((CWnd*)d, type, style, parent, id);
+    internal static int aepu(Microsoft.VisualC.MFC.xt* d, Type type, uint style, tagRECT* rect, CWnd* parent, int id) => CreateManagedControl((CWnd*)d, type, style, rect, parent, id);
     internal static void asim(SRichEdit* d) { }
     internal static void aerh(ScreenDataPage* d) { }
     internal static void aevb(AutoLock* d, bool release) { }

@@ -135,9 +135,5 @@ internal unsafe partial class Module1
     internal static void ybv(ColorData* c, Seagull.ColorUtility.ManagedColorData m) => m.Color = System.Drawing.Color.FromArgb(c->Rgb & 0xff, (c->Rgb >> 8) & 0xff, (c->Rgb >> 16) & 0xff);
     internal static void xzo(ManagedColorPickerMenu* d, BarTender.Managed.IManagedColorPickerCallback callback) => yaa(yac((lm*)d), callback);
     internal static bool amxh(SSecurityCenterSupport.SecurityPermission permission, SSecurityCenterSupport.InteractiveType interactive, bool suppressLogging) => HasPermission(permission, interactive, suppressLogging);
-    internal static int xse(Microsoft.VisualC.MFC.km* d, Type type, uint style, tagRECT* rect, CWnd* parent, int id)
-    {
-        windows[(IntPtr)d] = new NativeWindow { Parent = (IntPtr)parent, Id = id, Control = (System.Windows.Forms.Control)Activator.CreateInstance(type) };
-        return 1;
-    }
+    internal static int xse(Microsoft.VisualC.MFC.km* d, Type type, uint style, tagRECT* rect, CWnd* parent, int id) => CreateManagedControl((CWnd*)d, type, style, rect, parent, id);
 }

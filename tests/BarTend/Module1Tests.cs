@@ -180,11 +180,11 @@ public unsafe class BarTendModule1Tests
     [Fact]
     public void NewFormatWizardAndPageSetupPages()
     {
-        bool insideFlag = false;
+        bool insideFlag = false, ok = true;
         var timer = new Timer { Interval = 50 };
-        timer.Tick += (s, e) => { foreach (Form f in Application.OpenForms) if (f.Modal) { timer.Stop(); insideFlag = Module1.pnj; f.DialogResult = DialogResult.OK; return; } };
+        timer.Tick += (s, e) => { foreach (Form f in Application.OpenForms) if (f.Modal) { timer.Stop(); insideFlag = Module1.pnj; (ok ? f.AcceptButton : f.CancelButton).PerformClick(); return; } };
         timer.Start();
-        try { Assert.Equal(1, Module1.NewFormatWizard_DoModal(null)); } finally { timer.Dispose(); }
+        try { Assert.Equal(1, Module1.NewFormatWizard_DoModal(null)); ok = false; timer.Start(); Assert.Equal(2, Module1.NewFormatWizard_DoModal(null)); } finally { timer.Dispose(); }
         Assert.True(insideFlag);
         Assert.False(Module1.pnj);
 
