@@ -73,7 +73,7 @@ internal partial class SDotNetFont : IEquatable<SDotNetFont>
 
 	/// <summary>
 	/// Hashes only the face name, so two fonts with the same name but other sizes share a hash.
-	/// Faces "Microsoft X" and "MS X" can be equal but hash apart.
+	/// "Microsoft" is shortened to "MS" as FieldsMatch does, so "Microsoft X" and "MS X" hash alike.
 	/// </summary>
 	public override int GetHashCode()
 	{
@@ -81,7 +81,7 @@ internal partial class SDotNetFont : IEquatable<SDotNetFont>
 		// identity hash fits.
 		if (!string.IsNullOrEmpty(lfFaceName))
 		{
-			return lfFaceName.GetHashCode();
+			return lfFaceName.Replace("Microsoft", "MS").GetHashCode();
 		}
 		return base.GetHashCode();
 	}

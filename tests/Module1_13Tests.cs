@@ -237,20 +237,13 @@ public unsafe class Module1_13Tests
         {
             Assert.True(Module1.IsRepositoryPath(d));
             Assert.False(Module1.IsRepositoryPath(local));
+            Assert.True(Module1.DraftExists(d));
+            Assert.False(Module1.DraftExists(other));
+            File.WriteAllText(Path.Combine(dir, "b.btw"), "");
             Module1.ReReadDraftDirectory();
+            Assert.True(Module1.DraftExists(other));
+            Module1.DisposeRepositoryClientSupport();
             Assert.False(Module1.DraftExists(d));
-
-            Module1.AllocClientSupportRoot(Module1.clientSupportSlot);
-            Module1.SetClientSupportRoot(Module1.clientSupportSlot, new UnmanagedClientSupport());
-            try
-            {
-                Module1.ReReadDraftDirectory();
-                Assert.True(Module1.DraftExists(d));
-                Assert.False(Module1.DraftExists(other));
-                Module1.DisposeRepositoryClientSupport();
-                Assert.False(Module1.DraftExists(d));
-            }
-            finally { Module1.FreeClientSupportRoot(Module1.clientSupportSlot); }
         });
         Directory.Delete(dir, true);
         Module1.free(d);

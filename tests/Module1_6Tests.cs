@@ -71,6 +71,7 @@ public unsafe class Module1_6Tests
         Assert.Equal(EGlobalDataResult.Success, Module1.CreatePath(Str(root + "\\A\\B")));
         Assert.Contains(root + "\\A", store.Folders);
         store.Fields.Add(root + "\\A\\B\\Price");
+        Assert.Equal(EGlobalDataResult.InvalidParameter, Module1.DeleteFolderAndContents(Str(root + "\\None"), false));
         Assert.True(Module1.FieldExists(Str(root + "\\A\\B\\Price"), true));
         Assert.False(Module1.FieldExists(empty, false));
 

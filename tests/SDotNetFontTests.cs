@@ -33,6 +33,7 @@ public unsafe class SDotNetFontTests
     {
         var microsoft = FromLogFont("Microsoft Sans Serif", -11, 400);
         Assert.True(microsoft.Equals(FromLogFont("MS Sans Serif", -11, 400)));
+        Assert.Equal(microsoft.GetHashCode(), FromLogFont("MS Sans Serif", -11, 400).GetHashCode());
         Assert.False(microsoft.Equals(FromLogFont("MS Sans Serif", -12, 400)));
         Assert.False(microsoft.Equals(FromLogFont("Arial", -11, 400)));
         var empty = FromLogFont("", -11, 400);

@@ -22,10 +22,9 @@ namespace BarTender.Managed.GlobalData
 
         static string Norm(string p) => p.Trim('\\');
         static bool Under(string p, string folder) => p.StartsWith(folder + "\\", StringComparison.OrdinalIgnoreCase);
-        EGlobalDataResult Done(EGlobalDataResult r) => LastAccessResult = r;
 
-        public EGlobalDataResult IsDatastoreAvailable(bool testAccess) => Done(EGlobalDataResult.Success);
-        public EGlobalDataResult IsSupportedByCurrentDatabaseVersion() => Done(EGlobalDataResult.Success);
+        public EGlobalDataResult IsDatastoreAvailable(bool testAccess) => LastAccessResult = EGlobalDataResult.Success;
+        public EGlobalDataResult IsSupportedByCurrentDatabaseVersion() => LastAccessResult = EGlobalDataResult.Success;
         public bool WaitForCacheManagerResume() => true;
         public bool TestAndSetConnectionChangeNotify() => false;
         public bool FieldExists(string name) => Fields.Contains(Norm(name));
@@ -34,22 +33,22 @@ namespace BarTender.Managed.GlobalData
         {
             var parts = Norm(path).Split('\\');
             for (int i = 1; i <= parts.Length; i++) Folders.Add(string.Join("\\", parts, 0, i));
-            return Done(EGlobalDataResult.Success);
+            return EGlobalDataResult.Success;
         }
 
         public EGlobalDataResult DeleteFolderAndContents(string folder, bool waitForRefresh)
         {
             folder = Norm(folder);
-            if (!Folders.Contains(folder)) return Done(EGlobalDataResult.InvalidParameter);
+            if (!Folders.Contains(folder)) return EGlobalDataResult.InvalidParameter;
             Folders.RemoveWhere(f => f.Equals(folder, StringComparison.OrdinalIgnoreCase) || Under(f, folder));
             Fields.RemoveWhere(f => Under(f, folder));
             if (waitForRefresh) OnCacheRefreshed?.Invoke();
-            return Done(EGlobalDataResult.Success);
+            return EGlobalDataResult.Success;
         }
 
         EGlobalDataResult Relocate(string from, string to)
         {
-            if (!Folders.Contains(from) || Folders.Contains(to)) return Done(EGlobalDataResult.InvalidParameter);
+            if (!Folders.Contains(from) || Folders.Contains(to)) return EGlobalDataResult.InvalidParameter;
             string Move(string p) => to + p.Substring(from.Length);
             foreach (var set in new[] { Folders, Fields })
             {
@@ -58,13 +57,13 @@ namespace BarTender.Managed.GlobalData
             }
             foreach (var refs in References.Values)
                 foreach (var p in refs.Where(p => Under(p, from)).ToList()) { refs.Remove(p); refs.Add(Move(p)); }
-            return Done(EGlobalDataResult.Success);
+            return EGlobalDataResult.Success;
         }
 
         public EGlobalDataResult MoveFolder(string oldPath, string newPath, string folderName)
         {
             string to = Norm(Norm(newPath) + "\\" + folderName);
-            if (!Folders.Contains(Norm(newPath)) && Norm(newPath).Length > 0) return Done(EGlobalDataResult.InvalidParameter);
+            if (!Folders.Contains(Norm(newPath)) && Norm(newPath).Length > 0) return EGlobalDataResult.InvalidParameter;
             return Relocate(Norm(Norm(oldPath) + "\\" + folderName), to);
         }
 
@@ -79,19 +78,19 @@ namespace BarTender.Managed.GlobalData
         {
             foreach (var refs in References.Values)
                 if (refs.Remove(Norm(oldName))) refs.Add(Norm(newName));
-            return Done(EGlobalDataResult.Success);
+            return EGlobalDataResult.Success;
         }
 
         public EGlobalDataResult RemoveDeadReferences(string documentName, List<string> fieldsInUse)
         {
             if (References.TryGetValue(documentName, out var refs)) refs.RemoveWhere(f => !fieldsInUse.Contains(f, StringComparer.OrdinalIgnoreCase));
-            return Done(EGlobalDataResult.Success);
+            return EGlobalDataResult.Success;
         }
 
         public EGlobalDataResult RemoveAllReferences()
         {
             References.Clear();
-            return Done(EGlobalDataResult.Success);
+            return EGlobalDataResult.Success;
         }
 
         public void StartWorker(int id) { WorkerRunning = true; OnCacheRefreshed?.Invoke(); }

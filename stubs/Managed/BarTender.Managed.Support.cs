@@ -5,7 +5,7 @@ namespace BarTender.Managed.CrashDump
 {
     public static class UnhandledException
     {
-        static bool installed;
+        internal static bool installed;
         public static void InstallUnhandledExceptionHandler()
         {
             if (installed) return;

@@ -46,7 +46,7 @@ namespace Seagull.Framework.Utility
 
     public static class DllBindingRedirectsHelper
     {
-        static bool installed;
+        internal static bool installed;
         public static void InitializeForAppDomain()
         {
             if (installed) return;

@@ -1,4 +1,4 @@
-// Stand-in for the document repository's client libraries: drafts are the files of the draft folder named by REPOSITORY_DRAFTS_DIR, read into a listing that ReReadDraftDirectory refreshes.
+// Stand-in for the document repository's client libraries: drafts are the files of the draft folder named by REPOSITORY_DRAFTS_DIR, read into a listing when the client support is made and refreshed by ReReadDraftDirectory.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -7,6 +7,7 @@ namespace Seagull.Librarian
 {
     internal class UnmanagedClientSupport : IDisposable
     {
+        public UnmanagedClientSupport() => RepositoryClientSupport.ReReadDraftDirectory();
         public bool DraftExists(string path) => RepositoryClientSupport.Drafts.Contains(Path.GetFileName(path));
         public void Dispose() => RepositoryClientSupport.Drafts.Clear();
     }

@@ -1,10 +1,12 @@
 // Stand-in for the native half's C++ runtime: the heap (new, delete, malloc, free), unwinding, exit handlers and the CRT error state.
 using System;
+using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
 internal unsafe partial class Module1
 {
     static readonly int* errnoSlot = (int*)@new(4);
+    internal static readonly List<IntPtr> exitHandlers = new List<IntPtr>();
     internal static void* @new(ulong size)
     {
         ulong n = Math.Max(size, 1UL);
@@ -26,6 +28,7 @@ internal unsafe partial class Module1
     internal static int _atexit_m(delegate*<void> f)
     {
         var fn = (IntPtr)f;
+        exitHandlers.Add(fn);
         AppDomain.CurrentDomain.ProcessExit += (s, e) => ((delegate*<void>)fn)();
         return 0;
     }

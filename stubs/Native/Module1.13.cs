@@ -30,7 +30,7 @@ internal unsafe partial class Module1
     internal static uint wep, wmd, wox, wyq;
     internal static char* weh, wlw, woq, wyi;
     internal static int wfz;
-    internal static readonly afv* clientSupportSlot = (afv*)@new(8);
+    static readonly afv* clientSupportSlot = (afv*)@new(8);
     internal static CRuntimeClass* auya() => (CRuntimeClass*)StaticBlock();
     internal static CRuntimeClass* auyz() => (CRuntimeClass*)StaticBlock();
     internal static AFX_MSGMAP* amru() => (AFX_MSGMAP*)StaticBlock();
@@ -45,7 +45,7 @@ internal unsafe partial class Module1
     internal static SMsgTargetDataServices* amwc(SMsgTargetDataServices* d) => d;
     internal static void ankv(SObject* target, SObject* source) { }
     internal static byte[] amvr(byte[] data, int keyNumber) => null;
-    internal static UnmanagedClientSupport amxw() => *(long*)clientSupportSlot == 0 ? null : GetClientSupportRoot(clientSupportSlot);
+    internal static UnmanagedClientSupport amxw() => GetClientSupportRoot(*(long*)clientSupportSlot != 0 ? clientSupportSlot : SetClientSupportRoot(AllocClientSupportRoot(clientSupportSlot), new UnmanagedClientSupport()));
     internal static SRepositorySupport.PathType amyd(char* path) => path != null && new string(path).StartsWith("librarian://", StringComparison.OrdinalIgnoreCase) ? SRepositorySupport.PathType.Repository : SRepositorySupport.PathType.FileSystem;
     internal static int auxi() { var v = typeof(Module1).Assembly.GetName().Version; return v.Major * 10 + v.Minor; }
 }

@@ -215,6 +215,7 @@ public unsafe class BarTendModule1Tests
     public void StartupRegistration()
     {
         Module1.RegisterAtExit();
+        Assert.Equal((IntPtr)(delegate*<void>)&Module1.aicy, Module1.exitHandlers[Module1.exitHandlers.Count - 1]);
         Module1.InitRegisteredMessage1();
         Assert.Equal(0u, Module1.qcv);
         var names = new[] { "BarTendModule1Tests.1", "BarTendModule1Tests.2", "BarTendModule1Tests.3", "BarTendModule1Tests.4", "BarTendModule1Tests.5" };
