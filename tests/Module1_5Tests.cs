@@ -201,7 +201,9 @@ public unsafe class Module1_5Tests
 
         var features = new CUIntArray();
         Assert.Equal(0, Module1.GetTrialFeatures(d, null, true));
-        Assert.Equal(0, Module1.GetTrialFeatures(d, &features, true));
+        Assert.Equal(1, Module1.GetTrialFeatures(d, &features, true));
+        Assert.Equal((uint)FeatureId.DropdownRecordPicker, features.m_pData[0]);
+        Module1.free(features.m_pData);
         var old = Module1.activeDocument;
         var doc = new FormatDoc();
         try
@@ -212,8 +214,8 @@ public unsafe class Module1_5Tests
             Assert.True(Module1.IsFeatureUnreleasedOrUncommitted(d, FeatureId.DropdownRecordPicker));
             doc.FirstTrialFeature = FeatureId.Scales;
             Assert.False(Module1.IsFeatureUnreleasedOrUncommitted(d, FeatureId.DropdownRecordPicker));
-            Assert.True(Module1.IsFeatureUnreleasedOrUncommitted(d, FeatureId.Scales));
-            Assert.True(Module1.IsFeatureUnreleasedOrUncommitted(d, FeatureId.DropdownRecordPicker, 0u));
+            Assert.False(Module1.IsFeatureUnreleasedOrUncommitted(d, FeatureId.Scales));
+            Assert.False(Module1.IsFeatureUnreleasedOrUncommitted(d, FeatureId.DropdownRecordPicker, 0u));
         }
         finally { Module1.activeDocument = old; }
 

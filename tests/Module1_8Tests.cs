@@ -113,7 +113,11 @@ public unsafe class Module1_8Tests
         Assert.Equal((3, 2, 1, 2), (ar->Base, ar->Old, ar->Current, ar->Trailer));
 
         Assert.Equal(0, Module1.GetUsedFeatures(d, null, true));
+        var features = (CUIntArray*)Module1.@new((ulong)sizeof(CUIntArray));
+        Assert.Equal(1, Module1.GetUsedFeatures(d, features, true));
+        Assert.Equal((uint)Seagull.License.FeatureId.RecordPicker, features->m_pData[0]);
         Assert.True(Module1.UsesFeature(d, Seagull.License.FeatureId.RecordPicker));
+        Assert.False(Module1.UsesFeature(d, Seagull.License.FeatureId.DropdownRecordPicker));
         var doc = (FormatDoc*)Module1.@new(8);
         Module1.activeDocument = doc;
         try
@@ -121,17 +125,17 @@ public unsafe class Module1_8Tests
             Assert.True(Module1.UsesFeature(d, Seagull.License.FeatureId.RecordPicker));
             doc->FirstTrialFeature = Seagull.License.FeatureId.Scales;
             Assert.False(Module1.UsesFeature(d, Seagull.License.FeatureId.RecordPicker));
-            Assert.True(Module1.UsesFeature(d, Seagull.License.FeatureId.Scales));
+            Assert.False(Module1.UsesFeature(d, Seagull.License.FeatureId.Scales));
         }
         finally { Module1.activeDocument = null; }
-        Assert.True(Module1.IsFeatureSupported(d, Seagull.License.FeatureId.RecordPicker, uint.MaxValue));
+        Assert.False(Module1.IsFeatureSupported(d, Seagull.License.FeatureId.RecordPicker, uint.MaxValue) || Module1.IsFeatureSupported(d, Seagull.License.FeatureId.RecordPicker, 0) || Module1.IsFeatureSupported(d, Seagull.License.FeatureId.None, 0));
 
         var props = (ObjectDisplayProperties*)Module1.@new((ulong)sizeof(ObjectDisplayProperties));
         Module1.GetDisplayProperties(d, props);
         Assert.Equal(33230, props->NameId);
         fixed (char* name = "Picker") { ((ObjectData*)d)->Name = name; Module1.GetDisplayProperties(d, props); }
         Assert.Equal(0, props->NameId);
-        foreach (var p in new void*[] { d, copy, ar, doc, props }) Module1.delete(p);
+        foreach (var p in new void*[] { d, copy, ar, doc, props, features->m_pData, features }) Module1.delete(p);
     }
 
     [Fact]

@@ -12,7 +12,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct DataSource { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct PrinterInfo { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct FontMapper { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct PromptEntryControlData { }
+[StructLayout(LayoutKind.Sequential)] internal struct PromptEntryControlData { public ObjectData Base; public TrialFeaturesManager.FeatureId TrialFeature; }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct DocumentMetadata { }
 [StructLayout(LayoutKind.Sequential, Size = 248)] internal struct DocumentMetadataControl { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct DotNetDfWizardPage { }
@@ -68,7 +68,7 @@ internal unsafe partial class Module1
     internal static int BasePreTranslateMessage(CWnd* d, tagMSG* msg) { EngineCall("BasePreTranslateMessage"); return 0; }
     internal static DocumentMetadataControl* ConstructDocumentMetadataControl(DocumentMetadataControl* d) => d;
     internal static DfWizardPageSelectGlobalDataField* ConstructSelectGlobalDataFieldPage(DfWizardPageSelectGlobalDataField* d) => d;
-    internal static DropdownRecordPickerControlData* ConstructDropdownRecordPickerControlData(DropdownRecordPickerControlData* d) => d;
+    internal static DropdownRecordPickerControlData* ConstructDropdownRecordPickerControlData(DropdownRecordPickerControlData* d) { ((PromptEntryControlData*)d)->TrialFeature = TrialFeaturesManager.FeatureId.DropdownRecordPicker; return d; }
     internal static void TidyPathList(std.PathListStorage* d, std.PathListAllocator* a) => EngineCall("TidyPathList");
     internal static void FreePathListNodes(std.PathListHead* d) => EngineCall("FreePathListNodes");
     internal static void FreeItemListNodes(std.ItemListNodes* d) => EngineCall("FreeItemListNodes");
@@ -78,8 +78,15 @@ internal unsafe partial class Module1
     internal static int FindChar(ATL.CStringW* s, char c, int start) => new string(anjt((ATL.eu*)s)).IndexOf(c, start);
     internal static DateTime SystemTimeToDateTime(_SYSTEMTIME* t) => new DateTime(t->wYear, t->wMonth, t->wDay, t->wHour, t->wMinute, t->wSecond, t->wMilliseconds);
     internal static _SYSTEMTIME DateTimeToSystemTime(DateTime d) => new _SYSTEMTIME { wYear = (ushort)d.Year, wMonth = (ushort)d.Month, wDayOfWeek = (ushort)d.DayOfWeek, wDay = (ushort)d.Day, wHour = (ushort)d.Hour, wMinute = (ushort)d.Minute, wSecond = (ushort)d.Second, wMilliseconds = (ushort)d.Millisecond };
-    internal static int GetPromptTrialFeatures(PromptEntryControlData* d, CUIntArray* features, bool trialOnly) => 0;
-    internal static bool IsPromptFeatureUnreleasedOrUncommitted(PromptEntryControlData* d, TrialFeaturesManager.FeatureId f) => true;
+    internal static int GetPromptTrialFeatures(PromptEntryControlData* d, CUIntArray* features, bool trialOnly)
+    {
+        var data = (uint*)@new((ulong)(features->m_nSize + 1) * 4);
+        memmove(data, features->m_pData, (ulong)features->m_nSize * 4);
+        free(features->m_pData);
+        (features->m_pData = data)[features->m_nSize] = (uint)d->TrialFeature;
+        return (int)++features->m_nSize;
+    }
+    internal static bool IsPromptFeatureUnreleasedOrUncommitted(PromptEntryControlData* d, TrialFeaturesManager.FeatureId f) => f == d->TrialFeature;
     internal static TrialFeaturesManager.FeatureId GetFirstTrialFeature(FormatDoc* doc, bool trialOnly, uint edition) => doc->FirstTrialFeature;
-    internal static bool IsPromptFeatureUnreleasedOrUncommitted(PromptEntryControlData* d, TrialFeaturesManager.FeatureId f, uint edition) => true;
+    internal static bool IsPromptFeatureUnreleasedOrUncommitted(PromptEntryControlData* d, TrialFeaturesManager.FeatureId f, uint edition) => TrialFeaturesManager.Licensing.LookupFeature(f, out var info) && info.Level <= edition;
 }

@@ -74,7 +74,7 @@ internal unsafe partial class Module1
     internal static int anwc(CPropertyPage* d, tagMSG* msg) => 0;
     internal static int aonl(SPropertyPage* d, bool onOK) => 1;
     internal static bool aekb(PrintVerifierPage* d, bool onOK) => true;
-    internal static RecordPickerControlData* aekt(RecordPickerControlData* d) => d;
+    internal static RecordPickerControlData* aekt(RecordPickerControlData* d) { ((PromptEntryControlData*)d)->TrialFeature = TrialFeaturesManager.FeatureId.RecordPicker; return d; }
     internal static void apzd(PromptEntryControlData* d, SArchive* ar) => ar->Base++;
     internal static void aekx(RecordPickerControlData* d, SArchive* ar) => ar->Old++;
     internal static void aeky(RecordPickerControlData* d, SArchive* ar) => ar->Current++;
