@@ -190,6 +190,12 @@ public unsafe class Module1_10Tests
         var button = (ColorPickerButton*)Module1.akjm();
         Assert.True(button != null);
         Assert.True(Module1.akjn() == Module1.akjn());
+        var color = (ColorData*)Module1.@new(8);
+        color->Rgb = 0x3366CC;
+        Module1.akjw(button, color);
+        Assert.Equal(0x3366CC, button->Color.Rgb);
+        Module1.akjx(button);
+        Module1.akjy(button);
         var parent = Module1.CreateDialogItem(null, 3);
         var wnd = Module1.CreateDialogItem(parent, 4);
         Assert.Equal(0, Module1.akkg((ColorPickerButton*)wnd, null));
@@ -198,10 +204,11 @@ public unsafe class Module1_10Tests
         Module1.akkm((ColorPickerButton*)wnd);
         Module1.activeView = (ObjectEditorView*)parent;
         try { Module1.akkm((ColorPickerButton*)wnd); } finally { Module1.activeView = null; }
-        Assert.Equal(new[] { "akkl", "aull", "akkl", "amsu", "auli", "adnj", "amsu", "auli" }, calls);
+        Assert.Equal(new[] { "akkb", "akkc", "akkl", "aull", "akkl", "amsu", "auli", "adnj", "amsu", "auli" }, calls);
         Module1.akmf((ColorPickerButtonWindow*)wnd);
         Module1.anpq(parent);
         Module1.xgb(button);
+        Module1.free(color);
 
         Module1.aklh((std.ColorPickerButtonAllocator*)Module1.@new(32), false);
         Module1.aklh((std.ColorPickerButtonAllocator*)Module1.@new(32), true);

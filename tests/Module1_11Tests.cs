@@ -90,7 +90,7 @@ public unsafe class Module1_11Tests
     [Fact]
     public void LayerListActiveLayer()
     {
-        var list = NewLayerList("Front", "Middle", "Back");
+        var list = NewLayerList("Front", "Middle", "Back", "Top");
         Assert.True(Module1.CLayerListCtrl_GetMessageMap(null) == Module1.CLayerListCtrl_GetThisMessageMap());
         Assert.True(Module1.CLayerListCtrl_GetRuntimeClass() == Module1.CWnd_GetThisClass());
 
@@ -113,6 +113,13 @@ public unsafe class Module1_11Tests
         Module1.CLayerListCtrl_UpdateActiveLayer(null, data);
         Assert.Equal("Rear", new string(data->Name.m_pszData));
         Module1.CLayerListCtrl_UpdateActiveLayer(null, null);
+        Module1.CLayerListCtrl_SetActiveLayer(null, 9);
+        Module1.CLayerListCtrl_GetActiveLayer(null, data);
+        var rear = list.Layers[2];
+        list.Layers.Remove(rear);
+        Module1.CLayerListCtrl_UpdateActiveLayer(null, data);
+        Assert.Equal(rear.Id, Module1.GuidFromNative(data->Id));
+        Assert.Equal("Rear", new string(data->Name.m_pszData));
         Module1.anjs((ATL.cn*)&data->Name);
         Module1.free(data);
     }
@@ -124,13 +131,14 @@ public unsafe class Module1_11Tests
         Module1.engineCalls.Clear();
         Module1.CLayerListCtrl_SetActiveLayer(null, 1);
         Module1.CLayerListCtrl_OnEditNewLayer(null);
-        Module1.CLayerListCtrl_OnEditNewLayerRange(null, (uint)(Module1.ID_EDIT_NEW_LAYER_FIRST + 3));
+        Module1.CLayerListCtrl_OnEditNewLayerRange(null, 0x8303);
+        Module1.CLayerListCtrl_OnEditNewLayerRange(null, 0x8300);
         Module1.CLayerListCtrl_OnEditDeleteLayer(null);
         Module1.CLayerListCtrl_OnEditPrintCurrentLayer(null);
         Module1.CLayerListCtrl_OnEditPrintAllLayers(null);
         Module1.CLayerListCtrl_OnEditPrintAllExceptCurrentLayer(null);
         Assert.Equal(1L, Module1.CLayerListCtrl_OnMessage(null, 0x1_0000_0002UL, 7));
-        Assert.Equal(new[] { "NewLayer 0 0", "NewLayerRange 3 0", "DeleteLayer 1 0", "PrintCurrentLayer 0 0", "PrintAllLayers 0 0",
+        Assert.Equal(new[] { "NewLayer 0 0", "NewLayerRange 3 0", "NewLayerRange 0 0", "DeleteLayer 1 0", "PrintCurrentLayer 0 0", "PrintAllLayers 0 0",
             "PrintAllExceptCurrentLayer 0 0", "AfterParentalRelease 2" }, Module1.engineCalls);
     }
 
@@ -257,6 +265,12 @@ public unsafe class Module1_11Tests
         Module1.engineCalls.Clear();
         Module1.DialogView_AdjustProSizeBeforeResize(null, null, null);
         Assert.Equal(new[] { "AdjustProSizeBeforeResize" }, Module1.engineCalls);
+
+        var list = (CPtrList*)Module1.@new((ulong)sizeof(CPtrList));
+        for (int i = 0; i < 3; i++) Module1.anlz(list, null);
+        Module1.DialogObjectList_Destruct((DialogObjectList*)list);
+        Assert.True(list->m_nCount == 0 && list->m_pNodeHead == null && list->m_pNodeTail == null);
+        Module1.free(list);
     }
 
     [Theory]

@@ -30,7 +30,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ScalesDepotHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ScaleSettingsHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ScaleSettingsPage { }
-[StructLayout(LayoutKind.Sequential, Size = 840)] internal struct ColorPickerButton { }
+[StructLayout(LayoutKind.Sequential, Size = 840)] internal struct ColorPickerButton { public ColorData Color; }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ColorData { public int Rgb; }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ColorPickerButtonWindow { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CColorPickerCustomCtrl { }
@@ -95,7 +95,11 @@ internal unsafe partial class Module1
     internal static void ajsm(BtFillOptionsPageManaged* d, FillStyleData* data) => *ajsn(d) = *data;
     internal static FillStyleData* ajsn(BtFillOptionsPageManaged* d) => (FillStyleData*)((byte*)d + 8);
 
-    internal static void anvg(CPtrList* d) { }
+    internal static void anvg(CPtrList* d)
+    {
+        for (__POSITION* n = d->m_pNodeHead, next; n != null; n = next) { next = n->pNext; delete(n); }
+        *d = default;
+    }
     internal static void aopj(CPropertyPage* d) => anpq((CWnd*)d);
     internal static ObjectEditorView* anlx() => activeView;
     internal static void adnj(ObjectEditorView* view) => EngineCall("adnj");
@@ -117,9 +121,9 @@ internal unsafe partial class Module1
     internal static int akir(ScaleSettingsPage* d, Type type, uint style, tagRECT* rect, CWnd* parent, int id) => CreateManagedControl((CWnd*)d, type, style, parent, id);
 
     internal static ColorPickerButton* akjr(ColorPickerButton* d, bool b) => d;
-    internal static void akkx(ColorPickerButton* d, ColorData* color) { }
-    internal static void akkb(ColorPickerButton* d) { }
-    internal static void akkc(ColorPickerButton* d) { }
+    internal static void akkx(ColorPickerButton* d, ColorData* color) => d->Color = *color;
+    internal static void akkb(ColorPickerButton* d) => EngineCall("akkb");
+    internal static void akkc(ColorPickerButton* d) => EngineCall("akkc");
     internal static void akkl(ColorPickerButton* d) => EngineCall("akkl");
     internal static long anxq(CWnd* d) => 0;
     internal static int asij(CWnd* d, uint remove, uint add, uint flags)

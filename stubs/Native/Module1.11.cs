@@ -34,6 +34,7 @@ internal unsafe partial class Module1
     internal static char* UpdateLayerListMessageName, controlDataMessageName;
     static HICON__* currentCursor;
     static readonly Dictionary<IntPtr, IntPtr> cursors = new Dictionary<IntPtr, IntPtr>();
+    static Module1() => ID_EDIT_NEW_LAYER_FIRST = 0x8300;
 
     internal static BTWinFormsDataNavigator* BTWinFormsDataNavigator_Construct(BTWinFormsDataNavigator* d) { windows[(IntPtr)d] = new NativeWindow(); return d; }
     internal static void DeleteWindowPointer(CWnd** pp) { if (*pp == null) return; anpq(*pp); delete(*pp); *pp = null; }
@@ -50,6 +51,7 @@ internal unsafe partial class Module1
     internal static _GUID* DesignLayerData_GetId(DesignLayerData* d) => &d->Id;
     internal static void Layer_From_LayerListItem(DesignLayerData* d, LayerListItem item)
     {
+        if (item == null) return;
         *(Guid*)&d->Id = item.Id;
         fixed (char* name = item.Name) anjc((ATL.cn*)&d->Name, name);
     }
