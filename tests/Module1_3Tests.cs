@@ -27,19 +27,12 @@ public unsafe class Module1_3Tests
         Assert.Contains((77L, "Zebra", "label.btw"), SMsgDataServices.monitoredPrintJobs);
 
         Module1.StartPerformancePublishing();
-        Module1.PublishPerformanceSize(5);
-        var publisher = (PerformancePublisher*)Module1.@new((ulong)sizeof(PerformancePublisher));
-        Module1.performancePublisher = publisher;
-        try
-        {
-            Module1.StartPerformancePublishing();
-            Module1.PublishPerformanceSize(4096);
-            Assert.True(publisher->publishing);
-            Assert.Equal(4096, publisher->size);
-            Module1.StopPerformancePublishing();
-            Assert.False(publisher->publishing);
-        }
-        finally { Module1.performancePublisher = null; }
+        Module1.PublishPerformanceSize(4096);
+        var publisher = Module1.znb();
+        Assert.True(publisher != null && publisher->publishing);
+        Assert.Equal(4096, publisher->size);
+        Module1.StopPerformancePublishing();
+        Assert.False(publisher->publishing);
     }
 
     [Fact]

@@ -119,15 +119,19 @@ public unsafe class Module1_7Tests
         Module1.adgy(v, cmd);
         Assert.True(cmd->Checked);
 
-        int[] pts = { 1130, -1130, 1000, 777 };
+        int[] pts = { 1130, 1130, -1130, 1000, 777 };
         fixed (int* p = pts)
         {
-            Module1.adan(v, p, 0, 4);
-            Module1.adan(v, p + 1, 0, 4);
-            Module1.adan(v, p + 2, 1, 1);
-            Module1.adan(v, p + 3, 3, 4);
+            Module1.adam(v, p);
+            v->Snap = 1; v->Divisions = 4;
+            Module1.adam(v, p + 1);
+            Module1.adam(v, p + 2);
+            v->Units = 1; v->Divisions = 1;
+            Module1.adam(v, p + 3);
+            v->Units = 3;
+            Module1.adam(v, p + 4);
         }
-        Assert.Equal(new[] { 1250, -1250, 1181, 777 }, pts);
+        Assert.Equal(new[] { 1130, 1250, -1250, 1181, 777 }, pts);
 
         uint item; int obj;
         Assert.True(Module1.adlw(v, 1, &item, &obj));

@@ -72,6 +72,9 @@ public unsafe class Module1_8Tests
 
         Module1.RegisterPerformanceCounters();
         Module1.CreatePerformanceCounters();
+        Module1.PublishPerformanceSize(7);
+        Module1.CreatePerformanceCounters();
+        Assert.Equal(7, Module1.znb()->size);
         Module1.UnregisterPerformanceCounters();
 
         var dict = (xk*)Module1.@new(8);
@@ -168,11 +171,15 @@ public unsafe class Module1_8Tests
     }
 
     [Fact]
-    public void LoadMenuFindsNoMenuResource()
+    public void LoadMenuByLowWordOfId()
     {
         var menu = (CMenu*)Module1.@new(8);
-        Assert.Equal(0, Module1.LoadMenu(menu, 0x12345));
-        Assert.Equal(IntPtr.Zero, menu->m_hMenu);
+        var other = (CMenu*)Module1.@new(8);
+        Assert.Equal((1, 1), (Module1.LoadMenu(menu, 0x12345), Module1.LoadMenu(other, 0x2345)));
+        Assert.True(menu->m_hMenu != IntPtr.Zero && menu->m_hMenu == other->m_hMenu);
+        Assert.Equal(1, Module1.LoadMenu(other, 0x2346));
+        Assert.NotEqual(menu->m_hMenu, other->m_hMenu);
+        Module1.delete(other);
         Module1.delete(menu, null, default(u.__clr_placement_new_t));
         Module1.ReleaseException(null);
         Module1.Release((AutoLock*)menu);

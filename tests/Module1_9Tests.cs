@@ -216,4 +216,15 @@ public unsafe class Module1_9Tests
         Assert.Equal((7, 9), (dst[0], dst[3]));
         Module1.delete(src); Module1.delete(dst);
     }
+
+    [Fact]
+    public void BitmapLoadsByLowWordOfId()
+    {
+        var bitmap = (CBitmap*)Module1.@new(8);
+        var same = (CBitmap*)Module1.@new(8);
+        var menu = (CMenu*)Module1.@new(8);
+        Assert.Equal((1, 1, 1), (Module1.afiu(bitmap, 0x10065), Module1.afiu(same, 0x65), Module1.LoadMenu(menu, 0x65)));
+        Assert.True(*(IntPtr*)bitmap != IntPtr.Zero && *(IntPtr*)bitmap == *(IntPtr*)same && *(IntPtr*)bitmap != menu->m_hMenu);
+        Module1.delete(bitmap); Module1.delete(same); Module1.delete(menu);
+    }
 }

@@ -18,13 +18,13 @@ internal static class ClrDatabaseConversionSupport { internal enum ColumnNameTyp
 
 internal unsafe partial class Module1
 {
-    internal static PerformancePublisher* performancePublisher;
+    static PerformancePublisher* performancePublisher;
     internal static void* drd;
     internal static int printerSettingsChanges;
     static readonly Seagull.License.DelegateShowUnlicensedFeatureWarning unlicensedFeatureWarning = (feature, buttons) => { EngineCall($"dvn {feature} {buttons}"); return 0; };
     static readonly Action printerSettingsChanged = () => printerSettingsChanges++;
     static readonly IntPtr dvn = Marshal.GetFunctionPointerForDelegate(unlicensedFeatureWarning), dvo = Marshal.GetFunctionPointerForDelegate(printerSettingsChanged);
-    internal static PerformancePublisher* znb() => performancePublisher;
+    internal static PerformancePublisher* znb() => performancePublisher != null ? performancePublisher : performancePublisher = (PerformancePublisher*)@new((ulong)sizeof(PerformancePublisher));
     internal static void aebs(PerformancePublisher* p) => p->publishing = true;
     internal static void aebt(PerformancePublisher* p) => p->publishing = false;
     internal static void aebu(PerformancePublisher* p, int size) => p->size = size;

@@ -12,7 +12,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential)] internal unsafe struct ShapeParameters { public fixed float Value[15], Min[15], Max[15]; }
 [StructLayout(LayoutKind.Sequential)] internal struct LineStyleData { public int Width; }
 [StructLayout(LayoutKind.Sequential)] internal struct ViewOptionsData { public bool afmo, afmp, afmq, afmr; }
-[StructLayout(LayoutKind.Sequential, Size = 0x2fe8)] internal unsafe struct ObjectEditorView { public int Zoom, Mode; public FormatOptionsDialog.StartMode StartMode; public ViewOptionsData* Options; public bool Modified; }
+[StructLayout(LayoutKind.Sequential, Size = 0x2fe8)] internal unsafe struct ObjectEditorView { public int Zoom, Mode; public FormatOptionsDialog.StartMode StartMode; public ViewOptionsData* Options; public bool Modified; public int Snap; public ushort Units; public int Divisions; }
 [StructLayout(LayoutKind.Sequential)] internal struct CCmdUI { public bool Checked; }
 internal struct FormatOptionsDialog { internal enum StartMode { BarCodeProps, BoxProps, CircleProps } }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CompoundPatternComboBox { }
@@ -107,8 +107,8 @@ internal unsafe partial class Module1
     internal static void ardi(LayoutView* d) { }
     internal static void arvy(CObArray* d) { }
     internal static void adaf(ObjectEditorView* d, int id) { }
-    internal static int adal(ObjectEditorView* d) => 0;
-    internal static void adan(ObjectEditorView* d, int* pt) { }
+    internal static int adal(ObjectEditorView* d) => d->Snap;
+    internal static void adan(ObjectEditorView* d, int* pt) => adan(d, pt, d->Units, d->Divisions);
     internal static bool adba(ObjectEditorView* d) => false;
     internal static bool adbb(ObjectEditorView* d, bool b) => false;
     internal static int arts(CView* d, tagCREATESTRUCTW* cs) => 0;

@@ -159,7 +159,7 @@ internal unsafe partial class Module1
     internal static void asif(SPropertyPage* d) { }
     internal static void asnl(TemplateDesignDataEdit* d) { }
     internal static nint AfxFindResourceHandle(nint id, int type) => 0;
-    internal static nint LoadBitmapW(nint module, nint id) => 0;
+    internal static nint LoadBitmapW(nint module, nint id) => LoadPlaceholder(2, id);
     internal static int aqop(CGdiObject* d, void* h) { if (h == null) return 0; *(void**)d = h; return 1; }
     internal static void afkx(std.zp* d) { }
     internal static void afnx(WorkspaceView* d, SDC* dc) => Draw(dc, "afnx");
