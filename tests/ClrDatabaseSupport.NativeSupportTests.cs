@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Seagull.Data.Core;
-using Seagull.Data.DataBuilder;
 using Seagull.Data.FieldNameCacheService;
 using Seagull.Data.XmlSerialization;
 using Xunit;
@@ -56,7 +55,9 @@ public unsafe class ClrDatabaseSupportNativeSupportTests
     [Fact]
     public void TextFileDataSource()
     {
-        var doc = Doc(Setup(ConnectionType.TextFile, "PathName=a.txt;FirstRecordIsHeader=True;FieldCount=3", Rs("RS")));
+        string csv = System.IO.Path.GetTempFileName();
+        System.IO.File.WriteAllText(csv, "Id,Qty,Price,Name\n1,2,3,x\n");
+        var doc = Doc(Setup(ConnectionType.TextFile, $"PathName={csv};FirstRecordIsHeader=True;FieldCount=3", Rs("RS")));
         var rs = Str("RS");
         Assert.True(Module1.HelperGetTextFileUseHeader(doc, rs));
         Assert.Equal(3, Module1.HelperGetTextFileFieldCount(doc, rs));
@@ -72,14 +73,17 @@ public unsafe class ClrDatabaseSupportNativeSupportTests
         Module1.HelperSetTextFileUseHeader(doc, rs, Header.Guess);
         Assert.Contains("UseLastKnownSchema=True", ConnectionString(doc), StringComparison.OrdinalIgnoreCase);
 
-        // Turning the header on in a new document is left to the native callback, which refuses here.
-        Module1.engineCalls.Clear();
-        Module1.HelperSetTextFileUseHeader(doc, rs, Header.Available);
-        Assert.Contains("HelperSetTextFileHeaderRecordParametersForCDSSCallbackUpdate", Module1.engineCalls);
-        Assert.False(Module1.HelperGetTextFileUseHeader(doc, rs));
-        ((DatabaseConnectionManagerBase*)Module1.GetDocumentDatabaseConnectionManager(doc))->useEmbeddedData = true;
+        // Turning the header on in a new document is left to the native callback, which reads the field count from the file.
         Module1.HelperSetTextFileUseHeader(doc, rs, Header.Available);
         Assert.True(Module1.HelperGetTextFileUseHeader(doc, rs));
+        Assert.Equal(4, Module1.HelperGetTextFileFieldCount(doc, rs));
+        var missing = Doc(Setup(ConnectionType.TextFile, $"PathName={csv}.none", Rs("RS")));
+        Module1.HelperSetTextFileUseHeader(missing, rs, Header.Available);
+        Assert.False(Module1.HelperGetTextFileUseHeader(missing, rs));
+        ((DatabaseConnectionManagerBase*)Module1.GetDocumentDatabaseConnectionManager(missing))->useEmbeddedData = true;
+        Module1.HelperSetTextFileUseHeader(missing, rs, Header.Available);
+        Assert.True(Module1.HelperGetTextFileUseHeader(missing, rs));
+        System.IO.File.Delete(csv);
 
         var sql = Doc(Setup(ConnectionType.SqlServer, "FirstRecordIsHeader=True;FieldCount=3", Rs("RS")));
         Assert.False(Module1.HelperGetTextFileUseHeader(sql, rs));
@@ -146,6 +150,8 @@ public unsafe class ClrDatabaseSupportNativeSupportTests
         var rs1 = Rs("RS1", "Conn", "[Orders].[Qty]");
         var rs2 = Rs("RS2", "Conn", "[Orders].[Price]");
         rs2.AliasList = aliases;
+        rs1.SelectCommand = new SelectCommandData { Command = "SELECT [Qty] FROM [Orders]" };
+        rs2.SelectCommand = new SelectCommandData { Command = "SELECT [Price] FROM Prices" };
         var setup = Setup(ConnectionType.SqlServer, "Data Source=s", new MultiRecordSetData { Primary = true, RecordSets = new List<RecordSetData> { rs1, rs2 } });
         var find = new FieldName { TableName = "Orders", ColumnName = "Price" };
         Assert.Same(rs2.LastKnownSchemaFieldList[0], Module1.HelperFindFieldDataFromCachedFieldName(setup, find));
@@ -166,15 +172,14 @@ public unsafe class ClrDatabaseSupportNativeSupportTests
         Module1.ClearCaches(doc);
         Assert.False(Module1.HasUpdates(doc, dbField, 0));
 
-        var service = DataBuilderDatabaseService.Instance;
-        service.Tables[(IntPtr)doc] = new HashSet<string> { "Orders" };
         Module1.engineCalls.Clear();
         Assert.False(Module1.RemoveTable(doc, Str("")));
+        Assert.False(Module1.RemoveTable(doc, Str("Lines")));
         Assert.True(Module1.RemoveTable(doc, Str("Orders")));
         Assert.False(Module1.RemoveTable(doc, Str("Orders")));
         Assert.Equal(new[] { "NotifyDatabaseCacheUpdated" }, Module1.engineCalls);
+        Assert.Equal(new[] { "RS2" }, Module1.HelperGetRecordSetDataFlatList(Module1.GetDataSourceSetupFromFormatDoc(doc)).Select(r => r.Name));
         Module1.CleanupDocumentConnections(doc);
-        Assert.False(service.Tables.ContainsKey((IntPtr)doc));
 
         Assert.Equal(ClrDatabaseSupport.LocalDbErrorCode.NotInstalled, Module1.EnsureLocalDbInstance(null, true));
         Assert.Equal(ClrDatabaseSupport.LocalDbErrorCode.NotInstalled, Module1.GetLocalDbErrorCode());
@@ -186,17 +191,19 @@ public unsafe class ClrDatabaseSupportNativeSupportTests
     public void SelectOnly()
     {
         Assert.True(Module1.SelectOnly(Str("SELECT DISTINCT [A] FROM [T]"), ConnectionType.SqlServer));
-        Assert.False(Module1.SelectOnly(Str("select a from t"), ConnectionType.SqlServer));
+        Assert.True(Module1.SelectOnly(Str("SELECT [Id], [Qty] FROM [orders.csv]"), ConnectionType.TextFile));
+        Assert.False(Module1.SelectOnly(Str("DELETE FROM t"), ConnectionType.SqlServer));
+        Assert.False(Module1.SelectOnly(Str(""), ConnectionType.SqlServer));
         Assert.False(Module1.SelectOnly(Str("SELECT DISTINCT a FROM t; DELETE FROM t"), ConnectionType.SqlServer));
         Assert.False(Module1.SelectOnly(Str("SELECT DISTINCT a FROM t"), ConnectionType.Automatic));
 
-        var plain = Rs("P", "Conn");
-        plain.SelectCommand = new SelectCommandData { Command = "SELECT * FROM [T]" };
-        var distinct = Rs("D", "Missing");
-        distinct.SelectCommand = new SelectCommandData { Command = "SELECT DISTINCT * FROM [T]" };
-        var setup = Setup(ConnectionType.TextFile, "", new MultiRecordSetData { Primary = true, RecordSets = new List<RecordSetData> { plain, distinct } });
+        var delete = Rs("P", "Conn");
+        delete.SelectCommand = new SelectCommandData { Command = "DELETE FROM [T]" };
+        var select = Rs("D", "Missing");
+        select.SelectCommand = new SelectCommandData { Command = "SELECT * FROM [T]" };
+        var setup = Setup(ConnectionType.TextFile, "", new MultiRecordSetData { Primary = true, RecordSets = new List<RecordSetData> { delete, select } });
         Assert.False(Module1.SelectOnly(setup));
-        distinct.Connection = "Conn";
+        select.Connection = "Conn";
         Assert.True(Module1.SelectOnly(setup));
         Assert.False(Module1.SelectOnly((DatabaseSetupData)null));
     }

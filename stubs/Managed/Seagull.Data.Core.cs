@@ -154,7 +154,6 @@ namespace Seagull.Data.Core.DataAccess
         {
             var match = select.Match(components.SqlStatement ?? "");
             exception = match.Success ? null : new FormatException("The statement is not a single SELECT statement.");
-            if (match.Success) components.AllowDuplicates = !match.Groups[1].Value.Equals("DISTINCT", StringComparison.OrdinalIgnoreCase);
             return match.Success;
         }
     }

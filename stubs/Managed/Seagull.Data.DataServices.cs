@@ -1,24 +1,36 @@
 // Stand-in for the maker's data services: the DataBuilder database service (in memory; LocalDB is not here, so it reports it not installed), the field-name cache service and the system database connection.
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Seagull.Data.XmlSerialization;
 
 namespace Seagull.Data.DataBuilder
 {
     public class DataBuilderDatabaseService
     {
         public static DataBuilderDatabaseService Instance { get; } = new DataBuilderDatabaseService();
-        public readonly Dictionary<IntPtr, HashSet<string>> Tables = new Dictionary<IntPtr, HashSet<string>>();
+        static readonly Regex from = new Regex(@"\b(?:FROM|JOIN)\s+(?:\[([^\]]+)\]|([^\s,;()]+))", RegexOptions.IgnoreCase);
         readonly HashSet<IntPtr> cacheUpdated = new HashSet<IntPtr>();
         public IntPtr DocumentOwnerId { get; set; }
         string localDbServerName;
-        public bool RemoveTable(string name)
+        public unsafe bool RemoveTable(string name)
         {
-            bool removed = Tables.TryGetValue(DocumentOwnerId, out var t) && t.Remove(name);
-            if (removed) cacheUpdated.Add(DocumentOwnerId);
+            var setup = Module1.GetDataSourceSetupFromFormatDoc((FormatDoc*)DocumentOwnerId);
+            bool removed = setup != null && RemoveTable(setup.RecordSets, name);
+            if (removed) { Module1.HelperUpdateDocumentFromDataSourceSetup(setup, (ATL.cn*)null, (FormatDoc*)DocumentOwnerId, false); cacheUpdated.Add(DocumentOwnerId); }
             return removed;
         }
+        static bool RemoveTable(List<RecordSetData> recordSets, string name)
+        {
+            if (recordSets == null) return false;
+            bool removed = recordSets.RemoveAll(r => r != null && !(r is MultiRecordSetData) && SelectsFrom(r, name)) > 0;
+            foreach (var m in recordSets.OfType<MultiRecordSetData>()) removed |= RemoveTable(m.RecordSets, name);
+            return removed;
+        }
+        static bool SelectsFrom(RecordSetData r, string name) => from.Matches(r.SelectCommand?.Command ?? "").Cast<Match>().Any(t => string.Equals(t.Groups[1].Value + t.Groups[2].Value, name, StringComparison.OrdinalIgnoreCase));
         public bool GetCacheUpdatedForFormat() => cacheUpdated.Remove(DocumentOwnerId);
-        public void CleanupDocumentConnections(bool all) { Tables.Remove(DocumentOwnerId); cacheUpdated.Remove(DocumentOwnerId); }
+        public void CleanupDocumentConnections(bool all) => cacheUpdated.Remove(DocumentOwnerId);
         public void SetLocalDBServerName(string name) => localDbServerName = name;
         public SqlServer.LocalDbConnectError EnsureInstanceExistence(string serverName) => SqlServer.LocalDbConnectError.NotInstalled;
     }

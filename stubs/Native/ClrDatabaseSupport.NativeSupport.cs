@@ -1,8 +1,11 @@
 // Stand-in for the native half's document database calls that ClrDatabaseSupport.NativeSupport.cs and Module1_2.cs make: each document's connection manager (its setup XML and embedded-data flag), its native database setup, field names and record-set look-ups.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Runtime.InteropServices;
 using Seagull.Data.Core;
+using Seagull.Data.TextFileClient;
 using Seagull.Data.XmlSerialization;
 using Seagull.Data.Configuration.Model.Transformers;
 
@@ -36,7 +39,16 @@ internal unsafe partial class Module1
         fixed (char* xml = DbDataTransformer.DatabaseSetupDataToXml(setup)) anjc(GetDataSourceSetup((DatabaseConnectionManagerBase*)GetDocumentDatabaseConnectionManager(d)), xml);
     }
     internal static void HelperUpdateDocumentFromDataSourceSetup(DatabaseSetupData setup, ATL.CString* recordSetName, FormatDoc* d, bool useEmbeddedData) => HelperUpdateDocumentFromDataSourceSetup(setup, (ATL.cn*)recordSetName, d, useEmbeddedData);
-    internal static bool HelperSetTextFileHeaderRecordParametersForCDSSCallbackUpdate(FormatDoc* d, DatabaseSetupData setup, RecordSetData recordSet, DatabaseConnectionData connection) { EngineCall("HelperSetTextFileHeaderRecordParametersForCDSSCallbackUpdate"); return false; }
+    internal static bool HelperSetTextFileHeaderRecordParametersForCDSSCallbackUpdate(FormatDoc* d, DatabaseSetupData setup, RecordSetData recordSet, DatabaseConnectionData connection)
+    {
+        var builder = new TextFileDbConnectionStringBuilder(connection.ConnectionString);
+        try { builder["FieldCount"] = File.ReadLines(builder.TryGetValue("PathName", out var path) ? path.ToString() : "").FirstOrDefault()?.Split(',').Length ?? 0; }
+        catch (SystemException) { return false; }
+        builder.FirstRecordIsHeader = true;
+        connection.ConnectionString = builder.ToString();
+        HelperUpdateDocumentFromDataSourceSetup(setup, (ATL.cn*)null, d, false);
+        return true;
+    }
     internal static DatabaseSetup* GetDocumentDatabaseSetup(FormatDoc* d) => (DatabaseSetup*)DocumentBlock(documentDatabaseSetups, d, sizeof(DatabaseSetup));
     internal static DatabaseSetupData GetNativeDatabaseSetup(DatabaseSetup* s) => (anpf((ATL.eu*)&s->setup) ? null : DbDataTransformer.XmlToDatabaseSetupData(new string(anjt((ATL.eu*)&s->setup)))) ?? new DatabaseSetupData();
     internal static RecordSetData FindRecordSetData(List<RecordSetData> recordSets, ATL.cn* name)
