@@ -44,8 +44,7 @@ internal unsafe partial class Module1
     internal static readonly List<string> namedDataSources = new List<string>(), databaseFieldNames = new List<string>(), databaseFieldDisplayNames = new List<string>();
     internal static HWND__* focusWindow;
     internal static nint AfxFindResourceHandle(long id, long type) => AfxFindResourceHandle((nint)id, (int)type);
-    static readonly Dictionary<(int type, long id), IntPtr> resources = new Dictionary<(int, long), IntPtr>();
-    internal static nint LoadPlaceholder(int type, long id) => (ulong)id > 0xFFFF ? 0 : resources.TryGetValue((type, id), out var h) ? h : resources[(type, id)] = (IntPtr)@new(8);
+    internal static nint LoadPlaceholder(int type, long id) => (ulong)id > 0xFFFF ? 0 : (nint)StaticBlock($"resource {type} {id}");
     internal static nint LoadMenuW(nint module, long id) => LoadPlaceholder(4, id);
     internal static int arma(CMenu* d, nint menu) { d->m_hMenu = menu; return menu != 0 ? 1 : 0; }
     internal static int GdipDeleteGraphics(long h) => GdipDeletePen(h);
