@@ -604,15 +604,17 @@ internal partial class Module1
             if (recordSetData.LastKnownSchemaFieldList == null)
                 continue;
 
+            FieldName fieldNameInRecordSet = fieldNameToFind;
             if (recordSetData.AliasList != null && recordSetData.AliasList.Count > 0)
             {
                 string fieldStartQuoteChar = "";
                 string fieldEndQuoteChar = "";
                 HelperGetFieldQuoteChars(recordSetData, databaseSetupData.DatabaseConnections,
                     ref fieldStartQuoteChar, ref fieldEndQuoteChar);
-                // This rewrites fieldNameToFind itself, so the resolved names carry over to the
-                // record sets checked after this one.
-                ResolveFieldNameAlias(recordSetData.AliasList, fieldNameToFind,
+                // A copy is resolved, so this set's aliases don't carry over to the record sets
+                // checked after this one.
+                fieldNameInRecordSet = fieldNameToFind.ShallowCopy();
+                ResolveFieldNameAlias(recordSetData.AliasList, fieldNameInRecordSet,
                     ref fieldStartQuoteChar, ref fieldEndQuoteChar);
             }
 
@@ -621,7 +623,7 @@ internal partial class Module1
                 // Cached schema names are always parsed with square-bracket quotes, whatever the
                 // connection uses.
                 FieldName fieldName = DatabaseParser.ParseFieldName(fieldData.Name, "[", "]");
-                if (fieldNameToFind.CompareAvailable(fieldName))
+                if (fieldNameInRecordSet.CompareAvailable(fieldName))
                     return fieldData;
             }
         }

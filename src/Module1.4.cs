@@ -99,7 +99,7 @@ internal partial class Module1
 		if (parent == null)
 			return false;
 
-		BarTender.Managed.DuplicateObjectsForm form = new BarTender.Managed.DuplicateObjectsForm();
+		using BarTender.Managed.DuplicateObjectsForm form = new BarTender.Managed.DuplicateObjectsForm();
 
 		form.Mode = GetDuplicateMode(duplicateObjectsData);
 		form.Copies = GetDuplicateCopies(duplicateObjectsData);
@@ -166,7 +166,7 @@ internal partial class Module1
 		if (parent == null)
 			return false;
 
-		BarTender.Managed.Forms.InsertLayoutDialog form = new BarTender.Managed.Forms.InsertLayoutDialog(isGrid);
+		using BarTender.Managed.Forms.InsertLayoutDialog form = new BarTender.Managed.Forms.InsertLayoutDialog(isGrid);
 
 		// Save the original values in case the user cancels the dialog
 		int originalRows = form.NumberOfRows;

@@ -157,7 +157,9 @@ public unsafe class ClrDatabaseSupportNativeSupportTests
         Assert.Same(rs2.LastKnownSchemaFieldList[0], Module1.HelperFindFieldDataFromCachedFieldName(setup, find));
         find = new FieldName { RecordSetName = "RS2", TableName = "Orders", ColumnName = "Q" };
         Assert.Null(Module1.HelperFindFieldDataFromCachedFieldName(setup, find));
-        Assert.Equal("Qty", find.ColumnName);
+        Assert.Equal("Q", find.ColumnName);
+        var rs3 = Rs("RS3", "Conn", "[Orders].[Q]");
+        Assert.Same(rs3.LastKnownSchemaFieldList[0], Module1.HelperFindFieldDataFromCachedFieldName(Setup(ConnectionType.SqlServer, "Data Source=s", new MultiRecordSetData { Primary = true, RecordSets = new List<RecordSetData> { rs2, rs3 } }), new FieldName { TableName = "Orders", ColumnName = "Q" }));
 
         var doc = Doc(setup);
         var dbField = (DbFieldName*)Module1.@new((ulong)sizeof(DbFieldName));
