@@ -1,4 +1,4 @@
-// Stand-in for the native half's document database calls that ClrDatabaseSupport.NativeSupport.cs and Module1_2.cs make: each document's connection manager (its setup XML and embedded-data flag), its native database setup, field names and record-set look-ups.
+// Stand-in for the native half's document database calls that ClrDatabaseSupport.NativeSupport.cs and Module1.DatabaseSetup.cs make: each document's connection manager (its setup XML and embedded-data flag), its native database setup, field names and record-set look-ups.
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -11,7 +11,7 @@ using Seagull.Services.Licensing.ClientExtensions;
 using Seagull.Services.Licensing.Contracts;
 using Xunit;
 
-public unsafe class Module1_12Tests
+public unsafe class Module1LicensingAndControlsTests
 {
     internal static LicenseInfo Licence(string key, bool provisional = false, int version = 10, bool printer = true, int edition = 1) =>
         new LicenseInfo { ProductKeyCode = key, IsProvisional = provisional, Version = version, IsPrinterBasedLicense = printer, Edition = edition, IsValid = true };

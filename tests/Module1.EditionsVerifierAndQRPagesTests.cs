@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using Seagull.License;
 using Xunit;
 
-public unsafe class Module1_9Tests
+public unsafe class Module1EditionsVerifierAndQRPagesTests
 {
     [Fact]
     public void TableRecordAndViewOptionsFactories()
@@ -133,10 +133,10 @@ public unsafe class Module1_9Tests
     public void TemplatePagePasteNeedsTheProgramsClipboardFormat()
     {
         var page = (TemplatePage*)Module1.@new(8);
-        var format = DataFormats.GetFormat("Module1_9Tests.Template").Id;
+        var format = DataFormats.GetFormat("Module1EditionsVerifierAndQRPagesTests.Template").Id;
         try
         {
-            Clipboard.SetData("Module1_9Tests.Template", "x");
+            Clipboard.SetData("Module1EditionsVerifierAndQRPagesTests.Template", "x");
             Assert.Equal(0, Module1.afgu(page));
             page->afgo = 1;
             Assert.Equal(0, Module1.afgu(page));

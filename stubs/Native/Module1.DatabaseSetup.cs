@@ -1,4 +1,4 @@
-// Stand-in for the native half's calls that Module1_2.cs makes: configuration info, record-set bridge, setup storage, text-file connection building, the security check.
+// Stand-in for the native half's calls that Module1.DatabaseSetup.cs makes: configuration info, record-set bridge, setup storage, text-file connection building, the security check.
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using Seagull.Data.Core;

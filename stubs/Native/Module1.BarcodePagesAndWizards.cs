@@ -1,4 +1,4 @@
-// Stand-in for the native half's pages, dialogs, wizards and C++ library types that BarTend/Module1.cs reaches, and for the engine and MFC calls it makes on them.
+// Stand-in for the native half's pages, dialogs, wizards and C++ library types that Module1.BarcodePagesAndWizards.cs reaches, and for the engine and MFC calls it makes on them.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;

@@ -1,4 +1,4 @@
-// Stand-in for the native half as module1.cs calls it: its structs, MFC's archive, list and exception calls, the selection, document-forms, database and colour natives, the security-centre permission check and the WinForms control host.
+// Stand-in for the native half as Module1.SecurityAndColorPicker.cs calls it: its structs, MFC's archive, list and exception calls, the selection, document-forms, database and colour natives, the security-centre permission check and the WinForms control host.
 using System;
 using System.Runtime.InteropServices;
 

@@ -1,4 +1,4 @@
-// Stand-in for the native half as Module1.2.cs calls it: its pages, controls and containers, the page base-class calls and message maps, the managed-control hosts, the string array, variants, file deletion, the text auto-fit data and the print-logging singleton.
+// Stand-in for the native half as Module1.PrintRouterAndPages.cs calls it: its pages, controls and containers, the page base-class calls and message maps, the managed-control hosts, the string array, variants, file deletion, the text auto-fit data and the print-logging singleton.
 using System;
 using System.IO;
 using System.Runtime.InteropServices;

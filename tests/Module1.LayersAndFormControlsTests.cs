@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 using BarTender.Managed.Layers;
 using Xunit;
 
-public unsafe class Module1_11Tests
+public unsafe class Module1LayersAndFormControlsTests
 {
     static T* Alloc<T>() where T : unmanaged => (T*)Module1.@new((ulong)sizeof(T));
 

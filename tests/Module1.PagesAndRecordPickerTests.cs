@@ -4,7 +4,7 @@ using System.Diagnostics;
 using BarTender.Managed.RFID;
 using Xunit;
 
-public unsafe class Module1_8Tests
+public unsafe class Module1PagesAndRecordPickerTests
 {
     [Fact]
     public void ObjectEditorViewDefaultsAndLock()

@@ -14,7 +14,7 @@ using Xunit;
 using static ClrDatabaseSupportNativeSupportTests;
 using NameType = ClrDatabaseConversionSupport.ColumnNameType;
 
-public unsafe class Module1_4Tests
+public unsafe class Module1LayoutDialogsAndFieldNamesTests
 {
     static char* Chars(string s) => (char*)Marshal.StringToHGlobalUni(s);
 

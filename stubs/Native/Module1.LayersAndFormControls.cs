@@ -1,4 +1,4 @@
-// Stand-in for the native half that Module1.11.cs calls: the data navigator and layer list windows, the form-control, dialog and list item object data, the archive, display properties, the connection manager and the Win32 cursor calls.
+// Stand-in for the native half that Module1.LayersAndFormControls.cs calls: the data navigator and layer list windows, the form-control, dialog and list item object data, the archive, display properties, the connection manager and the Win32 cursor calls.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;

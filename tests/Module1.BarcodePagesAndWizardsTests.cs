@@ -6,7 +6,7 @@ using BarTender.Managed.Serialization;
 using Seagull.Text.Symbols;
 using Xunit;
 
-public unsafe class BarTendModule1Tests
+public unsafe class Module1BarcodePagesAndWizardsTests
 {
     static ATL.cn* Text(string s)
     {
@@ -218,7 +218,7 @@ public unsafe class BarTendModule1Tests
         Assert.Equal((IntPtr)(delegate*<void>)&Module1.aicy, Module1.exitHandlers[Module1.exitHandlers.Count - 1]);
         Module1.InitRegisteredMessage1();
         Assert.Equal(0u, Module1.qcv);
-        var names = new[] { "BarTendModule1Tests.1", "BarTendModule1Tests.2", "BarTendModule1Tests.3", "BarTendModule1Tests.4", "BarTendModule1Tests.5" };
+        var names = new[] { "Module1BarcodePagesAndWizardsTests.1", "Module1BarcodePagesAndWizardsTests.2", "Module1BarcodePagesAndWizardsTests.3", "Module1BarcodePagesAndWizardsTests.4", "Module1BarcodePagesAndWizardsTests.5" };
         var texts = Array.ConvertAll(names, n => (IntPtr)Module1.anjt((ATL.eu*)Text(n)));
         Module1.qbk = (char*)texts[0]; Module1.qgj = (char*)texts[1]; Module1.qjh = (char*)texts[2]; Module1.qlj = (char*)texts[3]; Module1.qmw = (char*)texts[4];
         try

@@ -1,4 +1,4 @@
-// Stand-in for the native half's calls that Module1.4.cs makes: the format's record set and field names, GCHandle roots, the duplicate-objects data and measurement units, licence control data (none arrives from the licensing service), the C++ runtime's exception and guard blocks, the column manager, trackers, image lists and the Win32 OffsetRect.
+// Stand-in for the native half's calls that Module1.LayoutDialogsAndFieldNames.cs makes: the format's record set and field names, GCHandle roots, the duplicate-objects data and measurement units, licence control data (none arrives from the licensing service), the C++ runtime's exception and guard blocks, the column manager, trackers, image lists and the Win32 OffsetRect.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -8,7 +8,7 @@ using Seagull.Forms.Controls;
 using Xunit;
 using FeatureId = Seagull.License.FeatureId;
 
-public unsafe class Module1_5Tests
+public unsafe class Module1MetadataAndFormatsTests
 {
     static ATL.CStringW* WStr(string s)
     {

@@ -5,7 +5,7 @@ using BarTender.Managed.GlobalData;
 using Xunit;
 using State = ErrorActionsSupplementary.ErrorActionsStateEnum;
 
-public unsafe class Module1_6Tests
+public unsafe class Module1GlobalDataAndImageCaptureTests
 {
     static ATL.cn* Str(string s)
     {

@@ -7,13 +7,13 @@ using Seagull.ColorUtility;
 using Xunit;
 
 [Collection("Security settings")]
-public unsafe class module1Tests : IDisposable
+public unsafe class Module1SecurityAndColorPickerTests : IDisposable
 {
-    readonly string dir = Path.Combine(Path.GetTempPath(), "module1Tests-" + Guid.NewGuid().ToString("N"));
+    readonly string dir = Path.Combine(Path.GetTempPath(), "Module1SecurityAndColorPickerTests-" + Guid.NewGuid().ToString("N"));
     string SecurityFile => Path.Combine(dir, "SecuritySettings.xml");
     string PrinterFile => Path.Combine(dir, "PrinterSettings.xml");
 
-    public module1Tests()
+    public Module1SecurityAndColorPickerTests()
     {
         Directory.CreateDirectory(dir);
         Environment.SetEnvironmentVariable("SECURITY_SETTINGS_DIR", dir);

@@ -10,7 +10,7 @@ using Seagull.Forms.Controls;
 using Seagull.Printing.PrintRouter.Client;
 using Xunit;
 
-public unsafe class Module1Dot2Tests
+public unsafe class Module1PrintRouterAndPagesTests
 {
     static string Text(ATL.cn* s) => new string(Module1.anjt((ATL.eu*)s));
 
@@ -126,7 +126,7 @@ public unsafe class Module1Dot2Tests
         }
         finally { Module1.printDataSingleton = null; SMsgDataServices.CompletedLogging.Remove(4242); Module1.free(data); }
 
-        var dir = Path.Combine(Path.GetTempPath(), "Module1Dot2Tests-" + Guid.NewGuid().ToString("N"));
+        var dir = Path.Combine(Path.GetTempPath(), "Module1PrintRouterAndPagesTests-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(dir);
         Environment.SetEnvironmentVariable("DATA_SERVICES_DIR", dir);
         try

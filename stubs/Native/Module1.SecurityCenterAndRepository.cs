@@ -1,4 +1,4 @@
-// Stand-in for the native half as Module1.13.cs calls it: the dialog and layout classes, the data-services object, the security and repository support, the location manager and symbol dialog, and the registered window messages.
+// Stand-in for the native half as Module1.SecurityCenterAndRepository.cs calls it: the dialog and layout classes, the data-services object, the security and repository support, the location manager and symbol dialog, and the registered window messages.
 using System;
 using System.Runtime.InteropServices;
 using Seagull.Librarian;

@@ -1,6 +1,6 @@
 using Xunit;
 
-public unsafe class Module1_7Tests
+public unsafe class Module1ShapesAndEditorViewTests
 {
     [Fact]
     public void LineEndPointGeometry()

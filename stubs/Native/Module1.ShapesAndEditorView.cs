@@ -1,4 +1,4 @@
-// Stand-in for the native half as Module1.7.cs calls it: the object data classes (box, circle, line, shape), their views, the object editor view, the media page, GDI+'s flat API and the Win32 calls.
+// Stand-in for the native half as Module1.ShapesAndEditorView.cs calls it: the object data classes (box, circle, line, shape), their views, the object editor view, the media page, GDI+'s flat API and the Win32 calls.
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;

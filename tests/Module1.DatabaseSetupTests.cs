@@ -5,7 +5,7 @@ using Seagull.Data.XmlSerialization;
 using Xunit;
 using static ClrDatabaseSupportNativeSupportTests;
 
-public unsafe class Module1_2Tests
+public unsafe class Module1DatabaseSetupTests
 {
     static ATL.cn* Cn(string s) => (ATL.cn*)Str(s);
 

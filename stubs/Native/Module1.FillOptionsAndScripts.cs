@@ -1,4 +1,4 @@
-// Stand-in for the native half that Module1.10.cs calls: property pages, fill options page, colour-picker button, script editor engine, scales, security centre, trial features, documents and rich-text views.
+// Stand-in for the native half that Module1.FillOptionsAndScripts.cs calls: property pages, fill options page, colour-picker button, script editor engine, scales, security centre, trial features, documents and rich-text views.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;

@@ -6,7 +6,7 @@ using BarTender.Managed.FillOptions;
 using Xunit;
 using ItemType = Seagull.Editors.Script.ScriptDocumentItem.ScriptDocumentItemType;
 
-public unsafe class Module1_10Tests
+public unsafe class Module1FillOptionsAndScriptsTests
 {
     static bool ShowAndClose(BtFillOptionsForm* d, HWND__* parent, FillOptionsForm.FillMode mode, bool ok)
     {
@@ -252,7 +252,7 @@ public unsafe class Module1_10Tests
     [Fact]
     public void RegisteredMessagesAndLocationManager()
     {
-        var name = Marshal.StringToHGlobalUni("Module1_10Tests." + Guid.NewGuid());
+        var name = Marshal.StringToHGlobalUni("Module1FillOptionsAndScriptsTests." + Guid.NewGuid());
         Module1.tuc = Module1.twl = (char*)name;
         try
         {
@@ -287,7 +287,7 @@ public unsafe class Module1_10Tests
     public void RichTextView()
     {
         var view = (RichTextDotNetView*)Module1.@new(8);
-        string name = "Module1_10Tests." + Guid.NewGuid();
+        string name = "Module1FillOptionsAndScriptsTests." + Guid.NewGuid();
         fixed (char* p = name) Module1.anjc((ATL.cn*)view, p);
         var managed = BarTender.Managed.RichTextViewManager.GetView(name);
         float width = -1;

@@ -1,4 +1,4 @@
-// Stand-in for the native half's engine as Module1.9.cs calls it: record, page, barcode and verifier blocks, and the natives over them.
+// Stand-in for the native half's engine as Module1.EditionsVerifierAndQRPages.cs calls it: record, page, barcode and verifier blocks, and the natives over them.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;

@@ -1,4 +1,4 @@
-// Stand-in for the native half as Module1.5.cs calls it: the corners, data-entry and data-source option pages, the picture, date-offset and field-name blocks, the metadata control, the wizard page, the path and item lists, the record-picker base and the wide ATL strings.
+// Stand-in for the native half as Module1.MetadataAndFormats.cs calls it: the corners, data-entry and data-source option pages, the picture, date-offset and field-name blocks, the metadata control, the wizard page, the path and item lists, the record-picker base and the wide ATL strings.
 using System;
 using System.Runtime.InteropServices;
 

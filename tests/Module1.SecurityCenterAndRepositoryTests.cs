@@ -12,7 +12,7 @@ using Permission = SSecurityCenterSupport.SecurityPermission;
 using Interactive = SSecurityCenterSupport.InteractiveType;
 
 [Collection("Security settings")]
-public unsafe class Module1_13Tests
+public unsafe class Module1SecurityCenterAndRepositoryTests
 {
     static string TempDir()
     {
@@ -34,17 +34,17 @@ public unsafe class Module1_13Tests
     public void PrinterLicences()
     {
         int current = Module1.auxi() / 10 * 10;
-        Assert.True(Module1.IsUsablePrinterLicense(Module1_12Tests.Licence("A", version: current + 9), false));
-        Assert.False(Module1.IsUsablePrinterLicense(Module1_12Tests.Licence("A", version: current - 1), false));
-        Assert.False(Module1.IsUsablePrinterLicense(Module1_12Tests.Licence("A", edition: 7), false));
-        Assert.False(Module1.IsUsablePrinterLicense(Module1_12Tests.Licence("A", printer: false), false));
+        Assert.True(Module1.IsUsablePrinterLicense(Module1LicensingAndControlsTests.Licence("A", version: current + 9), false));
+        Assert.False(Module1.IsUsablePrinterLicense(Module1LicensingAndControlsTests.Licence("A", version: current - 1), false));
+        Assert.False(Module1.IsUsablePrinterLicense(Module1LicensingAndControlsTests.Licence("A", edition: 7), false));
+        Assert.False(Module1.IsUsablePrinterLicense(Module1LicensingAndControlsTests.Licence("A", printer: false), false));
 
-        var provisionalA = Module1_12Tests.Licence("A", provisional: true);
-        var b = Module1_12Tests.Licence("B");
-        var a = Module1_12Tests.Licence("A");
-        var s1 = Module1_12Tests.Service(true, provisionalA, b);
-        var s2 = Module1_12Tests.Service(true, a, Module1_12Tests.Licence("B"));
-        var stopped = Module1_12Tests.Service(false, Module1_12Tests.Licence("C"));
+        var provisionalA = Module1LicensingAndControlsTests.Licence("A", provisional: true);
+        var b = Module1LicensingAndControlsTests.Licence("B");
+        var a = Module1LicensingAndControlsTests.Licence("A");
+        var s1 = Module1LicensingAndControlsTests.Service(true, provisionalA, b);
+        var s2 = Module1LicensingAndControlsTests.Service(true, a, Module1LicensingAndControlsTests.Licence("B"));
+        var stopped = Module1LicensingAndControlsTests.Service(false, Module1LicensingAndControlsTests.Licence("C"));
         var list = Module1.CollectPrinterLicenses(new List<LicensingServiceInfoEx> { s1, stopped, s2 });
         Assert.Equal(2, list.Count);
         Assert.Same(b, list[0].Item1);

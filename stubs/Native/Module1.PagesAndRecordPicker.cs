@@ -1,4 +1,4 @@
-// Stand-in for the native half as Module1.8.cs calls it: the page-setup, order, paper, printer, verifier, screen-data and script pages, the record picker control data, the performance publisher, the suite licence (which never answers licensed), archives, resources and the hosted WinForms controls.
+// Stand-in for the native half as Module1.PagesAndRecordPicker.cs calls it: the page-setup, order, paper, printer, verifier, screen-data and script pages, the record picker control data, the performance publisher, the suite licence (which never answers licensed), archives, resources and the hosted WinForms controls.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;

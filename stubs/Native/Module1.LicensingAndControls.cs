@@ -1,4 +1,4 @@
-// Stand-in for the native half as Module1.12.cs calls it: the form-control objects, the table-data page host, the activation wizard pages and the CRT helpers.
+// Stand-in for the native half as Module1.LicensingAndControls.cs calls it: the form-control objects, the table-data page host, the activation wizard pages and the CRT helpers.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;

@@ -1,4 +1,4 @@
-// Stand-in for the native half as Module1.6.cs calls it: the record-picker and image-capture control data, error-handling data, the format view, the pages' message maps, the owned objects' destructors, global-data globals and the Win32 calls.
+// Stand-in for the native half as Module1.GlobalDataAndImageCapture.cs calls it: the record-picker and image-capture control data, error-handling data, the format view, the pages' message maps, the owned objects' destructors, global-data globals and the Win32 calls.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;

@@ -1,4 +1,4 @@
-// Stand-in for the native half's calls that Module1.3.cs makes: a record set's column-name conversion, the performance publisher, the unlicensed-feature warning and printer-settings callbacks, library info, scale control data, XML strings and print-condition processing.
+// Stand-in for the native half's calls that Module1.PrintersAndColumnNames.cs makes: a record set's column-name conversion, the performance publisher, the unlicensed-feature warning and printer-settings callbacks, library info, scale control data, XML strings and print-condition processing.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;

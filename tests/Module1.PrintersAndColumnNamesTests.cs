@@ -13,7 +13,7 @@ using Seagull.PrinterSetup.PrinterSettingsConfiguration;
 using Xunit;
 using static ClrDatabaseSupportNativeSupportTests;
 
-public unsafe class Module1_3Tests
+public unsafe class Module1PrintersAndColumnNamesTests
 {
     static char* Chars(string s) => (char*)Marshal.StringToHGlobalUni(s);
     static ATL.cn* Cn(string s) => (ATL.cn*)Str(s);
