@@ -52,10 +52,10 @@ internal unsafe partial class Module1
         { return false; }
         if (!xkf(d, featureNotCompatibleString))
         { return false; }
-        return (xkg(d, featureNotCompatibleString)) ? true : false;
+        return xkg(d, featureNotCompatibleString);
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool xkv(global::DocumentFormsManager* d) { return (byte)((xjs(d) > 0) ? 1 : 0) != 0; }
+    internal static bool xkv(global::DocumentFormsManager* d) { return xjs(d) > 0; }
     [SecuritySafeCritical]
     internal static global::Microsoft.VisualC.MFC.CWinFormsEventsHelper xle(global::fg* d)
     {
@@ -393,12 +393,12 @@ internal unsafe partial class Module1
         // pElement2 points to a pointer, so the string address is read from it first. The result
         // is 1 when anly reports equality (0) and 0 otherwise.
         var pchCompare = *((global::System.Int64*)pElement2);
-        return (byte)((anly(pElement1, (char*)pchCompare) == 0) ? 1 : 0);
+        return (anly(pElement1, (char*)pchCompare) == 0) ? 1 : 0;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool xwa(global::ColorData* d, global::ColorData* that) { return xwd(d, that); }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool xwb(global::ColorData* d, global::ColorData* that) { return (byte)((xwd(d, that) == false) ? 1 : 0) != 0; }
+    internal static bool xwb(global::ColorData* d, global::ColorData* that) { return !xwd(d, that); }
     /// <summary>
     /// Stores the new block's address in the first 8 bytes of d. On allocation failure xxq throws,
     /// so the store below is reached only with a non-null pointer.
@@ -428,11 +428,11 @@ internal unsafe partial class Module1
     {
         ulong result = default; if (tLeft == 0)
         {
-            result = (ulong)0;
+            result = 0;
         }
         else if ((18446744073709551615UL /* SIZE_MAX */ / tLeft) >= tRight)
         {
-            result = (ulong)(tLeft * tRight);
+            result = tLeft * tRight;
         }
         else
         {
@@ -464,7 +464,7 @@ internal unsafe partial class Module1
         }
         else
         {
-            AfxThrowOleException((global::System.Int32)(hr));
+            AfxThrowOleException(hr);
         }
     }
     internal static void xyl(global::FormatOptionsLanguagesPage* d, global::CDataExchange* pDX)
