@@ -142,7 +142,7 @@ internal unsafe partial class Module1
         h = (GCHandle)hset_fromUnmanaged;
         // Only the handle's target is replaced. The handle value stored in the slot stays the
         // same, so the native side keeps the same 8-byte value.
-        h.Target = (object)t;
+        h.Target = t;
         return __result;
     }
 
@@ -174,7 +174,7 @@ internal unsafe partial class Module1
 
         // The slot starts out holding a handle with a null target. A setter later fills the
         // target, so the handle must exist before any getter or setter runs on this slot.
-        convert_to_native = (IntPtr)GCHandle.Alloc((object)null);  // make a GCHandle and get its associated IntPtr
+        convert_to_native = (IntPtr)GCHandle.Alloc(null);  // make a GCHandle and get its associated IntPtr
         *(long*)d = (long)convert_to_native.ToPointer();
         return __result;
     }
@@ -770,7 +770,7 @@ internal unsafe partial class Module1
 
         hset_fromUnmanaged = new IntPtr(*(long*)d);
         h = (GCHandle)hset_fromUnmanaged;
-        h.Target = (object)t;
+        h.Target = t;
         return __result;
     }
 
@@ -796,7 +796,7 @@ internal unsafe partial class Module1
         ol *__result = d;
         IntPtr convert_to_native;
 
-        convert_to_native = (IntPtr)GCHandle.Alloc((object)null);  // make a GCHandle and get its associated IntPtr
+        convert_to_native = (IntPtr)GCHandle.Alloc(null);  // make a GCHandle and get its associated IntPtr
         *(long*)d = (long)convert_to_native.ToPointer();
         return __result;
     }
@@ -860,7 +860,7 @@ internal unsafe partial class Module1
 
         hset_fromUnmanaged = new IntPtr(*(long*)d);
         h = (GCHandle)hset_fromUnmanaged;
-        h.Target = (object)t;
+        h.Target = t;
         return __result;
     }
 
@@ -886,7 +886,7 @@ internal unsafe partial class Module1
         os *__result = d;
         IntPtr convert_to_native;
 
-        convert_to_native = (IntPtr)GCHandle.Alloc((object)null);  // make a GCHandle and get its associated IntPtr
+        convert_to_native = (IntPtr)GCHandle.Alloc(null);  // make a GCHandle and get its associated IntPtr
         *(long*)d = (long)convert_to_native.ToPointer();
         return __result;
     }
@@ -938,7 +938,7 @@ internal unsafe partial class Module1
 
         hset_fromUnmanaged = new IntPtr(*(long*)d);
         h = (GCHandle)hset_fromUnmanaged;
-        h.Target = (object)t;
+        h.Target = t;
         return __result;
     }
 
@@ -964,7 +964,7 @@ internal unsafe partial class Module1
         pa *__result = d;
         IntPtr convert_to_native;
 
-        convert_to_native = (IntPtr)GCHandle.Alloc((object)null);  // make a GCHandle and get its associated IntPtr
+        convert_to_native = (IntPtr)GCHandle.Alloc(null);  // make a GCHandle and get its associated IntPtr
         *(long*)d = (long)convert_to_native.ToPointer();
         return __result;
     }
@@ -1016,7 +1016,7 @@ internal unsafe partial class Module1
 
         hset_fromUnmanaged = new IntPtr(*(long*)d);
         h = (GCHandle)hset_fromUnmanaged;
-        h.Target = (object)t;
+        h.Target = t;
         return __result;
     }
 
@@ -1043,7 +1043,7 @@ internal unsafe partial class Module1
         pd *__result = d;
         IntPtr convert_to_native;
 
-        convert_to_native = (IntPtr)GCHandle.Alloc((object)null);  // make a GCHandle and get its associated IntPtr
+        convert_to_native = (IntPtr)GCHandle.Alloc(null);  // make a GCHandle and get its associated IntPtr
         *(long*)d = (long)convert_to_native.ToPointer();
         return __result;
     }
@@ -1078,11 +1078,8 @@ internal unsafe partial class Module1
     internal static bool
     yuh(DynamicLayoutPage *d)
     {
-        bool __result;
-
         // Always returns false, whatever the page state.
-        __result = false;
-        return __result;
+        return false;
     }
 
     [SecuritySafeCritical]
@@ -1126,7 +1123,7 @@ internal unsafe partial class Module1
 
         hset_fromUnmanaged = new IntPtr(*(long*)d);
         h = (GCHandle)hset_fromUnmanaged;
-        h.Target = (object)t;
+        h.Target = t;
         return __result;
     }
 
@@ -1153,7 +1150,7 @@ internal unsafe partial class Module1
         pi *__result = d;
         IntPtr convert_to_native;
 
-        convert_to_native = (IntPtr)GCHandle.Alloc((object)null);  // make a GCHandle and get its associated IntPtr
+        convert_to_native = (IntPtr)GCHandle.Alloc(null);  // make a GCHandle and get its associated IntPtr
         *(long *)d = (long)convert_to_native.ToPointer();
         return __result;
     }
@@ -1271,11 +1268,8 @@ internal unsafe partial class Module1
     yzp(
         PageSetupPage *d)
     {
-        bool __result;
-
         // Always returns false for this page.
-        __result = false;
-        return __result;
+        return false;
     }
 
     internal static AFX_MSGMAP *
