@@ -82,9 +82,7 @@ internal unsafe partial class Module1
     ych(
         ModifyWatermarkPage *d)
     {
-        AFX_MSGMAP *__result = yci();
-
-        return __result;
+        return yci();
     }
 
     internal static void
@@ -494,10 +492,7 @@ internal unsafe partial class Module1
     yjn(
         BordersAndShadingPage *d)
     {
-        AFX_MSGMAP *__result;
-
-        __result = yjo();
-        return __result;
+        return yjo();
     }
 
     internal static void
@@ -516,10 +511,7 @@ internal unsafe partial class Module1
     ylr(
         AlignmentPage *d)
     {
-        AFX_MSGMAP *__result;
-
-        __result = yls();
-        return __result;
+        return yls();
     }
 
     internal static void
@@ -1159,10 +1151,7 @@ internal unsafe partial class Module1
     yuv(
         AutoFitPage* d)
     {
-        AFX_MSGMAP* __result;
-
-        __result = yuw();
-        return __result;
+        return yuw();
     }
 
     internal static int
@@ -1223,10 +1212,7 @@ internal unsafe partial class Module1
     yxb(
         BackgroundColorPage *d)
     {
-        AFX_MSGMAP *__result;
-
-        __result = yxc();
-        return __result;
+        return yxc();
     }
 
     internal static void
@@ -1240,10 +1226,7 @@ internal unsafe partial class Module1
     yyj(
         BackgroundDesignTemplatePage *d)
     {
-        AFX_MSGMAP *__result;
-
-        __result = yyk();
-        return __result;
+        return yyk();
     }
 
     internal static void
@@ -1257,10 +1240,7 @@ internal unsafe partial class Module1
     yza(
         BackgroundImageProcessingDialog *d)
     {
-        AFX_MSGMAP *__result;
-
-        __result = yzb();
-        return __result;
+        return yzb();
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -1275,20 +1255,14 @@ internal unsafe partial class Module1
     internal static AFX_MSGMAP *
      zab(BackgroundPage* d)
     {
-        AFX_MSGMAP *__result;
-
-        __result = zac();
-        return __result;
+        return zac();
     }
 
     internal static AFX_MSGMAP *
     zbl(
         BackgroundPicturePage *d)
     {
-        AFX_MSGMAP *__result;
-
-        __result = zbm();
-        return __result;
+        return zbm();
     }
 
     internal static void
@@ -1409,10 +1383,7 @@ internal unsafe partial class Module1
     zgn(
         BorderPage *d)
     {
-        AFX_MSGMAP *__result;
-
-        __result = zgo();
-        return __result;
+        return zgo();
     }
 
     internal static ClipArtBrowser *
