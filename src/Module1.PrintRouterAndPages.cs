@@ -99,15 +99,13 @@ internal unsafe partial class Module1
     {
         IntPtr hset_fromUnmanaged;
         GCHandle h;
-        ModifyWatermarkPage.delegate_proxy_type delegate_proxy_typeTmp;
 
         // The first 8 bytes of the native object hold the GCHandle as an integer, put there by the
         // matching allocator. Reading the slot after it has been freed and zeroed casts a zero
         // handle.
         hset_fromUnmanaged = new IntPtr(*(long*)d);
         h = (GCHandle)hset_fromUnmanaged;
-        delegate_proxy_typeTmp = (ModifyWatermarkPage.delegate_proxy_type)h.Target;
-        return delegate_proxy_typeTmp;
+        return (ModifyWatermarkPage.delegate_proxy_type)h.Target;
     }
 
     [SecuritySafeCritical]
@@ -117,12 +115,10 @@ internal unsafe partial class Module1
     {
         IntPtr hset_fromUnmanaged;
         GCHandle h;
-        ModifyWatermarkPage.delegate_proxy_type delegate_proxy_typeTmp;
 
         hset_fromUnmanaged = new IntPtr(*(long*)d);
         h = (GCHandle)hset_fromUnmanaged;
-        delegate_proxy_typeTmp = (ModifyWatermarkPage.delegate_proxy_type)h.Target;
-        return delegate_proxy_typeTmp;
+        return (ModifyWatermarkPage.delegate_proxy_type)h.Target;
     }
 
     [DebuggerStepThrough]
@@ -727,12 +723,10 @@ internal unsafe partial class Module1
     {
         IntPtr hset_fromUnmanaged;
         GCHandle h;
-        DropdownListBoxPage.delegate_proxy_type delegate_proxy_typeTmp;
 
         hset_fromUnmanaged = new IntPtr(*(long*)d);
         h = (GCHandle)hset_fromUnmanaged;
-        delegate_proxy_typeTmp = (DropdownListBoxPage.delegate_proxy_type)h.Target;
-        return delegate_proxy_typeTmp;
+        return (DropdownListBoxPage.delegate_proxy_type)h.Target;
     }
 
     [SecuritySafeCritical]
@@ -741,12 +735,10 @@ internal unsafe partial class Module1
     {
         IntPtr hset_fromUnmanaged;
         GCHandle h;
-        DropdownListBoxPage.delegate_proxy_type delegate_proxy_typeTmp;
 
         hset_fromUnmanaged = new IntPtr(*(long*)d);
         h = (GCHandle)hset_fromUnmanaged;
-        delegate_proxy_typeTmp = (DropdownListBoxPage.delegate_proxy_type)h.Target;
-        return delegate_proxy_typeTmp;
+        return (DropdownListBoxPage.delegate_proxy_type)h.Target;
     }
 
     [SecurityCritical]
@@ -817,12 +809,10 @@ internal unsafe partial class Module1
     {
         IntPtr hset_fromUnmanaged;
         GCHandle h;
-        LayoutColumnsPage.delegate_proxy_type delegate_proxy_typeTmp;
 
         hset_fromUnmanaged = new IntPtr(*(long*)d);
         h = (GCHandle)hset_fromUnmanaged;
-        delegate_proxy_typeTmp = (LayoutColumnsPage.delegate_proxy_type)h.Target;
-        return delegate_proxy_typeTmp;
+        return (LayoutColumnsPage.delegate_proxy_type)h.Target;
     }
 
     [SecuritySafeCritical]
@@ -831,12 +821,10 @@ internal unsafe partial class Module1
     {
         IntPtr hset_fromUnmanaged;
         GCHandle h;
-        LayoutColumnsPage.delegate_proxy_type delegate_proxy_typeTmp;
 
         hset_fromUnmanaged = new IntPtr(*(long*)d);
         h = (GCHandle)hset_fromUnmanaged;
-        delegate_proxy_typeTmp = (LayoutColumnsPage.delegate_proxy_type)h.Target;
-        return delegate_proxy_typeTmp;
+        return (LayoutColumnsPage.delegate_proxy_type)h.Target;
     }
 
     [SecurityCritical]
@@ -895,12 +883,10 @@ internal unsafe partial class Module1
     {
         IntPtr hset_fromUnmanaged;
         GCHandle h;
-        LayoutRowsPage.delegate_proxy_type delegate_proxy_typeTmp;
 
         hset_fromUnmanaged = new IntPtr(*(long*)d);
         h = (GCHandle)hset_fromUnmanaged;
-        delegate_proxy_typeTmp = (LayoutRowsPage.delegate_proxy_type)h.Target;
-        return delegate_proxy_typeTmp;
+        return (LayoutRowsPage.delegate_proxy_type)h.Target;
     }
 
     [SecuritySafeCritical]
@@ -909,12 +895,10 @@ internal unsafe partial class Module1
     {
         IntPtr hset_fromUnmanaged;
         GCHandle h;
-        LayoutRowsPage.delegate_proxy_type delegate_proxy_typeTmp;
 
         hset_fromUnmanaged = new IntPtr(*(long*)d);
         h = (GCHandle)hset_fromUnmanaged;
-        delegate_proxy_typeTmp = (LayoutRowsPage.delegate_proxy_type)h.Target;
-        return delegate_proxy_typeTmp;
+        return (LayoutRowsPage.delegate_proxy_type)h.Target;
     }
 
     [DebuggerStepThrough]
@@ -973,12 +957,10 @@ internal unsafe partial class Module1
     {
         IntPtr hset_fromUnmanaged;
         GCHandle h;
-        DataSourceDataTypeForm.delegate_proxy_type delegate_proxy_typeTmp;
 
         hset_fromUnmanaged = new IntPtr(*(long*)d);
         h = (GCHandle)hset_fromUnmanaged;
-        delegate_proxy_typeTmp = (DataSourceDataTypeForm.delegate_proxy_type)h.Target;
-        return delegate_proxy_typeTmp;
+        return (DataSourceDataTypeForm.delegate_proxy_type)h.Target;
     }
 
     [SecuritySafeCritical]
@@ -987,12 +969,10 @@ internal unsafe partial class Module1
     {
         IntPtr hset_fromUnmanaged;
         GCHandle h;
-        DataSourceDataTypeForm.delegate_proxy_type delegate_proxy_typeTmp;
 
         hset_fromUnmanaged = new IntPtr(*(long*)d);
         h = (GCHandle)hset_fromUnmanaged;
-        delegate_proxy_typeTmp = (DataSourceDataTypeForm.delegate_proxy_type)h.Target;
-        return delegate_proxy_typeTmp;
+        return (DataSourceDataTypeForm.delegate_proxy_type)h.Target;
     }
 
     [SecurityCritical]
@@ -1080,12 +1060,10 @@ internal unsafe partial class Module1
     {
         IntPtr hset_fromUnmanaged;
         GCHandle h;
-        DynamicLayoutPage.delegate_proxy_type delegate_proxy_typeTmp;
 
         hset_fromUnmanaged = new IntPtr(*(long*)d);
         h = (GCHandle)hset_fromUnmanaged;
-        delegate_proxy_typeTmp = (DynamicLayoutPage.delegate_proxy_type)h.Target;
-        return delegate_proxy_typeTmp;
+        return (DynamicLayoutPage.delegate_proxy_type)h.Target;
     }
 
     [SecuritySafeCritical]
@@ -1094,12 +1072,10 @@ internal unsafe partial class Module1
     {
         IntPtr hset_fromUnmanaged;
         GCHandle h;
-        DynamicLayoutPage.delegate_proxy_type delegate_proxy_typeTmp;
 
         hset_fromUnmanaged = new IntPtr(*(long*)d);
         h = (GCHandle)hset_fromUnmanaged;
-        delegate_proxy_typeTmp = (DynamicLayoutPage.delegate_proxy_type)h.Target;
-        return delegate_proxy_typeTmp;
+        return (DynamicLayoutPage.delegate_proxy_type)h.Target;
     }
 
     [SecurityCritical]
