@@ -268,10 +268,7 @@ internal unsafe partial class Module1
     yew(
         _GUID *printJobId)
     {
-        bool __result;
-
-        __result = ClientPrinting.WaitForPrintJobCompletion(aaer(*printJobId));
-        return __result;
+        return ClientPrinting.WaitForPrintJobCompletion(aaer(*printJobId));
     }
 
     internal static void
@@ -1459,30 +1456,21 @@ internal unsafe partial class Module1
     internal static bool
     zix()
     {
-        bool __result;
-
-        __result = JobEventsMonitor.IsInitialized();
-        return __result;
+        return JobEventsMonitor.IsInitialized();
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool
     ziy()
     {
-        bool __result;
-
-        __result = JobEventsMonitor.WasInitialized();
-        return __result;
+        return JobEventsMonitor.WasInitialized();
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool
     ziz()
     {
-        bool __result;
-
-        __result = JobEventsMonitor.IsCompleted();
-        return __result;
+        return JobEventsMonitor.IsCompleted();
     }
 
     internal static void *
@@ -1528,9 +1516,6 @@ internal unsafe partial class Module1
     internal static bool
     zjc()
     {
-        bool __result;
-
-        __result = SMsgDataServices.IsEnabled();
-        return __result;
+        return SMsgDataServices.IsEnabled();
     }
 }
