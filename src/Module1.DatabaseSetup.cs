@@ -233,18 +233,16 @@ unsafe internal partial class Module1 {
 					DatabaseInterface databaseInterface = DatabaseInterfaceFactory.CreateDatabaseInterface(databaseConnectionData, recordSetData, false);
 					if (databaseInterface != null) {
 						databaseInterface.ServerName = new string(anjt((ATL.eu*)server));
-						string text = databaseInterface.ConnectionStringWithoutCredentials;
+						string newConnectionString = databaseInterface.ConnectionStringWithoutCredentials;
 						// Setup is written back only when changing the server actually changed the
 						// connection string. This avoids needless rewrites.
-						if (databaseConnectionData.ConnectionString != text) {
+						if (databaseConnectionData.ConnectionString != newConnectionString) {
 							// Credentials are moved from the old connection string to the new one
 							// before the old string is replaced. Without this, they would stay
 							// filed under the old key and the new connection would lose them.
 							DatabaseCredentialCacheSingleton.Instance.CopyCredentials(databaseConnectionData.ConnectionString, databaseInterface.ConnectionStringWithoutCredentials);
-							string connectionString = databaseInterface.ConnectionStringWithoutCredentials;
-							databaseConnectionData.ConnectionString = connectionString;
-							DocumentDatabaseConnectionManager* databaseConnectionManager2 = GetDocumentDatabaseConnectionManager(pFormatDoc);
-							HelperUpdateDocumentFromDataSourceSetup(databaseSetupData, recordSetName, pFormatDoc, UseEmbeddedData((DatabaseConnectionManagerBase*)databaseConnectionManager2));
+							databaseConnectionData.ConnectionString = databaseInterface.ConnectionStringWithoutCredentials;
+							HelperUpdateDocumentFromDataSourceSetup(databaseSetupData, recordSetName, pFormatDoc, UseEmbeddedData((DatabaseConnectionManagerBase*)GetDocumentDatabaseConnectionManager(pFormatDoc)));
 						}
 					}
 				}
@@ -556,8 +554,7 @@ unsafe internal partial class Module1 {
 		if (!HelperGetRecordSetDataAndConnectionData(databaseSetupData, recordSetName, ConnectionType.Automatic, ref recordSetData, ref databaseConnectionData, true)) {
 			return 0;
 		}
-		ConnectionType type = databaseConnectionData.Type;
-		switch (type) {
+		switch (databaseConnectionData.Type) {
 		case ConnectionType.Odbc:
 			return 1;
 		case ConnectionType.SapMaestro:
