@@ -274,36 +274,35 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsPropertyTypeChangeSupported(ATL.cn* conditionString, char* fieldName, int formatDataType)
 	{
-		string conditionString2 = null;
+		string conditionText = null;
 		if (anpf((ATL.eu*)conditionString))
 		{
 			return true;
 		}
-		conditionString2 = new string((char*)anjt((ATL.eu*)conditionString));
+		conditionText = new string((char*)anjt((ATL.eu*)conditionString));
 		// Maps the format data type code to a FieldType value; codes not listed fall back to 0.
-		int num;
+		int fieldType;
 		switch (formatDataType)
 		{
 		default:
-			num = 0;
+			fieldType = 0;
 			break;
 		case 1:
-			num = 2;
+			fieldType = 2;
 			break;
 		case 3:
 		case 4:
-			num = 1;
+			fieldType = 1;
 			break;
 		case 7:
 		case 8:
-			num = 3;
+			fieldType = 3;
 			break;
 		case 2:
-			num = 4;
+			fieldType = 4;
 			break;
 		}
-		string fieldForScanning = new string(fieldName);
-		return ConditionalPrintingSupport.IsPropertyTypeChangeSupported(ref conditionString2, fieldForScanning, (FieldType)num);
+		return ConditionalPrintingSupport.IsPropertyTypeChangeSupported(ref conditionText, new string(fieldName), (FieldType)fieldType);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
