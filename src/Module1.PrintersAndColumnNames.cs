@@ -588,8 +588,8 @@ internal partial class Module1
 		{
 			return;
 		}
-		string text = null;
-		int num = 1;
+		string sharedPrefix = null;
+		int nextPosition = 1;
 		bool alreadyLocalizable = true;
 		// Columns count as already localizable only when every name has a numeric suffix running
 		// 1, 2, 3 in list order and all share one prefix; a suffix of 2 on the first column, or a
@@ -597,28 +597,28 @@ internal partial class Module1
 		foreach (FieldData lastKnownSchemaField in recordSetData.LastKnownSchemaFieldList)
 		{
 			FieldName fieldName = DatabaseParser.ParseBracketedFieldName(lastKnownSchemaField.Name);
-			string text2 = LocalizationUtility.ExtractNumericSuffix(fieldName.ColumnName);
-			if (string.IsNullOrWhiteSpace(text2))
+			string numericSuffix = LocalizationUtility.ExtractNumericSuffix(fieldName.ColumnName);
+			if (string.IsNullOrWhiteSpace(numericSuffix))
 			{
 				alreadyLocalizable = false;
 				break;
 			}
-			// A suffix that fails to parse leaves result at 0, which never equals the expected
+			// A suffix that fails to parse leaves parsedPosition at 0, which never equals the expected
 			// position, so it also forces a rewrite.
-			int.TryParse(text2, out var result);
-			int num2 = num;
-			num++;
-			if (result != num2)
+			int.TryParse(numericSuffix, out var parsedPosition);
+			int expectedPosition = nextPosition;
+			nextPosition++;
+			if (parsedPosition != expectedPosition)
 			{
 				alreadyLocalizable = false;
 				break;
 			}
-			string text3 = LocalizationUtility.ExtractLocalizedNamePrefix(fieldName.ColumnName);
-			if (text == null)
+			string namePrefix = LocalizationUtility.ExtractLocalizedNamePrefix(fieldName.ColumnName);
+			if (sharedPrefix == null)
 			{
-				text = text3;
+				sharedPrefix = namePrefix;
 			}
-			else if (text != text3)
+			else if (sharedPrefix != namePrefix)
 			{
 				alreadyLocalizable = false;
 				break;
