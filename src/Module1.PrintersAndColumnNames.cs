@@ -720,41 +720,41 @@ internal partial class Module1
 				}
 				else
 				{
-					string text;
-					string text2;
-					string text3;
-					string text4;
+					string targetStartQuote;
+					string targetEndQuote;
+					string sourceStartQuote;
+					string sourceEndQuote;
 					// UnQualified converts from the database's own field quotes to square
 					// brackets; any other type converts from square brackets back to the
 					// database's quotes.
 					if (type == ClrDatabaseConversionSupport.LastKnownSchemaQuoteType.UnQualified)
 					{
-						text = "[";
-						text2 = "]";
-						text3 = databaseInterface.FieldStartQuoteChar;
-						text4 = databaseInterface.FieldEndQuoteChar;
+						targetStartQuote = "[";
+						targetEndQuote = "]";
+						sourceStartQuote = databaseInterface.FieldStartQuoteChar;
+						sourceEndQuote = databaseInterface.FieldEndQuoteChar;
 					}
 					else
 					{
-						text = databaseInterface.FieldStartQuoteChar;
-						text2 = databaseInterface.FieldEndQuoteChar;
-						text3 = "[";
-						text4 = "]";
+						targetStartQuote = databaseInterface.FieldStartQuoteChar;
+						targetEndQuote = databaseInterface.FieldEndQuoteChar;
+						sourceStartQuote = "[";
+						sourceEndQuote = "]";
 					}
 					// When the database already quotes with square brackets there is nothing to
 					// convert.
-					if (text == text3 && text2 == text4)
+					if (targetStartQuote == sourceStartQuote && targetEndQuote == sourceEndQuote)
 					{
 						continue;
 					}
 					foreach (FieldData lastKnownSchemaField in recordSet.LastKnownSchemaFieldList)
 					{
-						FieldName fieldName = DatabaseParser.ParseFieldName(lastKnownSchemaField.Name, text3, text4);
+						FieldName fieldName = DatabaseParser.ParseFieldName(lastKnownSchemaField.Name, sourceStartQuote, sourceEndQuote);
 						// Names that do not parse with the source quotes are left as they are.
 						if (fieldName != null)
 						{
-							fieldName.FieldStartQuoteChar = text;
-							fieldName.FieldEndQuoteChar = text2;
+							fieldName.FieldStartQuoteChar = targetStartQuote;
+							fieldName.FieldEndQuoteChar = targetEndQuote;
 							lastKnownSchemaField.Name = fieldName.FullyQualifiedWithQuotesEscaped;
 						}
 					}
