@@ -274,36 +274,35 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsPropertyTypeChangeSupported(ATL.cn* conditionString, char* fieldName, int formatDataType)
 	{
-		string conditionString2 = null;
+		string conditionText = null;
 		if (anpf((ATL.eu*)conditionString))
 		{
 			return true;
 		}
-		conditionString2 = new string((char*)anjt((ATL.eu*)conditionString));
+		conditionText = new string((char*)anjt((ATL.eu*)conditionString));
 		// Maps the format data type code to a FieldType value; codes not listed fall back to 0.
-		int num;
+		int fieldType;
 		switch (formatDataType)
 		{
 		default:
-			num = 0;
+			fieldType = 0;
 			break;
 		case 1:
-			num = 2;
+			fieldType = 2;
 			break;
 		case 3:
 		case 4:
-			num = 1;
+			fieldType = 1;
 			break;
 		case 7:
 		case 8:
-			num = 3;
+			fieldType = 3;
 			break;
 		case 2:
-			num = 4;
+			fieldType = 4;
 			break;
 		}
-		string fieldForScanning = new string(fieldName);
-		return ConditionalPrintingSupport.IsPropertyTypeChangeSupported(ref conditionString2, fieldForScanning, (FieldType)num);
+		return ConditionalPrintingSupport.IsPropertyTypeChangeSupported(ref conditionText, new string(fieldName), (FieldType)fieldType);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -589,8 +588,8 @@ internal partial class Module1
 		{
 			return;
 		}
-		string text = null;
-		int num = 1;
+		string sharedPrefix = null;
+		int nextPosition = 1;
 		bool alreadyLocalizable = true;
 		// Columns count as already localizable only when every name has a numeric suffix running
 		// 1, 2, 3 in list order and all share one prefix; a suffix of 2 on the first column, or a
@@ -598,28 +597,28 @@ internal partial class Module1
 		foreach (FieldData lastKnownSchemaField in recordSetData.LastKnownSchemaFieldList)
 		{
 			FieldName fieldName = DatabaseParser.ParseBracketedFieldName(lastKnownSchemaField.Name);
-			string text2 = LocalizationUtility.ExtractNumericSuffix(fieldName.ColumnName);
-			if (string.IsNullOrWhiteSpace(text2))
+			string numericSuffix = LocalizationUtility.ExtractNumericSuffix(fieldName.ColumnName);
+			if (string.IsNullOrWhiteSpace(numericSuffix))
 			{
 				alreadyLocalizable = false;
 				break;
 			}
-			// A suffix that fails to parse leaves result at 0, which never equals the expected
+			// A suffix that fails to parse leaves parsedPosition at 0, which never equals the expected
 			// position, so it also forces a rewrite.
-			int.TryParse(text2, out var result);
-			int num2 = num;
-			num++;
-			if (result != num2)
+			int.TryParse(numericSuffix, out var parsedPosition);
+			int expectedPosition = nextPosition;
+			nextPosition++;
+			if (parsedPosition != expectedPosition)
 			{
 				alreadyLocalizable = false;
 				break;
 			}
-			string text3 = LocalizationUtility.ExtractLocalizedNamePrefix(fieldName.ColumnName);
-			if (text == null)
+			string namePrefix = LocalizationUtility.ExtractLocalizedNamePrefix(fieldName.ColumnName);
+			if (sharedPrefix == null)
 			{
-				text = text3;
+				sharedPrefix = namePrefix;
 			}
-			else if (text != text3)
+			else if (sharedPrefix != namePrefix)
 			{
 				alreadyLocalizable = false;
 				break;
@@ -721,41 +720,41 @@ internal partial class Module1
 				}
 				else
 				{
-					string text;
-					string text2;
-					string text3;
-					string text4;
+					string targetStartQuote;
+					string targetEndQuote;
+					string sourceStartQuote;
+					string sourceEndQuote;
 					// UnQualified converts from the database's own field quotes to square
 					// brackets; any other type converts from square brackets back to the
 					// database's quotes.
 					if (type == ClrDatabaseConversionSupport.LastKnownSchemaQuoteType.UnQualified)
 					{
-						text = "[";
-						text2 = "]";
-						text3 = databaseInterface.FieldStartQuoteChar;
-						text4 = databaseInterface.FieldEndQuoteChar;
+						targetStartQuote = "[";
+						targetEndQuote = "]";
+						sourceStartQuote = databaseInterface.FieldStartQuoteChar;
+						sourceEndQuote = databaseInterface.FieldEndQuoteChar;
 					}
 					else
 					{
-						text = databaseInterface.FieldStartQuoteChar;
-						text2 = databaseInterface.FieldEndQuoteChar;
-						text3 = "[";
-						text4 = "]";
+						targetStartQuote = databaseInterface.FieldStartQuoteChar;
+						targetEndQuote = databaseInterface.FieldEndQuoteChar;
+						sourceStartQuote = "[";
+						sourceEndQuote = "]";
 					}
 					// When the database already quotes with square brackets there is nothing to
 					// convert.
-					if (text == text3 && text2 == text4)
+					if (targetStartQuote == sourceStartQuote && targetEndQuote == sourceEndQuote)
 					{
 						continue;
 					}
 					foreach (FieldData lastKnownSchemaField in recordSet.LastKnownSchemaFieldList)
 					{
-						FieldName fieldName = DatabaseParser.ParseFieldName(lastKnownSchemaField.Name, text3, text4);
+						FieldName fieldName = DatabaseParser.ParseFieldName(lastKnownSchemaField.Name, sourceStartQuote, sourceEndQuote);
 						// Names that do not parse with the source quotes are left as they are.
 						if (fieldName != null)
 						{
-							fieldName.FieldStartQuoteChar = text;
-							fieldName.FieldEndQuoteChar = text2;
+							fieldName.FieldStartQuoteChar = targetStartQuote;
+							fieldName.FieldEndQuoteChar = targetEndQuote;
 							lastKnownSchemaField.Name = fieldName.FullyQualifiedWithQuotesEscaped;
 						}
 					}
