@@ -36,17 +36,8 @@ internal static partial class Module1
 
 	internal unsafe static long OnUpdateCorners(CornersPage* d, ulong wParam, long lParam)
 	{
-		int result;
 		// The boolean result is returned as 1 or 0 for the message handler.
-		if (UpdateCorners(d))
-		{
-			result = 1;
-		}
-		else
-		{
-			result = 0;
-		}
-		return result;
+		return UpdateCorners(d) ? 1 : 0;
 	}
 
 	internal unsafe static AFX_MSGMAP* GetMessageMap(DataEntryColumnPage* d)
@@ -252,8 +243,7 @@ internal static partial class Module1
 
 	internal unsafe static int CreateHostWindow(Microsoft.VisualC.MFC.DataEntryFormsControl* d, uint dwStyle, tagRECT* rect, CWnd* pParentWnd, int nID)
 	{
-		Type typeFromHandle = typeof(DataEntryPropertyPage);
-		return CreateHostWindow(d, typeFromHandle, dwStyle, rect, pParentWnd, nID);
+		return CreateHostWindow(d, typeof(DataEntryPropertyPage), dwStyle, rect, pParentWnd, nID);
 	}
 
 	internal unsafe static void ApplySettings(PictureFormatData* pPictureData, PictureTypeFormatterSettings settings)
@@ -307,8 +297,7 @@ internal static partial class Module1
 	{
 		// Converts to DateTime and back so that one adjustment routine serves both native and
 		// managed callers.
-		DateTime data = Module1.AdjustDateTimeWithOffset(Module1.SystemTimeToDateTime(dateTimeIn), offsetValue, offsetUnit, negativeOffset);
-		return Module1.DateTimeToSystemTime(data);
+		return Module1.DateTimeToSystemTime(Module1.AdjustDateTimeWithOffset(Module1.SystemTimeToDateTime(dateTimeIn), offsetValue, offsetUnit, negativeOffset));
 	}
 
 	internal static DateTime AdjustDateTimeWithOffset(ValueType dateTime, double offsetValue, int offsetUnit, [MarshalAs(UnmanagedType.U1)] bool negativeOffset)
@@ -667,8 +656,7 @@ internal static partial class Module1
 	internal unsafe static void LoadMetadataXml(DocumentMetadata* d, ATL.CStringW* xml)
 	{
 		Seagull.Editors.Metadata.DocumentMetadata documentMetadata = Module1.GetMetadata((GcRootDocumentMetadata*)d);
-		string xml2 = new string(Module1.GetRawBuffer((ATL.CSimpleStringW*)xml));
-		documentMetadata.FromXML(xml2);
+		documentMetadata.FromXML(new string(Module1.GetRawBuffer((ATL.CSimpleStringW*)xml)));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
