@@ -329,31 +329,31 @@ internal static partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool IsMixedFormat(ATL.CStringW* format, ATL.CStringW* specifiers)
 	{
-		int num = Module1.GetStringLength((ATL.CSimpleStringW*)format);
-		bool flag = false;
-		bool flag2 = false;
-		for (int i = 0; i < num; i++)
+		int length = Module1.GetStringLength((ATL.CSimpleStringW*)format);
+		bool escapeNext = false;
+		bool inQuote = false;
+		for (int i = 0; i < length; i++)
 		{
 			char @char = Module1.CharAt((ATL.CSimpleStringW*)format, i);
 			// The character right after a backslash is skipped whatever it is, including a quote.
-			if (flag)
+			if (escapeNext)
 			{
-				flag = false;
+				escapeNext = false;
 			}
-			else if (flag2)
+			else if (inQuote)
 			{
 				if (@char == '\'')
 				{
-					flag2 = false;
+					inQuote = false;
 				}
 			}
 			else if (@char == '\'')
 			{
-				flag2 = true;
+				inQuote = true;
 			}
 			else if (@char == '\\')
 			{
-				flag = true;
+				escapeNext = true;
 			}
 			else if (Module1.FindChar(specifiers, @char, 0) >= 0)
 			{
@@ -366,10 +366,10 @@ internal static partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool IsNumeric(ATL.CStringW* stringToParse)
 	{
-		decimal num = 0m;
+		decimal parsed = 0m;
 		// Parsing uses NumberStyles.Any with the current culture, so currency symbols, thousands
 		// separators and exponents are accepted.
-		return decimal.TryParse(new string(Module1.GetRawBuffer((ATL.CSimpleStringW*)stringToParse)), NumberStyles.Any, CultureInfo.CurrentCulture, out num);
+		return decimal.TryParse(new string(Module1.GetRawBuffer((ATL.CSimpleStringW*)stringToParse)), NumberStyles.Any, CultureInfo.CurrentCulture, out parsed);
 	}
 
 	internal static int GetDefaultLocale()
@@ -384,7 +384,7 @@ internal static partial class Module1
 			return format;
 		}
 		string result = format;
-		string text = "dtfgmMsyh";
+		string customSpecifiers = "dtfgmMsyh";
 		if (format == "@d")
 		{
 			result = "d";
@@ -425,7 +425,7 @@ internal static partial class Module1
 		{
 			result = "T";
 		}
-		else if (format.Length == 1 && text.IndexOf(format) >= 0)
+		else if (format.Length == 1 && customSpecifiers.IndexOf(format) >= 0)
 		{
 			result = string.Format("%{0}", format);
 		}
@@ -728,27 +728,27 @@ internal static partial class Module1
 	internal unsafe static CObject* CreateDocumentMetadataControl()
 	{
 		DocumentMetadataControl* ptr = (DocumentMetadataControl*)Module1.@new(248UL);
-		// The placement flag is set on both branches once construction returns. If the constructor
+		// The constructed flag is set on both branches once construction returns. If the constructor
 		// throws, the finally block still sees false and releases the raw memory, so an allocated
 		// block is never leaked.
-		bool isObjectBeingPlacedInBuffer = false;
+		bool constructed = false;
 		DocumentMetadataControl* result;
 		try
 		{
 			if (ptr != null)
 			{
 				result = Module1.ConstructDocumentMetadataControl(ptr);
-				isObjectBeingPlacedInBuffer = true;
+				constructed = true;
 			}
 			else
 			{
 				result = null;
-				isObjectBeingPlacedInBuffer = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			if (!isObjectBeingPlacedInBuffer)
+			if (!constructed)
 			{
 				Module1.xgb((void*)ptr);
 			}
@@ -781,24 +781,24 @@ internal static partial class Module1
 		DfWizardPageSelectGlobalDataField* ptr = (DfWizardPageSelectGlobalDataField*)Module1.@new(936UL);
 		// Only this one page id produces a page. Every other id returns null, and callers must
 		// handle that.
-		bool isObjectBeingPlacedInBuffer = false;
+		bool constructed = false;
 		DfWizardPageSelectGlobalDataField* result;
 		try
 		{
 			if (ptr != null)
 			{
 				result = Module1.ConstructSelectGlobalDataFieldPage(ptr);
-				isObjectBeingPlacedInBuffer = true;
+				constructed = true;
 			}
 			else
 			{
 				result = null;
-				isObjectBeingPlacedInBuffer = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			if (!isObjectBeingPlacedInBuffer)
+			if (!constructed)
 			{
 				Module1.xgb((void*)ptr);
 			}
@@ -945,24 +945,24 @@ internal static partial class Module1
 	internal unsafe static CObject* CreateDropdownRecordPickerControlData()
 	{
 		DropdownRecordPickerControlData* ptr = (DropdownRecordPickerControlData*)Module1.@new(2584UL);
-		bool isObjectBeingPlacedInBuffer = false;
+		bool constructed = false;
 		DropdownRecordPickerControlData* result;
 		try
 		{
 			if (ptr != null)
 			{
 				result = Module1.ConstructDropdownRecordPickerControlData(ptr);
-				isObjectBeingPlacedInBuffer = true;
+				constructed = true;
 			}
 			else
 			{
 				result = null;
-				isObjectBeingPlacedInBuffer = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			if (!isObjectBeingPlacedInBuffer)
+			if (!constructed)
 			{
 				Module1.xgb((void*)ptr);
 			}
@@ -980,24 +980,24 @@ internal static partial class Module1
 		// The clone is built fresh through the default constructor. None of the state of d is
 		// copied to it.
 		DropdownRecordPickerControlData* ptr = (DropdownRecordPickerControlData*)Module1.@new(2584UL);
-		bool isObjectBeingPlacedInBuffer = false;
+		bool constructed = false;
 		DropdownRecordPickerControlData* result;
 		try
 		{
 			if (ptr != null)
 			{
 				result = Module1.ConstructDropdownRecordPickerControlData(ptr);
-				isObjectBeingPlacedInBuffer = true;
+				constructed = true;
 			}
 			else
 			{
 				result = null;
-				isObjectBeingPlacedInBuffer = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			if (!isObjectBeingPlacedInBuffer)
+			if (!constructed)
 			{
 				Module1.xgb((void*)ptr);
 			}
