@@ -108,7 +108,7 @@ internal unsafe partial class Module1
     // realloc is needed when the proxy is replaced.
     IntPtr ptr = new IntPtr(*(Int64*)d);
     GCHandle gcHandle = (GCHandle)ptr;
-    gcHandle.Target = (object)t;
+    gcHandle.Target = t;
     return d;
   }
 
@@ -215,7 +215,7 @@ internal unsafe partial class Module1
   {
     IntPtr ptr = new IntPtr(*(Int64*)d);
     GCHandle gcHandle = (GCHandle)ptr;
-    gcHandle.Target = (object)t;
+    gcHandle.Target = t;
     return d;
   }
 
@@ -804,7 +804,7 @@ internal unsafe partial class Module1
   {
     IntPtr ptr = new IntPtr(*(Int64*)d);
     GCHandle gcHandle = (GCHandle)ptr;
-    gcHandle.Target = (object)t;
+    gcHandle.Target = t;
     return d;
   }
 
