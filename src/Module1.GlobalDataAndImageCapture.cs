@@ -503,15 +503,13 @@ internal unsafe partial class Module1
   internal static unsafe void RefreshGlobalDataFieldCache()
   {
     GlobalDataClient instance;
-    Delegate data;
-    IntPtr ptr;
-    Type t = typeof(DelegateRefreshGlobalDataFieldCacheNotify);
+    Delegate notify;
+    Type notifyType = typeof(DelegateRefreshGlobalDataFieldCacheNotify);
     // gkk is a native callback wrapped as a managed delegate; it is installed before StartWorker
     // so the first refresh can already notify.
-    ptr = new IntPtr((void*)gkk);
-    data = Marshal.GetDelegateForFunctionPointer(ptr, t);
+    notify = Marshal.GetDelegateForFunctionPointer(new IntPtr((void*)gkk), notifyType);
     instance = GlobalDataClient.Instance;
-    instance.OnCacheRefreshed = (DelegateRefreshGlobalDataFieldCacheNotify)data;
+    instance.OnCacheRefreshed = (DelegateRefreshGlobalDataFieldCacheNotify)notify;
     instance.StartWorker(113003);
   }
 
