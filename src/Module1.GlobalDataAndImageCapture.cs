@@ -108,7 +108,7 @@ internal unsafe partial class Module1
     // realloc is needed when the proxy is replaced.
     IntPtr ptr = new IntPtr(*(Int64*)d);
     GCHandle gcHandle = (GCHandle)ptr;
-    gcHandle.Target = (object)t;
+    gcHandle.Target = t;
     return d;
   }
 
@@ -215,7 +215,7 @@ internal unsafe partial class Module1
   {
     IntPtr ptr = new IntPtr(*(Int64*)d);
     GCHandle gcHandle = (GCHandle)ptr;
-    gcHandle.Target = (object)t;
+    gcHandle.Target = t;
     return d;
   }
 
@@ -503,15 +503,13 @@ internal unsafe partial class Module1
   internal static unsafe void RefreshGlobalDataFieldCache()
   {
     GlobalDataClient instance;
-    Delegate data;
-    IntPtr ptr;
-    Type t = typeof(DelegateRefreshGlobalDataFieldCacheNotify);
+    Delegate notify;
+    Type notifyType = typeof(DelegateRefreshGlobalDataFieldCacheNotify);
     // gkk is a native callback wrapped as a managed delegate; it is installed before StartWorker
     // so the first refresh can already notify.
-    ptr = new IntPtr((void*)gkk);
-    data = Marshal.GetDelegateForFunctionPointer(ptr, t);
+    notify = Marshal.GetDelegateForFunctionPointer(new IntPtr((void*)gkk), notifyType);
     instance = GlobalDataClient.Instance;
-    instance.OnCacheRefreshed = (DelegateRefreshGlobalDataFieldCacheNotify)data;
+    instance.OnCacheRefreshed = (DelegateRefreshGlobalDataFieldCacheNotify)notify;
     instance.StartWorker(113003);
   }
 
@@ -804,7 +802,7 @@ internal unsafe partial class Module1
   {
     IntPtr ptr = new IntPtr(*(Int64*)d);
     GCHandle gcHandle = (GCHandle)ptr;
-    gcHandle.Target = (object)t;
+    gcHandle.Target = t;
     return d;
   }
 
