@@ -33,24 +33,24 @@ internal partial class Module1
 	internal static unsafe CObject* aces()
 	{
 		BoxData* mem = (BoxData*) @new(0xd28);
-		bool flag = false;
+		bool constructed = false;
 		BoxData* resultOrDefault;
 		try
 		{
 			if (mem != null)
 			{
 				resultOrDefault = acex(mem);
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				resultOrDefault = null;
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				___CxxCallUnwindDelDtor(&xgb, mem);
 			}
@@ -83,24 +83,24 @@ internal partial class Module1
 	internal static unsafe ObjectData* acfx(BoxData* self)
 	{
 		BoxData* mem = (BoxData*) @new(0xd28);
-		bool flag = false;
+		bool constructed = false;
 		BoxData* resultOrDefault;
 		try
 		{
 			if (mem != null)
 			{
 				resultOrDefault = acex(mem);
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				resultOrDefault = null;
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				___CxxCallUnwindDelDtor(&xgb, mem);
 			}
@@ -129,24 +129,24 @@ internal partial class Module1
 	internal static unsafe CObject* achf()
 	{
 		CircleData* mem = (CircleData*) @new(0xca8);
-		bool flag = false;
+		bool constructed = false;
 		CircleData* resultOrDefault;
 		try
 		{
 			if (mem != null)
 			{
 				resultOrDefault = achj(mem);
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				resultOrDefault = null;
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				___CxxCallUnwindDelDtor(&xgb, mem);
 			}
@@ -163,24 +163,24 @@ internal partial class Module1
 	internal static unsafe ObjectData* acih(CircleData* self)
 	{
 		CircleData* mem = (CircleData*) @new(0xca8);
-		bool flag = false;
+		bool constructed = false;
 		CircleData* resultOrDefault;
 		try
 		{
 			if (mem != null)
 			{
 				resultOrDefault = achj(mem);
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				resultOrDefault = null;
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				___CxxCallUnwindDelDtor(&xgb, mem);
 			}
@@ -221,24 +221,24 @@ internal partial class Module1
 	internal static unsafe CObject* acjh()
 	{
 		LineData* mem = (LineData*) @new(0xaa0);
-		bool flag = false;
+		bool constructed = false;
 		LineData* resultOrDefault;
 		try
 		{
 			if (mem != null)
 			{
 				resultOrDefault = acjl(mem);
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				resultOrDefault = null;
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				___CxxCallUnwindDelDtor(&xgb, mem);
 			}
@@ -366,24 +366,24 @@ internal partial class Module1
 	internal static unsafe ObjectData* aclm(LineData* self)
 	{
 		LineData* mem = (LineData*) @new(0xaa0);
-		bool flag = false;
+		bool constructed = false;
 		LineData* resultOrDefault;
 		try
 		{
 			if (mem != null)
 			{
 				resultOrDefault = acjl(mem);
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				resultOrDefault = null;
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				___CxxCallUnwindDelDtor(&xgb, mem);
 			}
@@ -415,24 +415,24 @@ internal partial class Module1
 	internal static unsafe CObject* acmt()
 	{
 		ShapeData* mem = (ShapeData*) @new(0xce8);
-		bool flag = false;
+		bool constructed = false;
 		ShapeData* resultOrDefault;
 		try
 		{
 			if (mem != null)
 			{
 				resultOrDefault = acmx(mem);
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				resultOrDefault = null;
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				___CxxCallUnwindDelDtor(&xgb, mem);
 			}
@@ -765,24 +765,24 @@ internal partial class Module1
 	internal static unsafe ObjectData* acny(ShapeData* self)
 	{
 		ShapeData* mem = (ShapeData*) @new(0xce8);
-		bool flag = false;
+		bool constructed = false;
 		ShapeData* resultOrDefault;
 		try
 		{
 			if (mem != null)
 			{
 				resultOrDefault = acmx(mem);
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				resultOrDefault = null;
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				___CxxCallUnwindDelDtor(&xgb, mem);
 			}
@@ -977,24 +977,24 @@ internal partial class Module1
 	internal static unsafe CObject* acyx()
 	{
 		ObjectEditorView* mem = (ObjectEditorView*) @new(0x2fe8);
-		bool flag = false;
+		bool constructed = false;
 		ObjectEditorView* resultOrDefault;
 		try
 		{
 			if (mem != null)
 			{
 				resultOrDefault = aczd(mem);
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				resultOrDefault = null;
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				___CxxCallUnwindDelDtor(&xgb, mem);
 			}
