@@ -1400,16 +1400,7 @@ internal partial class Module1
 			default:
 				break;
 		}
-		bool flag;
-		if (*((int*) (rItemId)) != 0)
-		{
-			flag = true;
-		}
-		else
-		{
-			flag = false;
-		}
-		return flag;
+		return *rItemId != 0;
 	}
 
 	/// <summary>
