@@ -1035,45 +1035,45 @@ internal partial class Module1
 
 	/// <summary>
 	/// Snaps *pt in place to the nearest grid step, rounding half away from zero. The point is
-	/// scaled by num, rounded to a multiple of num2, then divided back by num with rounding. For
+	/// multiplied by scale, rounded to a multiple of step, then divided back by scale with rounding. For
 	/// example, units 0, divisions 4, pt 1130: 4520, then 5000, then 1250. The same input with pt
 	/// -1130 gives -1250. Units outside 0..2 leave pt untouched.
 	/// </summary>
 	internal static unsafe void adan(ObjectEditorView* self, int* pt, ushort units, int divisions)
 	{
-		int num;
-		int num2;
+		int scale;
+		int step;
 		switch (units)
 		{
 			case 0:
-				num2 = 0x3e8;
-				num = divisions;
+				step = 0x3e8;
+				scale = divisions;
 				break;
 
 			case 1:
-				num2 = 0x186a0;
-				num = divisions * 0xfe;
+				step = 0x186a0;
+				scale = divisions * 0xfe;
 				break;
 
 			case 2:
-				num2 = 0x2710;
-				num = divisions * 0xfe;
+				step = 0x2710;
+				scale = divisions * 0xfe;
 				break;
 
-			// Divisions of 0 would divide by zero in the last step. pt*num is int arithmetic and
+			// Divisions of 0 would divide by zero in the final division. pt*scale is int arithmetic and
 			// can overflow for large values.
 			default:
 				return;
 		}
-		int num3 = *pt;
-		int num8 = (num3 < 0) ? 1 : 0;
-		int num4 = num3 * num;
-		*pt = num4;
-		int num10 = (num8 == 0) ? (num2 / 2) : (num2 / -2);
-		int num5 = ((num4 + num10) / num2) * num2;
-		*pt = num5;
-		int num11 = (num8 == 0) ? (num / 2) : (num / -2);
-		*pt = (num5 + num11) / num;
+		int point = *pt;
+		int negative = (point < 0) ? 1 : 0;
+		int scaled = point * scale;
+		*pt = scaled;
+		int halfStep = (negative == 0) ? (step / 2) : (step / -2);
+		int snapped = ((scaled + halfStep) / step) * step;
+		*pt = snapped;
+		int halfScale = (negative == 0) ? (scale / 2) : (scale / -2);
+		*pt = (snapped + halfScale) / scale;
 	}
 
 	internal static unsafe bool adbc(ObjectEditorView* self)
