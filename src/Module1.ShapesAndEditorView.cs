@@ -898,29 +898,29 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe int acvb(TableView* self, int row, int column)
 	{
-		LineStyleData* dataPtr2;
-		LineStyleData* dataPtr = acvf(self, row - 1, column);
-		LineStyleData* dataPtr3 = acva(self, row, column);
-		dataPtr2 = acvf(self, row, column);
-		LineStyleData* dataPtr4 = acva(self, row, column - 1);
-		if ((dataPtr != null) == (dataPtr2 != null))
+		LineStyleData* rowLine;
+		LineStyleData* prevRowLine = acvf(self, row - 1, column);
+		LineStyleData* columnLine = acva(self, row, column);
+		rowLine = acvf(self, row, column);
+		LineStyleData* prevColumnLine = acva(self, row, column - 1);
+		if ((prevRowLine != null) == (rowLine != null))
 		{
 			return 0;
 		}
-		if ((dataPtr3 != null) == (dataPtr4 != null))
+		if ((columnLine != null) == (prevColumnLine != null))
 		{
 			return 0;
 		}
 		// The row-1 line wins over the row line.
-		if (dataPtr != null)
+		if (prevRowLine != null)
 		{
-			return (aqup(dataPtr) / 2);
+			return (aqup(prevRowLine) / 2);
 		}
-		if (dataPtr2 == null)
+		if (rowLine == null)
 		{
 			return 0;
 		}
-		return (aqup(dataPtr2) / 2);
+		return (aqup(rowLine) / 2);
 	}
 
 	/// <summary>
@@ -929,25 +929,25 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe int acvg(TableView* self, int row, int column)
 	{
-		LineStyleData* dataPtr2;
-		LineStyleData* dataPtr = acvf(self, row - 1, column);
-		LineStyleData* dataPtr3 = acva(self, row, column);
-		LineStyleData* dataPtr4 = acvf(self, row, column);
-		dataPtr2 = acva(self, row, column - 1);
-		if ((dataPtr != null) == (dataPtr4 != null))
+		LineStyleData* prevColumnLine;
+		LineStyleData* prevRowLine = acvf(self, row - 1, column);
+		LineStyleData* columnLine = acva(self, row, column);
+		LineStyleData* rowLine = acvf(self, row, column);
+		prevColumnLine = acva(self, row, column - 1);
+		if ((prevRowLine != null) == (rowLine != null))
 		{
 			return 0;
 		}
-		if ((dataPtr3 != null) == (dataPtr2 != null))
+		if ((columnLine != null) == (prevColumnLine != null))
 		{
 			return 0;
 		}
-		if (dataPtr2 != null)
+		if (prevColumnLine != null)
 		{
-			return (aqup(dataPtr2) / 2);
+			return (aqup(prevColumnLine) / 2);
 		}
-		// The check above guarantees dataPtr3 is non-null whenever dataPtr2 is null.
-		return (aqup(dataPtr3) / 2);
+		// The check above guarantees columnLine is non-null whenever prevColumnLine is null.
+		return (aqup(columnLine) / 2);
 	}
 
 	internal static unsafe void acvp(TableView* self)
