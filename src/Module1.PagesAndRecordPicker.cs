@@ -52,7 +52,7 @@ internal partial class Module1 {
         // int.MaxValue means the view places no size limit of its own.
         return int.MaxValue;
     }
-    internal static unsafe void delete(void* A_0, void* A_1, u.__clr_placement_new_t A_2) {
+    internal static unsafe void delete(void* pointer, void* place, u.__clr_placement_new_t tag) {
     }
     internal static unsafe int LoadMenu(CMenu* d, uint nIDResource) {
         // Only the low 16 bits of the ID are kept, so the integer can be passed as a resource
