@@ -417,7 +417,7 @@ internal partial class Module1 {
             constructed = true;
         } finally {
             if (!constructed) {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&xgb), (void*)data);
+                ___CxxCallUnwindDelDtor(&xgb, data);
             }
         }
         return (CObject*)result;
@@ -436,7 +436,7 @@ internal partial class Module1 {
             constructed = true;
         } finally {
             if (!constructed) {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&xgb), (void*)data);
+                ___CxxCallUnwindDelDtor(&xgb, data);
             }
         }
         return (ObjectData*)result;
