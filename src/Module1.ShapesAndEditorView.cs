@@ -33,24 +33,24 @@ internal partial class Module1
 	internal static unsafe CObject* aces()
 	{
 		BoxData* mem = (BoxData*) @new(0xd28);
-		bool flag = false;
+		bool constructed = false;
 		BoxData* resultOrDefault;
 		try
 		{
 			if (mem != null)
 			{
 				resultOrDefault = acex(mem);
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				resultOrDefault = null;
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				___CxxCallUnwindDelDtor(&xgb, mem);
 			}
@@ -83,24 +83,24 @@ internal partial class Module1
 	internal static unsafe ObjectData* acfx(BoxData* self)
 	{
 		BoxData* mem = (BoxData*) @new(0xd28);
-		bool flag = false;
+		bool constructed = false;
 		BoxData* resultOrDefault;
 		try
 		{
 			if (mem != null)
 			{
 				resultOrDefault = acex(mem);
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				resultOrDefault = null;
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				___CxxCallUnwindDelDtor(&xgb, mem);
 			}
@@ -129,24 +129,24 @@ internal partial class Module1
 	internal static unsafe CObject* achf()
 	{
 		CircleData* mem = (CircleData*) @new(0xca8);
-		bool flag = false;
+		bool constructed = false;
 		CircleData* resultOrDefault;
 		try
 		{
 			if (mem != null)
 			{
 				resultOrDefault = achj(mem);
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				resultOrDefault = null;
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				___CxxCallUnwindDelDtor(&xgb, mem);
 			}
@@ -163,24 +163,24 @@ internal partial class Module1
 	internal static unsafe ObjectData* acih(CircleData* self)
 	{
 		CircleData* mem = (CircleData*) @new(0xca8);
-		bool flag = false;
+		bool constructed = false;
 		CircleData* resultOrDefault;
 		try
 		{
 			if (mem != null)
 			{
 				resultOrDefault = achj(mem);
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				resultOrDefault = null;
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				___CxxCallUnwindDelDtor(&xgb, mem);
 			}
@@ -221,24 +221,24 @@ internal partial class Module1
 	internal static unsafe CObject* acjh()
 	{
 		LineData* mem = (LineData*) @new(0xaa0);
-		bool flag = false;
+		bool constructed = false;
 		LineData* resultOrDefault;
 		try
 		{
 			if (mem != null)
 			{
 				resultOrDefault = acjl(mem);
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				resultOrDefault = null;
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				___CxxCallUnwindDelDtor(&xgb, mem);
 			}
@@ -366,24 +366,24 @@ internal partial class Module1
 	internal static unsafe ObjectData* aclm(LineData* self)
 	{
 		LineData* mem = (LineData*) @new(0xaa0);
-		bool flag = false;
+		bool constructed = false;
 		LineData* resultOrDefault;
 		try
 		{
 			if (mem != null)
 			{
 				resultOrDefault = acjl(mem);
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				resultOrDefault = null;
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				___CxxCallUnwindDelDtor(&xgb, mem);
 			}
@@ -415,24 +415,24 @@ internal partial class Module1
 	internal static unsafe CObject* acmt()
 	{
 		ShapeData* mem = (ShapeData*) @new(0xce8);
-		bool flag = false;
+		bool constructed = false;
 		ShapeData* resultOrDefault;
 		try
 		{
 			if (mem != null)
 			{
 				resultOrDefault = acmx(mem);
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				resultOrDefault = null;
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				___CxxCallUnwindDelDtor(&xgb, mem);
 			}
@@ -765,24 +765,24 @@ internal partial class Module1
 	internal static unsafe ObjectData* acny(ShapeData* self)
 	{
 		ShapeData* mem = (ShapeData*) @new(0xce8);
-		bool flag = false;
+		bool constructed = false;
 		ShapeData* resultOrDefault;
 		try
 		{
 			if (mem != null)
 			{
 				resultOrDefault = acmx(mem);
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				resultOrDefault = null;
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				___CxxCallUnwindDelDtor(&xgb, mem);
 			}
@@ -898,29 +898,29 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe int acvb(TableView* self, int row, int column)
 	{
-		LineStyleData* dataPtr2;
-		LineStyleData* dataPtr = acvf(self, row - 1, column);
-		LineStyleData* dataPtr3 = acva(self, row, column);
-		dataPtr2 = acvf(self, row, column);
-		LineStyleData* dataPtr4 = acva(self, row, column - 1);
-		if ((dataPtr != null) == (dataPtr2 != null))
+		LineStyleData* rowLine;
+		LineStyleData* prevRowLine = acvf(self, row - 1, column);
+		LineStyleData* columnLine = acva(self, row, column);
+		rowLine = acvf(self, row, column);
+		LineStyleData* prevColumnLine = acva(self, row, column - 1);
+		if ((prevRowLine != null) == (rowLine != null))
 		{
 			return 0;
 		}
-		if ((dataPtr3 != null) == (dataPtr4 != null))
+		if ((columnLine != null) == (prevColumnLine != null))
 		{
 			return 0;
 		}
 		// The row-1 line wins over the row line.
-		if (dataPtr != null)
+		if (prevRowLine != null)
 		{
-			return (aqup(dataPtr) / 2);
+			return (aqup(prevRowLine) / 2);
 		}
-		if (dataPtr2 == null)
+		if (rowLine == null)
 		{
 			return 0;
 		}
-		return (aqup(dataPtr2) / 2);
+		return (aqup(rowLine) / 2);
 	}
 
 	/// <summary>
@@ -929,25 +929,25 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe int acvg(TableView* self, int row, int column)
 	{
-		LineStyleData* dataPtr2;
-		LineStyleData* dataPtr = acvf(self, row - 1, column);
-		LineStyleData* dataPtr3 = acva(self, row, column);
-		LineStyleData* dataPtr4 = acvf(self, row, column);
-		dataPtr2 = acva(self, row, column - 1);
-		if ((dataPtr != null) == (dataPtr4 != null))
+		LineStyleData* prevColumnLine;
+		LineStyleData* prevRowLine = acvf(self, row - 1, column);
+		LineStyleData* columnLine = acva(self, row, column);
+		LineStyleData* rowLine = acvf(self, row, column);
+		prevColumnLine = acva(self, row, column - 1);
+		if ((prevRowLine != null) == (rowLine != null))
 		{
 			return 0;
 		}
-		if ((dataPtr3 != null) == (dataPtr2 != null))
+		if ((columnLine != null) == (prevColumnLine != null))
 		{
 			return 0;
 		}
-		if (dataPtr2 != null)
+		if (prevColumnLine != null)
 		{
-			return (aqup(dataPtr2) / 2);
+			return (aqup(prevColumnLine) / 2);
 		}
-		// The check above guarantees dataPtr3 is non-null whenever dataPtr2 is null.
-		return (aqup(dataPtr3) / 2);
+		// The check above guarantees columnLine is non-null whenever prevColumnLine is null.
+		return (aqup(columnLine) / 2);
 	}
 
 	internal static unsafe void acvp(TableView* self)
@@ -977,24 +977,24 @@ internal partial class Module1
 	internal static unsafe CObject* acyx()
 	{
 		ObjectEditorView* mem = (ObjectEditorView*) @new(0x2fe8);
-		bool flag = false;
+		bool constructed = false;
 		ObjectEditorView* resultOrDefault;
 		try
 		{
 			if (mem != null)
 			{
 				resultOrDefault = aczd(mem);
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				resultOrDefault = null;
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				___CxxCallUnwindDelDtor(&xgb, mem);
 			}
@@ -1035,45 +1035,45 @@ internal partial class Module1
 
 	/// <summary>
 	/// Snaps *pt in place to the nearest grid step, rounding half away from zero. The point is
-	/// scaled by num, rounded to a multiple of num2, then divided back by num with rounding. For
+	/// multiplied by scale, rounded to a multiple of step, then divided back by scale with rounding. For
 	/// example, units 0, divisions 4, pt 1130: 4520, then 5000, then 1250. The same input with pt
 	/// -1130 gives -1250. Units outside 0..2 leave pt untouched.
 	/// </summary>
 	internal static unsafe void adan(ObjectEditorView* self, int* pt, ushort units, int divisions)
 	{
-		int num;
-		int num2;
+		int scale;
+		int step;
 		switch (units)
 		{
 			case 0:
-				num2 = 0x3e8;
-				num = divisions;
+				step = 0x3e8;
+				scale = divisions;
 				break;
 
 			case 1:
-				num2 = 0x186a0;
-				num = divisions * 0xfe;
+				step = 0x186a0;
+				scale = divisions * 0xfe;
 				break;
 
 			case 2:
-				num2 = 0x2710;
-				num = divisions * 0xfe;
+				step = 0x2710;
+				scale = divisions * 0xfe;
 				break;
 
-			// Divisions of 0 would divide by zero in the last step. pt*num is int arithmetic and
+			// Divisions of 0 would divide by zero in the final division. pt*scale is int arithmetic and
 			// can overflow for large values.
 			default:
 				return;
 		}
-		int num3 = *pt;
-		int num8 = (num3 < 0) ? 1 : 0;
-		int num4 = num3 * num;
-		*pt = num4;
-		int num10 = (num8 == 0) ? (num2 / 2) : (num2 / -2);
-		int num5 = ((num4 + num10) / num2) * num2;
-		*pt = num5;
-		int num11 = (num8 == 0) ? (num / 2) : (num / -2);
-		*pt = (num5 + num11) / num;
+		int point = *pt;
+		int negative = (point < 0) ? 1 : 0;
+		int scaled = point * scale;
+		*pt = scaled;
+		int halfStep = (negative == 0) ? (step / 2) : (step / -2);
+		int snapped = ((scaled + halfStep) / step) * step;
+		*pt = snapped;
+		int halfScale = (negative == 0) ? (scale / 2) : (scale / -2);
+		*pt = (snapped + halfScale) / scale;
 	}
 
 	internal static unsafe bool adbc(ObjectEditorView* self)
@@ -1400,16 +1400,7 @@ internal partial class Module1
 			default:
 				break;
 		}
-		bool flag;
-		if (*((int*) (rItemId)) != 0)
-		{
-			flag = true;
-		}
-		else
-		{
-			flag = false;
-		}
-		return flag;
+		return *rItemId != 0;
 	}
 
 	/// <summary>
