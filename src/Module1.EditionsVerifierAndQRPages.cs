@@ -17,7 +17,7 @@ internal partial class Module1
 	internal static unsafe CObject* aevu()
 	{
 		TableRecordData* ptr = (TableRecordData*)@new(584);
-		bool flag = false;
+		bool constructed = false;
 		TableRecordData* result;
 		// The flag is set only after the constructor returns. If the constructor throws, the
 		// finally block releases the raw allocation so the memory does not leak.
@@ -26,17 +26,17 @@ internal partial class Module1
 			if (ptr != null)
 			{
 				result = Module1.aevy(ptr);
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				result = null;
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				Module1.___CxxCallUnwindDelDtor(&Module1.xgb, (void*)ptr);
 			}
@@ -225,10 +225,10 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void afir(TemplateDesignDataEdit** p)
 	{
-		ulong num = (ulong)(*(nint*)p);
-		if (num != 0L)
+		ulong address = (ulong)(*(nint*)p);
+		if (address != 0L)
 		{
-			TemplateDesignDataEdit* ptr = (TemplateDesignDataEdit*)num;
+			TemplateDesignDataEdit* ptr = (TemplateDesignDataEdit*)address;
 			*p = null;
 			if (ptr != null)
 			{
@@ -244,9 +244,9 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int afiu(CBitmap* d, uint nIDResource)
 	{
-		ushort num = (ushort)nIDResource;
-		uint num2 = (uint)num;
-		return Module1.aqop((CGdiObject*)d, (void*)Module1.LoadBitmapW(Module1.AfxFindResourceHandle((nint)num2, 2), (nint)num2));
+		ushort lowBits = (ushort)nIDResource;
+		uint resourceId = lowBits;
+		return Module1.aqop((CGdiObject*)d, (void*)Module1.LoadBitmapW(Module1.AfxFindResourceHandle((nint)resourceId, 2), (nint)resourceId));
 	}
 
 	[SecuritySafeCritical]
@@ -254,16 +254,16 @@ internal partial class Module1
 	{
 		// The zl slot stores a GCHandle as a raw 64-bit value. This recovers the handle so the
 		// managed object can be reached from native memory.
-		IntPtr target = new IntPtr(*(nint*)d);
-		GCHandle gchandle = (GCHandle)target;
+		IntPtr handleValue = new IntPtr(*(nint*)d);
+		GCHandle gchandle = (GCHandle)handleValue;
 		return (VerifierDriverPerDocUI)gchandle.Target;
 	}
 
 	[SecuritySafeCritical]
 	internal unsafe static VerifierDriverPerDocUI afjn(zl* d)
 	{
-		IntPtr target = new IntPtr(*(nint*)d);
-		GCHandle gchandle = (GCHandle)target;
+		IntPtr handleValue = new IntPtr(*(nint*)d);
+		GCHandle gchandle = (GCHandle)handleValue;
 		return (VerifierDriverPerDocUI)gchandle.Target;
 	}
 
@@ -271,8 +271,8 @@ internal partial class Module1
 	[SecurityCritical]
 	internal unsafe static zl* afjo(zl* d, VerifierDriverPerDocUI t)
 	{
-		IntPtr target = new IntPtr(*(nint*)d);
-		GCHandle gchandle = (GCHandle)target;
+		IntPtr handleValue = new IntPtr(*(nint*)d);
+		GCHandle gchandle = (GCHandle)handleValue;
 		gchandle.Target = t;
 		return d;
 	}
@@ -281,8 +281,8 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal unsafe static void afjp(zl* d)
 	{
-		IntPtr target = new IntPtr(*(nint*)d);
-		GCHandle gchandle = (GCHandle)target;
+		IntPtr handleValue = new IntPtr(*(nint*)d);
+		GCHandle gchandle = (GCHandle)handleValue;
 		gchandle.Free();
 		*(long*)d = 0L;
 	}
@@ -303,16 +303,16 @@ internal partial class Module1
 	[SecuritySafeCritical]
 	internal unsafe static VerifierInterop afkj(zm* d)
 	{
-		IntPtr target = new IntPtr(*(nint*)d);
-		GCHandle gchandle = (GCHandle)target;
+		IntPtr handleValue = new IntPtr(*(nint*)d);
+		GCHandle gchandle = (GCHandle)handleValue;
 		return (VerifierInterop)gchandle.Target;
 	}
 
 	[SecuritySafeCritical]
 	internal unsafe static VerifierInterop afkk(zm* d)
 	{
-		IntPtr target = new IntPtr(*(nint*)d);
-		GCHandle gchandle = (GCHandle)target;
+		IntPtr handleValue = new IntPtr(*(nint*)d);
+		GCHandle gchandle = (GCHandle)handleValue;
 		return (VerifierInterop)gchandle.Target;
 	}
 
@@ -320,8 +320,8 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal unsafe static zm* afkl(zm* d, VerifierInterop t)
 	{
-		IntPtr target = new IntPtr(*(nint*)d);
-		GCHandle gchandle = (GCHandle)target;
+		IntPtr handleValue = new IntPtr(*(nint*)d);
+		GCHandle gchandle = (GCHandle)handleValue;
 		gchandle.Target = t;
 		return d;
 	}
@@ -330,8 +330,8 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal unsafe static void afkm(zm* d)
 	{
-		IntPtr target = new IntPtr(*(nint*)d);
-		GCHandle gchandle = (GCHandle)target;
+		IntPtr handleValue = new IntPtr(*(nint*)d);
+		GCHandle gchandle = (GCHandle)handleValue;
 		gchandle.Free();
 		*(long*)d = 0L;
 	}
@@ -388,24 +388,24 @@ internal partial class Module1
 	internal unsafe static CObject* aflp()
 	{
 		ViewOptionsData* ptr = (ViewOptionsData*)@new(176);
-		bool flag = false;
+		bool constructed = false;
 		ViewOptionsData* result;
 		try
 		{
 			if (ptr != null)
 			{
 				result = Module1.aflt(ptr);
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				result = null;
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				Module1.___CxxCallUnwindDelDtor(&Module1.xgb, (void*)ptr);
 			}
@@ -552,10 +552,10 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void afov(Gdiplus.GraphicsPath** p)
 	{
-		ulong num = (ulong)(*(nint*)p);
-		if (num != 0L)
+		ulong address = (ulong)(*(nint*)p);
+		if (address != 0L)
 		{
-			Gdiplus.GraphicsPath* ptr = (Gdiplus.GraphicsPath*)num;
+			Gdiplus.GraphicsPath* ptr = (Gdiplus.GraphicsPath*)address;
 			*p = null;
 			if (ptr != null)
 			{
@@ -1027,24 +1027,24 @@ internal partial class Module1
 	internal unsafe static CObject* agis()
 	{
 		BcIQRcodeData* ptr = (BcIQRcodeData*)@new(18776);
-		bool flag = false;
+		bool constructed = false;
 		BcIQRcodeData* result;
 		try
 		{
 			if (ptr != null)
 			{
 				result = Module1.agiw(ptr);
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				result = null;
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				Module1.___CxxCallUnwindDelDtor(&Module1.xgb, (void*)ptr);
 			}
@@ -1060,24 +1060,24 @@ internal partial class Module1
 	internal unsafe static BcEncoder* agjb(BcIQRcodeData* d)
 	{
 		BcEncoderIQRcode* ptr = (BcEncoderIQRcode*)@new(192);
-		bool flag = false;
+		bool constructed = false;
 		BcEncoderIQRcode* result;
 		try
 		{
 			if (ptr != null)
 			{
 				result = Module1.asys(ptr);
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				result = null;
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				Module1.delete((void*)ptr, 192);
 			}
@@ -1113,24 +1113,24 @@ internal partial class Module1
 	internal unsafe static ObjectData* agjv(BcIQRcodeData* d)
 	{
 		BcIQRcodeData* ptr = (BcIQRcodeData*)@new(18776);
-		bool flag = false;
+		bool constructed = false;
 		BcIQRcodeData* result;
 		try
 		{
 			if (ptr != null)
 			{
 				result = Module1.agiw(ptr);
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				result = null;
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				Module1.___CxxCallUnwindDelDtor(&Module1.xgb, (void*)ptr);
 			}
