@@ -365,18 +365,18 @@ internal partial class Module1
 		{
 			Module1.xfy();
 		}
-		ulong num = _Count * 8L;
+		ulong byteCount = _Count * 8L;
 		void* ptr;
 		// Blocks of 4096 bytes or more take a separate allocation path (for example 512 pointers =
 		// 4096 bytes). Whatever frees this block must choose the same path for the same size. A
 		// count of zero gives null, not an empty block.
-		if (num >= 4096L)
+		if (byteCount >= 4096L)
 		{
-			ptr = Module1.xfz(num);
+			ptr = Module1.xfz(byteCount);
 		}
-		else if (num != 0L)
+		else if (byteCount != 0L)
 		{
-			ptr = @new(num);
+			ptr = @new(byteCount);
 		}
 		else
 		{
