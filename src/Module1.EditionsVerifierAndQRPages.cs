@@ -479,17 +479,7 @@ internal partial class Module1
 	{
 		if (!Module1.ardn(pDC) && !Module1.aqoj(pDC))
 		{
-			int num;
-			if (Module1.arsr(2u) != 0)
-			{
-				num = 1;
-			}
-			else
-			{
-				num = 0;
-			}
-			bool result = num != 0;
-			return result;
+			return Module1.arsr(2u) != 0;
 		}
 		return true;
 	}
@@ -502,24 +492,14 @@ internal partial class Module1
 	{
 		if (!Module1.ardn(pDC) && !Module1.aqoj(pDC))
 		{
-			int num;
-			if (Module1.arsr(1u) != 0)
-			{
-				num = 1;
-			}
-			else
-			{
-				num = 0;
-			}
-			bool result = num != 0;
-			return result;
+			return Module1.arsr(1u) != 0;
 		}
 		return false;
 	}
 
 	internal unsafe static int afoo(WorkspaceView* d)
 	{
-		return (int)(double)Module1.llu;
+		return (int)Module1.llu;
 	}
 
 	internal static unsafe void afot(ATL.zr* d)
@@ -577,7 +557,7 @@ internal partial class Module1
 			handled = true;
 			return (IntPtr)137;
 		}
-		return (IntPtr)0;
+		return IntPtr.Zero;
 	}
 
 	/// <summary>
@@ -1096,8 +1076,7 @@ internal partial class Module1
 	/// </summary>
 	internal static ushort agjt(ushort mode)
 	{
-		int aCP = (int)Module1.GetACP();
-		switch (aCP)
+		switch ((int)Module1.GetACP())
 		{
 		case 936:
 			return 936;
