@@ -974,7 +974,7 @@
             return aicb();
         }
         
-        internal static unsafe void delete(void* A_0, void* A_1, v.__clr_placement_new_t A_2)
+        internal static unsafe void delete(void* pointer, void* place, v.__clr_placement_new_t tag)
         {
         }
         
@@ -1120,7 +1120,7 @@
                 form.SerialCount = qqm;
         }
 
-        internal static unsafe void delete(void* A_0, void* A_1, h.__clr_placement_new_t A_2)
+        internal static unsafe void delete(void* pointer, void* place, h.__clr_placement_new_t tag)
         {
         }
         
@@ -1310,7 +1310,7 @@
             return self;
         }
         
-        internal static unsafe void delete(void* A_0, void* A_1, j.__clr_placement_new_t A_2)
+        internal static unsafe void delete(void* pointer, void* place, j.__clr_placement_new_t tag)
         {
         }
         
