@@ -23,12 +23,12 @@
         /// </summary>
         internal static unsafe long BC2DPharmacodePage_OnEnableMessage(global::BC2DPharmacodePage* self, ulong wParam, long lParam)
         {
-            return (uint)((ahbl(self, true)) ? 1 : 0);
+            return ahbl(self, true) ? 1 : 0;
         }
         
         internal static unsafe long BC2DPharmacodePage_OnDisableMessage(global::BC2DPharmacodePage* self, ulong wParam, long lParam)
         {
-            return (uint)((ahbl(self, false)) ? 1 : 0);
+            return ahbl(self, false) ? 1 : 0;
         }
         
         /// <summary>
@@ -603,7 +603,7 @@
         internal static unsafe char* CopyBstr(ATL.CComBSTR* self)
         {
             ulong bstr = ((ulong)(*(((long*)(self)))));
-            if ((byte)((bstr == 0) ? 1 : 0) != 0)
+            if ((bstr == 0))
             {
                 return null;
             }
@@ -676,7 +676,7 @@
             {
                 if (!constructed)
                 {
-                    ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&xgb), ((void*)(page)));
+                    ___CxxCallUnwindDelDtor(&xgb, page);
                 }
             }
             return ((global::SWizardExPageControl*)(copy));
@@ -699,7 +699,7 @@
             {
                 if (!constructed)
                 {
-                    ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&xgb), ((void*)(page)));
+                    ___CxxCallUnwindDelDtor(&xgb, page);
                 }
             }
             return ((global::CObject*)(created));
@@ -742,7 +742,7 @@
             {
                 if (!constructed)
                 {
-                    ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&xgb), ((void*)(page)));
+                    ___CxxCallUnwindDelDtor(&xgb, page);
                 }
             }
             return ((global::CObject*)(created));
@@ -785,7 +785,7 @@
             {
                 if (!constructed)
                 {
-                    ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&xgb), ((void*)(page)));
+                    ___CxxCallUnwindDelDtor(&xgb, page);
                 }
             }
             return ((global::SWizardExPageControl*)(copy));
@@ -811,7 +811,7 @@
             {
                 if (!constructed)
                 {
-                    ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&xgb), ((void*)(page)));
+                    ___CxxCallUnwindDelDtor(&xgb, page);
                 }
             }
             return ((global::CObject*)(created));
@@ -861,7 +861,7 @@
             {
                 if (!constructed)
                 {
-                    ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&xgb), ((void*)(page)));
+                    ___CxxCallUnwindDelDtor(&xgb, page);
                 }
             }
             return ((global::SWizardExPageControl*)(copy));
@@ -887,7 +887,7 @@
             {
                 if (!constructed)
                 {
-                    ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&xgb), ((void*)(page)));
+                    ___CxxCallUnwindDelDtor(&xgb, page);
                 }
             }
             return ((global::SWizardExPageControl*)(copy));
@@ -913,7 +913,7 @@
             {
                 if (!constructed)
                 {
-                    ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&xgb), ((void*)(page)));
+                    ___CxxCallUnwindDelDtor(&xgb, page);
                 }
             }
             return ((global::CObject*)(created));
@@ -983,7 +983,7 @@
         /// </summary>
         internal static unsafe void RegisterAtExit()
         {
-            _atexit_m((delegate*<void>)(&aicy));
+            _atexit_m(&aicy);
         }
         
         /// <summary>
@@ -1279,7 +1279,7 @@
         {
             System.IntPtr handleValue = ((System.IntPtr)(*(((long*)(self)))));
             System.Runtime.InteropServices.GCHandle handle = ((System.Runtime.InteropServices.GCHandle)(handleValue));
-            handle.Target = ((object)(t));
+            handle.Target = t;
             return self;
         }
         
