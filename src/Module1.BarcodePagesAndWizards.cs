@@ -543,9 +543,8 @@
             {
                 // The slot is cleared before the release call, so *p never points at freed memory,
                 // even if the release runs other code.
-                ulong released = address;
                 *(((long*)(p))) = 0;
-                anjn(released);
+                anjn(address);
             }
         }
         
