@@ -23,12 +23,12 @@
         /// </summary>
         internal static unsafe long BC2DPharmacodePage_OnEnableMessage(global::BC2DPharmacodePage* self, ulong wParam, long lParam)
         {
-            return (uint)((ahbl(self, true)) ? 1 : 0);
+            return ahbl(self, true) ? 1 : 0;
         }
         
         internal static unsafe long BC2DPharmacodePage_OnDisableMessage(global::BC2DPharmacodePage* self, ulong wParam, long lParam)
         {
-            return (uint)((ahbl(self, false)) ? 1 : 0);
+            return ahbl(self, false) ? 1 : 0;
         }
         
         /// <summary>
@@ -543,9 +543,8 @@
             {
                 // The slot is cleared before the release call, so *p never points at freed memory,
                 // even if the release runs other code.
-                ulong released = address;
                 *(((long*)(p))) = 0;
-                anjn(released);
+                anjn(address);
             }
         }
         
@@ -603,7 +602,7 @@
         internal static unsafe char* CopyBstr(ATL.CComBSTR* self)
         {
             ulong bstr = ((ulong)(*(((long*)(self)))));
-            if ((byte)((bstr == 0) ? 1 : 0) != 0)
+            if ((bstr == 0))
             {
                 return null;
             }
@@ -676,7 +675,7 @@
             {
                 if (!constructed)
                 {
-                    ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&xgb), ((void*)(page)));
+                    ___CxxCallUnwindDelDtor(&xgb, page);
                 }
             }
             return ((global::SWizardExPageControl*)(copy));
@@ -699,7 +698,7 @@
             {
                 if (!constructed)
                 {
-                    ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&xgb), ((void*)(page)));
+                    ___CxxCallUnwindDelDtor(&xgb, page);
                 }
             }
             return ((global::CObject*)(created));
@@ -742,7 +741,7 @@
             {
                 if (!constructed)
                 {
-                    ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&xgb), ((void*)(page)));
+                    ___CxxCallUnwindDelDtor(&xgb, page);
                 }
             }
             return ((global::CObject*)(created));
@@ -785,7 +784,7 @@
             {
                 if (!constructed)
                 {
-                    ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&xgb), ((void*)(page)));
+                    ___CxxCallUnwindDelDtor(&xgb, page);
                 }
             }
             return ((global::SWizardExPageControl*)(copy));
@@ -811,7 +810,7 @@
             {
                 if (!constructed)
                 {
-                    ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&xgb), ((void*)(page)));
+                    ___CxxCallUnwindDelDtor(&xgb, page);
                 }
             }
             return ((global::CObject*)(created));
@@ -861,7 +860,7 @@
             {
                 if (!constructed)
                 {
-                    ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&xgb), ((void*)(page)));
+                    ___CxxCallUnwindDelDtor(&xgb, page);
                 }
             }
             return ((global::SWizardExPageControl*)(copy));
@@ -887,7 +886,7 @@
             {
                 if (!constructed)
                 {
-                    ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&xgb), ((void*)(page)));
+                    ___CxxCallUnwindDelDtor(&xgb, page);
                 }
             }
             return ((global::SWizardExPageControl*)(copy));
@@ -913,7 +912,7 @@
             {
                 if (!constructed)
                 {
-                    ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&xgb), ((void*)(page)));
+                    ___CxxCallUnwindDelDtor(&xgb, page);
                 }
             }
             return ((global::CObject*)(created));
@@ -974,7 +973,7 @@
             return aicb();
         }
         
-        internal static unsafe void delete(void* A_0, void* A_1, v.__clr_placement_new_t A_2)
+        internal static unsafe void delete(void* pointer, void* place, v.__clr_placement_new_t tag)
         {
         }
         
@@ -983,7 +982,7 @@
         /// </summary>
         internal static unsafe void RegisterAtExit()
         {
-            _atexit_m((delegate*<void>)(&aicy));
+            _atexit_m(&aicy);
         }
         
         /// <summary>
@@ -1120,7 +1119,7 @@
                 form.SerialCount = qqm;
         }
 
-        internal static unsafe void delete(void* A_0, void* A_1, h.__clr_placement_new_t A_2)
+        internal static unsafe void delete(void* pointer, void* place, h.__clr_placement_new_t tag)
         {
         }
         
@@ -1279,7 +1278,7 @@
         {
             System.IntPtr handleValue = ((System.IntPtr)(*(((long*)(self)))));
             System.Runtime.InteropServices.GCHandle handle = ((System.Runtime.InteropServices.GCHandle)(handleValue));
-            handle.Target = ((object)(t));
+            handle.Target = t;
             return self;
         }
         
@@ -1310,7 +1309,7 @@
             return self;
         }
         
-        internal static unsafe void delete(void* A_0, void* A_1, j.__clr_placement_new_t A_2)
+        internal static unsafe void delete(void* pointer, void* place, j.__clr_placement_new_t tag)
         {
         }
         

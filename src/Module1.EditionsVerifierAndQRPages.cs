@@ -17,7 +17,7 @@ internal partial class Module1
 	internal static unsafe CObject* aevu()
 	{
 		TableRecordData* ptr = (TableRecordData*)@new(584);
-		bool flag = false;
+		bool constructed = false;
 		TableRecordData* result;
 		// The flag is set only after the constructor returns. If the constructor throws, the
 		// finally block releases the raw allocation so the memory does not leak.
@@ -26,17 +26,17 @@ internal partial class Module1
 			if (ptr != null)
 			{
 				result = Module1.aevy(ptr);
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				result = null;
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				Module1.___CxxCallUnwindDelDtor(&Module1.xgb, (void*)ptr);
 			}
@@ -225,10 +225,10 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void afir(TemplateDesignDataEdit** p)
 	{
-		ulong num = (ulong)(*(nint*)p);
-		if (num != 0L)
+		ulong address = (ulong)(*(nint*)p);
+		if (address != 0L)
 		{
-			TemplateDesignDataEdit* ptr = (TemplateDesignDataEdit*)num;
+			TemplateDesignDataEdit* ptr = (TemplateDesignDataEdit*)address;
 			*p = null;
 			if (ptr != null)
 			{
@@ -244,9 +244,9 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int afiu(CBitmap* d, uint nIDResource)
 	{
-		ushort num = (ushort)nIDResource;
-		uint num2 = (uint)num;
-		return Module1.aqop((CGdiObject*)d, (void*)Module1.LoadBitmapW(Module1.AfxFindResourceHandle((nint)num2, 2), (nint)num2));
+		ushort lowBits = (ushort)nIDResource;
+		uint resourceId = lowBits;
+		return Module1.aqop((CGdiObject*)d, (void*)Module1.LoadBitmapW(Module1.AfxFindResourceHandle((nint)resourceId, 2), (nint)resourceId));
 	}
 
 	[SecuritySafeCritical]
@@ -254,16 +254,16 @@ internal partial class Module1
 	{
 		// The zl slot stores a GCHandle as a raw 64-bit value. This recovers the handle so the
 		// managed object can be reached from native memory.
-		IntPtr target = new IntPtr(*(nint*)d);
-		GCHandle gchandle = (GCHandle)target;
+		IntPtr handleValue = new IntPtr(*(nint*)d);
+		GCHandle gchandle = (GCHandle)handleValue;
 		return (VerifierDriverPerDocUI)gchandle.Target;
 	}
 
 	[SecuritySafeCritical]
 	internal unsafe static VerifierDriverPerDocUI afjn(zl* d)
 	{
-		IntPtr target = new IntPtr(*(nint*)d);
-		GCHandle gchandle = (GCHandle)target;
+		IntPtr handleValue = new IntPtr(*(nint*)d);
+		GCHandle gchandle = (GCHandle)handleValue;
 		return (VerifierDriverPerDocUI)gchandle.Target;
 	}
 
@@ -271,8 +271,8 @@ internal partial class Module1
 	[SecurityCritical]
 	internal unsafe static zl* afjo(zl* d, VerifierDriverPerDocUI t)
 	{
-		IntPtr target = new IntPtr(*(nint*)d);
-		GCHandle gchandle = (GCHandle)target;
+		IntPtr handleValue = new IntPtr(*(nint*)d);
+		GCHandle gchandle = (GCHandle)handleValue;
 		gchandle.Target = t;
 		return d;
 	}
@@ -281,8 +281,8 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal unsafe static void afjp(zl* d)
 	{
-		IntPtr target = new IntPtr(*(nint*)d);
-		GCHandle gchandle = (GCHandle)target;
+		IntPtr handleValue = new IntPtr(*(nint*)d);
+		GCHandle gchandle = (GCHandle)handleValue;
 		gchandle.Free();
 		*(long*)d = 0L;
 	}
@@ -303,16 +303,16 @@ internal partial class Module1
 	[SecuritySafeCritical]
 	internal unsafe static VerifierInterop afkj(zm* d)
 	{
-		IntPtr target = new IntPtr(*(nint*)d);
-		GCHandle gchandle = (GCHandle)target;
+		IntPtr handleValue = new IntPtr(*(nint*)d);
+		GCHandle gchandle = (GCHandle)handleValue;
 		return (VerifierInterop)gchandle.Target;
 	}
 
 	[SecuritySafeCritical]
 	internal unsafe static VerifierInterop afkk(zm* d)
 	{
-		IntPtr target = new IntPtr(*(nint*)d);
-		GCHandle gchandle = (GCHandle)target;
+		IntPtr handleValue = new IntPtr(*(nint*)d);
+		GCHandle gchandle = (GCHandle)handleValue;
 		return (VerifierInterop)gchandle.Target;
 	}
 
@@ -320,8 +320,8 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal unsafe static zm* afkl(zm* d, VerifierInterop t)
 	{
-		IntPtr target = new IntPtr(*(nint*)d);
-		GCHandle gchandle = (GCHandle)target;
+		IntPtr handleValue = new IntPtr(*(nint*)d);
+		GCHandle gchandle = (GCHandle)handleValue;
 		gchandle.Target = t;
 		return d;
 	}
@@ -330,8 +330,8 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal unsafe static void afkm(zm* d)
 	{
-		IntPtr target = new IntPtr(*(nint*)d);
-		GCHandle gchandle = (GCHandle)target;
+		IntPtr handleValue = new IntPtr(*(nint*)d);
+		GCHandle gchandle = (GCHandle)handleValue;
 		gchandle.Free();
 		*(long*)d = 0L;
 	}
@@ -365,18 +365,18 @@ internal partial class Module1
 		{
 			Module1.xfy();
 		}
-		ulong num = _Count * 8L;
+		ulong byteCount = _Count * 8L;
 		void* ptr;
 		// Blocks of 4096 bytes or more take a separate allocation path (for example 512 pointers =
 		// 4096 bytes). Whatever frees this block must choose the same path for the same size. A
 		// count of zero gives null, not an empty block.
-		if (num >= 4096L)
+		if (byteCount >= 4096L)
 		{
-			ptr = Module1.xfz(num);
+			ptr = Module1.xfz(byteCount);
 		}
-		else if (num != 0L)
+		else if (byteCount != 0L)
 		{
-			ptr = @new(num);
+			ptr = @new(byteCount);
 		}
 		else
 		{
@@ -388,24 +388,24 @@ internal partial class Module1
 	internal unsafe static CObject* aflp()
 	{
 		ViewOptionsData* ptr = (ViewOptionsData*)@new(176);
-		bool flag = false;
+		bool constructed = false;
 		ViewOptionsData* result;
 		try
 		{
 			if (ptr != null)
 			{
 				result = Module1.aflt(ptr);
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				result = null;
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				Module1.___CxxCallUnwindDelDtor(&Module1.xgb, (void*)ptr);
 			}
@@ -479,17 +479,7 @@ internal partial class Module1
 	{
 		if (!Module1.ardn(pDC) && !Module1.aqoj(pDC))
 		{
-			int num;
-			if (Module1.arsr(2u) != 0)
-			{
-				num = 1;
-			}
-			else
-			{
-				num = 0;
-			}
-			bool result = num != 0;
-			return result;
+			return Module1.arsr(2u) != 0;
 		}
 		return true;
 	}
@@ -502,24 +492,14 @@ internal partial class Module1
 	{
 		if (!Module1.ardn(pDC) && !Module1.aqoj(pDC))
 		{
-			int num;
-			if (Module1.arsr(1u) != 0)
-			{
-				num = 1;
-			}
-			else
-			{
-				num = 0;
-			}
-			bool result = num != 0;
-			return result;
+			return Module1.arsr(1u) != 0;
 		}
 		return false;
 	}
 
 	internal unsafe static int afoo(WorkspaceView* d)
 	{
-		return (int)(double)Module1.llu;
+		return (int)Module1.llu;
 	}
 
 	internal static unsafe void afot(ATL.zr* d)
@@ -552,10 +532,10 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void afov(Gdiplus.GraphicsPath** p)
 	{
-		ulong num = (ulong)(*(nint*)p);
-		if (num != 0L)
+		ulong address = (ulong)(*(nint*)p);
+		if (address != 0L)
 		{
-			Gdiplus.GraphicsPath* ptr = (Gdiplus.GraphicsPath*)num;
+			Gdiplus.GraphicsPath* ptr = (Gdiplus.GraphicsPath*)address;
 			*p = null;
 			if (ptr != null)
 			{
@@ -577,7 +557,7 @@ internal partial class Module1
 			handled = true;
 			return (IntPtr)137;
 		}
-		return (IntPtr)0;
+		return IntPtr.Zero;
 	}
 
 	/// <summary>
@@ -1027,24 +1007,24 @@ internal partial class Module1
 	internal unsafe static CObject* agis()
 	{
 		BcIQRcodeData* ptr = (BcIQRcodeData*)@new(18776);
-		bool flag = false;
+		bool constructed = false;
 		BcIQRcodeData* result;
 		try
 		{
 			if (ptr != null)
 			{
 				result = Module1.agiw(ptr);
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				result = null;
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				Module1.___CxxCallUnwindDelDtor(&Module1.xgb, (void*)ptr);
 			}
@@ -1060,24 +1040,24 @@ internal partial class Module1
 	internal unsafe static BcEncoder* agjb(BcIQRcodeData* d)
 	{
 		BcEncoderIQRcode* ptr = (BcEncoderIQRcode*)@new(192);
-		bool flag = false;
+		bool constructed = false;
 		BcEncoderIQRcode* result;
 		try
 		{
 			if (ptr != null)
 			{
 				result = Module1.asys(ptr);
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				result = null;
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				Module1.delete((void*)ptr, 192);
 			}
@@ -1096,8 +1076,7 @@ internal partial class Module1
 	/// </summary>
 	internal static ushort agjt(ushort mode)
 	{
-		int aCP = (int)Module1.GetACP();
-		switch (aCP)
+		switch ((int)Module1.GetACP())
 		{
 		case 936:
 			return 936;
@@ -1113,24 +1092,24 @@ internal partial class Module1
 	internal unsafe static ObjectData* agjv(BcIQRcodeData* d)
 	{
 		BcIQRcodeData* ptr = (BcIQRcodeData*)@new(18776);
-		bool flag = false;
+		bool constructed = false;
 		BcIQRcodeData* result;
 		try
 		{
 			if (ptr != null)
 			{
 				result = Module1.agiw(ptr);
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				result = null;
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				Module1.___CxxCallUnwindDelDtor(&Module1.xgb, (void*)ptr);
 			}
