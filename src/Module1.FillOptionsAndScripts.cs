@@ -75,8 +75,8 @@ internal partial class Module1
         // The slot keeps the same GCHandle for its whole life, so swapping the target means native
         // code never has to be told of a new value. Passing null lets the form be collected while
         // the handle itself stays valid.
-        GCHandle target = (GCHandle)(IntPtr)(*(long*)d);
-        target.Target = t;
+        GCHandle handle = (GCHandle)(IntPtr)(*(long*)d);
+        handle.Target = t;
         return d;
     }
 
@@ -164,8 +164,8 @@ internal partial class Module1
     [System.Security.SecurityCritical]
     internal static unsafe RFIDEncoderPropertiesHandle* ajyg(RFIDEncoderPropertiesHandle* d, BarTender.Managed.RFID.RFIDEncoderProperties t )
     {
-        GCHandle target = (GCHandle)(IntPtr)(*(long*)d);
-        target.Target = t;
+        GCHandle handle = (GCHandle)(IntPtr)(*(long*)d);
+        handle.Target = t;
         return d;
     }
 
@@ -264,8 +264,8 @@ internal partial class Module1
     [System.Security.SecurityCritical]
     internal static unsafe ListBoxDelegateHandle* akfk(ListBoxDelegateHandle* d, ListBoxPage.delegate_proxy_type t )
     {
-        GCHandle target = (GCHandle)(IntPtr)(*(long*)d);
-        target.Target = t;
+        GCHandle handle = (GCHandle)(IntPtr)(*(long*)d);
+        handle.Target = t;
         return d;
     }
 
@@ -335,8 +335,8 @@ internal partial class Module1
     [System.Security.SecurityCritical]
     internal static unsafe ScaleModelsDepotHandle* akhn(ScaleModelsDepotHandle* d, Seagull.Scales.Configuration.ScaleModelsDepot t )
     {
-        GCHandle target = (GCHandle)(IntPtr)(*(long*)d);
-        target.Target = t;
+        GCHandle handle = (GCHandle)(IntPtr)(*(long*)d);
+        handle.Target = t;
         return d;
     }
 
@@ -374,8 +374,8 @@ internal partial class Module1
     [System.Security.SecurityCritical]
     internal static unsafe ScalesDepotHandle* akhs(ScalesDepotHandle* d, Seagull.Scales.Configuration.ScalesDepot t )
     {
-        GCHandle target = (GCHandle)(IntPtr)(*(long*)d);
-        target.Target = t;
+        GCHandle handle = (GCHandle)(IntPtr)(*(long*)d);
+        handle.Target = t;
         return d;
     }
 
@@ -407,8 +407,8 @@ internal partial class Module1
     [System.Security.SecurityCritical]
     internal static unsafe ScaleSettingsHandle* akhw(ScaleSettingsHandle* d, Seagull.Scales.Configuration.ScaleSettings t )
     {
-        GCHandle target = (GCHandle)(IntPtr)(*(long*)d);
-        target.Target = t;
+        GCHandle handle = (GCHandle)(IntPtr)(*(long*)d);
+        handle.Target = t;
         return d;
     }
 
@@ -492,8 +492,8 @@ internal partial class Module1
         ajsl(*(BtFillOptionsPageManaged**)d, bShowDatasourceHyperlink);
         // teu is wrapped as a managed delegate so the form can ask the native side to show the
         // colour drop-down. Whatever holds this delegate decides how long it stays reachable.
-        var result = (BarTender.Managed.FillOptions.DelegateShowColorDropDown)Marshal.GetDelegateForFunctionPointer(new IntPtr((void*)teu), typeof(BarTender.Managed.FillOptions.DelegateShowColorDropDown));
-        ajsk(*(BtFillOptionsPageManaged**)d, result);
+        var showColorDropDown = (BarTender.Managed.FillOptions.DelegateShowColorDropDown)Marshal.GetDelegateForFunctionPointer(new IntPtr((void*)teu), typeof(BarTender.Managed.FillOptions.DelegateShowColorDropDown));
+        ajsk(*(BtFillOptionsPageManaged**)d, showColorDropDown);
     }
 
     internal static unsafe void akiy(BtFillOptionsForm* d, HWND__* parentControl )
@@ -758,8 +758,8 @@ internal partial class Module1
     [System.Security.SecurityCritical]
     internal static unsafe ScriptDocumentFolderHandle* akrx(ScriptDocumentFolderHandle* d, Seagull.Editors.Script.ScriptDocumentFolder t )
     {
-        GCHandle target = (GCHandle)(IntPtr)(*(long*)d);
-        target.Target = t;
+        GCHandle handle = (GCHandle)(IntPtr)(*(long*)d);
+        handle.Target = t;
         return d;
     }
 
@@ -805,8 +805,8 @@ internal partial class Module1
     [System.Security.SecurityCritical]
     internal static unsafe ScriptDocumentItemHandle* aktt(ScriptDocumentItemHandle* d, Seagull.Editors.Script.ScriptDocumentItem t )
     {
-        GCHandle target = (GCHandle)(IntPtr)(*(long*)d);
-        target.Target = t;
+        GCHandle handle = (GCHandle)(IntPtr)(*(long*)d);
+        handle.Target = t;
         return d;
     }
 
@@ -866,8 +866,8 @@ internal partial class Module1
     [System.Security.SecurityCritical]
     internal static unsafe LocationSetupHandle* akwd(LocationSetupHandle* d, Seagull.Librarian.LocationSetup.LocationSetup t )
     {
-        GCHandle target = (GCHandle)(IntPtr)(*(long*)d);
-        target.Target = t;
+        GCHandle handle = (GCHandle)(IntPtr)(*(long*)d);
+        handle.Target = t;
         return d;
     }
 
@@ -888,10 +888,10 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void akxn(RichTextDotNetView* d, RichTextDotNetView.UpdateLevel A_0)
+    internal static unsafe void akxn(RichTextDotNetView* d, RichTextDotNetView.UpdateLevel updateLevel)
     {
         // Update levels that are not listed here do nothing.
-        switch (A_0)
+        switch (updateLevel)
         {
             case RichTextDotNetView.UpdateLevel.Indexing:
             {
@@ -921,9 +921,9 @@ internal partial class Module1
     {
         // The view is looked up by the string held at d. The width is always written out, but true
         // comes back only when it is positive. A zero or negative width still overwrites *width.
-        var result = BarTender.Managed.RichTextViewManager.GetView(new string(anjt((ATL.CSimpleString*)d))).PreferredWidth;
-        *width = result;
-        return result > 0f;
+        var preferredWidth = BarTender.Managed.RichTextViewManager.GetView(new string(anjt((ATL.CSimpleString*)d))).PreferredWidth;
+        *width = preferredWidth;
+        return preferredWidth > 0f;
     }
 
     internal static unsafe float akyg(RichTextDotNetView* d)
