@@ -237,8 +237,7 @@ internal partial class Module1
     {
         // akfb runs only after the base page has loaded the object data. If the base load fails,
         // the method returns false before akfb can run.
-        var result = aogd((DataEntryControlPage*)d, pObjectData);
-        if (!result)
+        if (!aogd((DataEntryControlPage*)d, pObjectData))
         {
             return false;
         }
@@ -618,12 +617,11 @@ internal partial class Module1
         var ptr = *p;
         if (ptr != null)
         {
-            var ptrObj = ptr;
             *p = null;
-            if (ptrObj != null)
+            if (ptr != null)
             {
-                akiw(ptrObj);
-                @delete(ptrObj, 16UL);
+                akiw(ptr);
+                @delete(ptr, 16UL);
             }
         }
     }
@@ -635,10 +633,7 @@ internal partial class Module1
         if (_Dealloc)
         {
             {
-                var block = d;
-                var _Bytes = 32UL;
-
-                @delete(block, _Bytes);
+                @delete(d, 32UL);
             }
         }
     }
@@ -648,10 +643,7 @@ internal partial class Module1
         if (_Dealloc)
         {
             {
-                var block = d;
-                var _Bytes = 24UL;
-
-                @delete(block, _Bytes);
+                @delete(d, 24UL);
             }
         }
     }
@@ -661,10 +653,7 @@ internal partial class Module1
         if (_Dealloc)
         {
             {
-                var block = d;
-                var _Bytes = 32UL;
-
-                @delete(block, _Bytes);
+                @delete(d, 32UL);
             }
         }
     }
