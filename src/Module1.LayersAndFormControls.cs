@@ -489,14 +489,12 @@ internal partial class Module1
 
     internal static unsafe bool CalendarControlData_GetApplyBoilerplate(CalendarControlData* thisPtr)
     {
-        bool ret = 1 != 0;
-        return ret;
+        return true;
     }
 
     internal static unsafe bool CalendarControlData_GetAutoResize(CalendarControlData* thisPtr)
     {
-        bool ret = 0 != 0;
-        return ret;
+        return false;
     }
 
     internal static unsafe bool CalendarControlData_GetCanChangeText(CalendarControlData* thisPtr)
@@ -531,13 +529,11 @@ internal partial class Module1
 
     internal static unsafe bool CalendarControlData_GetHasBackcolorChanged(CalendarControlData* thisPtr)
     {
-        bool ret = 0 != 0;
-        return ret;
+        return false;
     }
     internal static unsafe bool CalendarControlData_GetHasBackground(CalendarControlData* thisPtr)
     {
-        bool ret = 0 != 0;
-        return ret;
+        return false;
     }
 
     internal static unsafe ObjectData.BackgroundMode CalendarControlData_GetBackgroundMode(CalendarControlData* thisPtr)
@@ -648,20 +644,17 @@ internal partial class Module1
 
     internal static unsafe bool CheckboxControlData_GetApplyBoilerplate(CheckboxControlData* thisPtr)
     {
-        bool ret = 0 != 0;
-        return ret;
+        return false;
     }
 
     internal static unsafe bool CheckboxControlData_GetAutoResize(CheckboxControlData* thisPtr)
     {
-        bool ret = 0 != 0;
-        return ret;
+        return false;
     }
 
     internal static unsafe bool CheckboxControlData_GetCanChangeFont(CheckboxControlData* thisPtr)
     {
-        bool ret = 1 != 0;
-        return ret;
+        return true;
     }
 
     internal static unsafe bool CheckboxControlData_GetCanChangeText(CheckboxControlData* thisPtr)
@@ -690,13 +683,11 @@ internal partial class Module1
 
     internal static unsafe bool CheckboxControlData_GetHasBackcolorChanged(CheckboxControlData* thisPtr)
     {
-        bool ret = 1 != 0;
-        return ret;
+        return true;
     }
     internal static unsafe bool CheckboxControlData_GetHasBackground(CheckboxControlData* thisPtr)
     {
-        bool ret = 1 != 0;
-        return ret;
+        return true;
     }
 
     internal static unsafe int CheckboxControlData_GetMedia(CheckboxControlData* thisPtr, bool bCheckLock)
@@ -717,8 +708,7 @@ internal partial class Module1
 
     internal static unsafe bool CheckboxControlData_GetSupportsFindAndReplace(CheckboxControlData* thisPtr)
     {
-        const bool ret = 1 != 0;
-        return ret;
+        return true;
     }
     #endregion
 
@@ -886,8 +876,7 @@ internal partial class Module1
 
     internal static unsafe bool DatePickerControlData_GetApplyBoilerplate(DatePickerControlData* thisPtr)
     {
-        bool ret = 1 != 0;
-        return ret;
+        return true;
     }
 
     internal static unsafe int DatePickerControlData_GetResizeMask(DatePickerControlData* thisPtr)
@@ -922,14 +911,12 @@ internal partial class Module1
 
     internal static unsafe bool DatePickerControlData_GetHasBackcolorChanged(DatePickerControlData* thisPtr)
     {
-        bool ret = 1 != 0;
-        return ret;
+        return true;
     }
 
     internal static unsafe bool DatePickerControlData_GetHasBackground(DatePickerControlData* thisPtr)
     {
-        bool ret = 1 != 0;
-        return ret;
+        return true;
     }
 
     internal static unsafe int DatePickerControlData_GetMedia(DatePickerControlData* thisPtr, bool bCheckLock)
@@ -1110,32 +1097,27 @@ internal partial class Module1
 
     internal static unsafe bool DialogData_IsSupported_Backcolor(DialogData* thisPtr)
     {
-        const bool ret = 0 != 0;
-        return ret;
+        return false;
     }
 
     internal static unsafe bool DialogData_IsSupported_LineColor(DialogData* thisPtr)
     {
-        const bool retVal = 0 != 0;
-        return retVal;
+        return false;
     }
 
     internal static unsafe bool DialogData_IsSupported_Font(DialogData* thisPtr)
     {
-        const bool retVal = 1 != 0;
-        return retVal;
+        return true;
     }
 
     internal static unsafe bool DialogData_IsSupported_UnderlineColor(DialogData* thisPtr)
     {
-        const bool retVal = 0 != 0;
-        return retVal;
+        return false;
     }
 
     internal static unsafe bool DialogData_IsSupported_Resize(DialogData* thisPtr)
     {
-        const bool retVal = 1 != 0;
-        return retVal;
+        return true;
     }
 
     internal static unsafe ObjectData.BackgroundMode DialogData_GetBackgroundMode(DialogData* thisPtr)
