@@ -69,8 +69,7 @@ internal partial class Module1
         // Allocates a Normal (strong) handle with no target and stores its value in the first
         // eight bytes of the root. The target is set later through the matching _To_Unsafe. Each
         // _New needs exactly one _Destroy; until then the handle keeps its target reachable.
-        IntPtr intPtr = GCHandle.ToIntPtr(GCHandle.Alloc(null));
-        *(long*)thisPtr = intPtr.ToInt64();
+        *(long*)thisPtr = GCHandle.ToIntPtr(GCHandle.Alloc(null)).ToInt64();
         return thisPtr;
     }
 
@@ -123,8 +122,7 @@ internal partial class Module1
     {
         // Same allocation as NavigatorStripRoot_New. This must be matched by
         // NavigatorDelegateRoot_Destroy.
-        IntPtr intPtr = GCHandle.ToIntPtr(GCHandle.Alloc(null));
-        *(long*)thisPtr = intPtr.ToInt64();
+        *(long*)thisPtr = GCHandle.ToIntPtr(GCHandle.Alloc(null)).ToInt64();
         return thisPtr;
     }
     #endregion
@@ -198,8 +196,7 @@ internal partial class Module1
     {
         // Same allocation as NavigatorStripRoot_New. This must be matched by
         // LayerPropertiesFormRoot_Destroy.
-        IntPtr intPtr = GCHandle.ToIntPtr(GCHandle.Alloc(null));
-        *(long*)thisPtr = intPtr.ToInt64();
+        *(long*)thisPtr = GCHandle.ToIntPtr(GCHandle.Alloc(null)).ToInt64();
         return thisPtr;
     }
     #endregion
@@ -276,8 +273,7 @@ internal partial class Module1
 
     internal static unsafe void CLayerListCtrl_GetActiveLayer(LayerListCtrl* thisPtr, DesignLayerData* pActiveLayer)
     {
-        LayerListItem activeLayer = LayerListGlobals.gUserControl.ActiveLayer;
-        Layer_From_LayerListItem(pActiveLayer, activeLayer);
+        Layer_From_LayerListItem(pActiveLayer, LayerListGlobals.gUserControl.ActiveLayer);
     }
 
     /// <summary>
@@ -289,8 +285,7 @@ internal partial class Module1
         if (pDesignLayer != null)
         {
             Guid tlid = GuidFromNative(*DesignLayerData_GetId(pDesignLayer));
-            LayerListItem layerListItem = LayerListGlobals.gUserControl.Layers[tlid];
-            Layer_From_LayerListItem(pDesignLayer, layerListItem);
+            Layer_From_LayerListItem(pDesignLayer, LayerListGlobals.gUserControl.Layers[tlid]);
         }
     }
 
@@ -300,8 +295,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe long CLayerListCtrl_OnMessage(LayerListCtrl* thisPtr, ulong wParam, long lParam)
     {
-        int index = (int)wParam;
-        LayerListCtrl_AfterParentalRelease_nIndexAsParam(thisPtr, index);
+        LayerListCtrl_AfterParentalRelease_nIndexAsParam(thisPtr, (int)wParam);
 
         // Done
         return 1;
@@ -319,8 +313,7 @@ internal partial class Module1
 
     internal static unsafe int CLayerListCtrl_GetLayerCount(LayerListCtrl* thisPtr)
     {
-        int ret = LayerListGlobals.gUserControl.LayerCount;
-        return ret;
+        return LayerListGlobals.gUserControl.LayerCount;
     }
 
     internal static unsafe void CLayerListCtrl_OnEditNewLayer(LayerListCtrl* thisPtr)
@@ -740,8 +733,7 @@ internal partial class Module1
     internal static unsafe RecordPickerColumnInfoRoot* RecordPickerColumnInfoRoot_New(RecordPickerColumnInfoRoot* thisPtr)
     {
         // Same allocation as NavigatorStripRoot_New: a strong handle with a null target.
-        IntPtr intPtr = GCHandle.ToIntPtr(GCHandle.Alloc(null));
-        *(long*)thisPtr = intPtr.ToInt64();
+        *(long*)thisPtr = GCHandle.ToIntPtr(GCHandle.Alloc(null)).ToInt64();
         return thisPtr;
     }
 
@@ -793,8 +785,7 @@ internal partial class Module1
     {
         // Same allocation as NavigatorStripRoot_New. This must be matched by
         // DataValuesPageDelegateRoot_Destroy.
-        IntPtr intPtr = GCHandle.ToIntPtr(GCHandle.Alloc(null));
-        *(long*)thisPtr = intPtr.ToInt64();
+        *(long*)thisPtr = GCHandle.ToIntPtr(GCHandle.Alloc(null)).ToInt64();
         return thisPtr;
     }
     #endregion
