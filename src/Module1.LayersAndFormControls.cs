@@ -69,8 +69,7 @@ internal partial class Module1
         // Allocates a Normal (strong) handle with no target and stores its value in the first
         // eight bytes of the root. The target is set later through the matching _To_Unsafe. Each
         // _New needs exactly one _Destroy; until then the handle keeps its target reachable.
-        IntPtr intPtr = GCHandle.ToIntPtr(GCHandle.Alloc(null));
-        *(long*)thisPtr = intPtr.ToInt64();
+        *(long*)thisPtr = GCHandle.ToIntPtr(GCHandle.Alloc(null)).ToInt64();
         return thisPtr;
     }
 
@@ -123,8 +122,7 @@ internal partial class Module1
     {
         // Same allocation as NavigatorStripRoot_New. This must be matched by
         // NavigatorDelegateRoot_Destroy.
-        IntPtr intPtr = GCHandle.ToIntPtr(GCHandle.Alloc(null));
-        *(long*)thisPtr = intPtr.ToInt64();
+        *(long*)thisPtr = GCHandle.ToIntPtr(GCHandle.Alloc(null)).ToInt64();
         return thisPtr;
     }
     #endregion
@@ -198,8 +196,7 @@ internal partial class Module1
     {
         // Same allocation as NavigatorStripRoot_New. This must be matched by
         // LayerPropertiesFormRoot_Destroy.
-        IntPtr intPtr = GCHandle.ToIntPtr(GCHandle.Alloc(null));
-        *(long*)thisPtr = intPtr.ToInt64();
+        *(long*)thisPtr = GCHandle.ToIntPtr(GCHandle.Alloc(null)).ToInt64();
         return thisPtr;
     }
     #endregion
@@ -276,8 +273,7 @@ internal partial class Module1
 
     internal static unsafe void CLayerListCtrl_GetActiveLayer(LayerListCtrl* thisPtr, DesignLayerData* pActiveLayer)
     {
-        LayerListItem activeLayer = LayerListGlobals.gUserControl.ActiveLayer;
-        Layer_From_LayerListItem(pActiveLayer, activeLayer);
+        Layer_From_LayerListItem(pActiveLayer, LayerListGlobals.gUserControl.ActiveLayer);
     }
 
     /// <summary>
@@ -289,8 +285,7 @@ internal partial class Module1
         if (pDesignLayer != null)
         {
             Guid tlid = GuidFromNative(*DesignLayerData_GetId(pDesignLayer));
-            LayerListItem layerListItem = LayerListGlobals.gUserControl.Layers[tlid];
-            Layer_From_LayerListItem(pDesignLayer, layerListItem);
+            Layer_From_LayerListItem(pDesignLayer, LayerListGlobals.gUserControl.Layers[tlid]);
         }
     }
 
@@ -300,8 +295,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe long CLayerListCtrl_OnMessage(LayerListCtrl* thisPtr, ulong wParam, long lParam)
     {
-        int index = (int)wParam;
-        LayerListCtrl_AfterParentalRelease_nIndexAsParam(thisPtr, index);
+        LayerListCtrl_AfterParentalRelease_nIndexAsParam(thisPtr, (int)wParam);
 
         // Done
         return 1;
@@ -319,8 +313,7 @@ internal partial class Module1
 
     internal static unsafe int CLayerListCtrl_GetLayerCount(LayerListCtrl* thisPtr)
     {
-        int ret = LayerListGlobals.gUserControl.LayerCount;
-        return ret;
+        return LayerListGlobals.gUserControl.LayerCount;
     }
 
     internal static unsafe void CLayerListCtrl_OnEditNewLayer(LayerListCtrl* thisPtr)
@@ -489,14 +482,12 @@ internal partial class Module1
 
     internal static unsafe bool CalendarControlData_GetApplyBoilerplate(CalendarControlData* thisPtr)
     {
-        bool ret = 1 != 0;
-        return ret;
+        return true;
     }
 
     internal static unsafe bool CalendarControlData_GetAutoResize(CalendarControlData* thisPtr)
     {
-        bool ret = 0 != 0;
-        return ret;
+        return false;
     }
 
     internal static unsafe bool CalendarControlData_GetCanChangeText(CalendarControlData* thisPtr)
@@ -531,13 +522,11 @@ internal partial class Module1
 
     internal static unsafe bool CalendarControlData_GetHasBackcolorChanged(CalendarControlData* thisPtr)
     {
-        bool ret = 0 != 0;
-        return ret;
+        return false;
     }
     internal static unsafe bool CalendarControlData_GetHasBackground(CalendarControlData* thisPtr)
     {
-        bool ret = 0 != 0;
-        return ret;
+        return false;
     }
 
     internal static unsafe ObjectData.BackgroundMode CalendarControlData_GetBackgroundMode(CalendarControlData* thisPtr)
@@ -648,20 +637,17 @@ internal partial class Module1
 
     internal static unsafe bool CheckboxControlData_GetApplyBoilerplate(CheckboxControlData* thisPtr)
     {
-        bool ret = 0 != 0;
-        return ret;
+        return false;
     }
 
     internal static unsafe bool CheckboxControlData_GetAutoResize(CheckboxControlData* thisPtr)
     {
-        bool ret = 0 != 0;
-        return ret;
+        return false;
     }
 
     internal static unsafe bool CheckboxControlData_GetCanChangeFont(CheckboxControlData* thisPtr)
     {
-        bool ret = 1 != 0;
-        return ret;
+        return true;
     }
 
     internal static unsafe bool CheckboxControlData_GetCanChangeText(CheckboxControlData* thisPtr)
@@ -690,13 +676,11 @@ internal partial class Module1
 
     internal static unsafe bool CheckboxControlData_GetHasBackcolorChanged(CheckboxControlData* thisPtr)
     {
-        bool ret = 1 != 0;
-        return ret;
+        return true;
     }
     internal static unsafe bool CheckboxControlData_GetHasBackground(CheckboxControlData* thisPtr)
     {
-        bool ret = 1 != 0;
-        return ret;
+        return true;
     }
 
     internal static unsafe int CheckboxControlData_GetMedia(CheckboxControlData* thisPtr, bool bCheckLock)
@@ -717,8 +701,7 @@ internal partial class Module1
 
     internal static unsafe bool CheckboxControlData_GetSupportsFindAndReplace(CheckboxControlData* thisPtr)
     {
-        const bool ret = 1 != 0;
-        return ret;
+        return true;
     }
     #endregion
 
@@ -750,8 +733,7 @@ internal partial class Module1
     internal static unsafe RecordPickerColumnInfoRoot* RecordPickerColumnInfoRoot_New(RecordPickerColumnInfoRoot* thisPtr)
     {
         // Same allocation as NavigatorStripRoot_New: a strong handle with a null target.
-        IntPtr intPtr = GCHandle.ToIntPtr(GCHandle.Alloc(null));
-        *(long*)thisPtr = intPtr.ToInt64();
+        *(long*)thisPtr = GCHandle.ToIntPtr(GCHandle.Alloc(null)).ToInt64();
         return thisPtr;
     }
 
@@ -803,8 +785,7 @@ internal partial class Module1
     {
         // Same allocation as NavigatorStripRoot_New. This must be matched by
         // DataValuesPageDelegateRoot_Destroy.
-        IntPtr intPtr = GCHandle.ToIntPtr(GCHandle.Alloc(null));
-        *(long*)thisPtr = intPtr.ToInt64();
+        *(long*)thisPtr = GCHandle.ToIntPtr(GCHandle.Alloc(null)).ToInt64();
         return thisPtr;
     }
     #endregion
@@ -886,8 +867,7 @@ internal partial class Module1
 
     internal static unsafe bool DatePickerControlData_GetApplyBoilerplate(DatePickerControlData* thisPtr)
     {
-        bool ret = 1 != 0;
-        return ret;
+        return true;
     }
 
     internal static unsafe int DatePickerControlData_GetResizeMask(DatePickerControlData* thisPtr)
@@ -922,14 +902,12 @@ internal partial class Module1
 
     internal static unsafe bool DatePickerControlData_GetHasBackcolorChanged(DatePickerControlData* thisPtr)
     {
-        bool ret = 1 != 0;
-        return ret;
+        return true;
     }
 
     internal static unsafe bool DatePickerControlData_GetHasBackground(DatePickerControlData* thisPtr)
     {
-        bool ret = 1 != 0;
-        return ret;
+        return true;
     }
 
     internal static unsafe int DatePickerControlData_GetMedia(DatePickerControlData* thisPtr, bool bCheckLock)
@@ -1110,32 +1088,27 @@ internal partial class Module1
 
     internal static unsafe bool DialogData_IsSupported_Backcolor(DialogData* thisPtr)
     {
-        const bool ret = 0 != 0;
-        return ret;
+        return false;
     }
 
     internal static unsafe bool DialogData_IsSupported_LineColor(DialogData* thisPtr)
     {
-        const bool retVal = 0 != 0;
-        return retVal;
+        return false;
     }
 
     internal static unsafe bool DialogData_IsSupported_Font(DialogData* thisPtr)
     {
-        const bool retVal = 1 != 0;
-        return retVal;
+        return true;
     }
 
     internal static unsafe bool DialogData_IsSupported_UnderlineColor(DialogData* thisPtr)
     {
-        const bool retVal = 0 != 0;
-        return retVal;
+        return false;
     }
 
     internal static unsafe bool DialogData_IsSupported_Resize(DialogData* thisPtr)
     {
-        const bool retVal = 1 != 0;
-        return retVal;
+        return true;
     }
 
     internal static unsafe ObjectData.BackgroundMode DialogData_GetBackgroundMode(DialogData* thisPtr)
