@@ -372,8 +372,7 @@ internal partial class Module1
     internal static unsafe CObject* CreateDataServicesObject()
     {
         SMsgTargetDataServices* memory = (SMsgTargetDataServices*)@new(40ul);
-        SMsgTargetDataServices* created = memory != null ? amwc(memory) : null;
-        return (CObject*)created;
+        return (CObject*)(memory != null ? amwc(memory) : null);
     }
 
     internal static unsafe CRuntimeClass* GetDataServicesRuntimeClass()
