@@ -489,12 +489,12 @@ internal partial class Module1
 
     internal static unsafe void PushSecurityParentWindow(HWND__* parentWindow)
     {
-        SecurityManager.Instance.AddParentWindowToStack(new IntPtr((void*)parentWindow));
+        SecurityManager.Instance.AddParentWindowToStack(new IntPtr(parentWindow));
     }
 
     internal static unsafe void RemoveSecurityParentWindow(HWND__* parentWindow)
     {
-        SecurityManager.Instance.RemoveParentWindow(new IntPtr((void*)parentWindow));
+        SecurityManager.Instance.RemoveParentWindow(new IntPtr(parentWindow));
     }
 
     internal static unsafe bool IsRepositoryPath(char* path)
