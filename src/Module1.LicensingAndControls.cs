@@ -108,7 +108,7 @@ internal partial class Module1
             // through the unwind delete helper before the exception continues.
             if (!constructed)
             {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)&xgb, (void*)data);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)&xgb, data);
             }
         }
         return (CObject*)result;
@@ -153,7 +153,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)&xgb, (void*)data);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)&xgb, data);
             }
         }
         return (ObjectData*)result;
@@ -241,7 +241,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)&xgb, (void*)data);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)&xgb, data);
             }
         }
         return (CObject*)result;
@@ -266,7 +266,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)&xgb, (void*)data);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)&xgb, data);
             }
         }
         return (ObjectData*)result;
@@ -787,7 +787,7 @@ internal partial class Module1
         {
             *p = null;
             amra(bridge);
-            delete((void*)bridge, 1ul);
+            delete(bridge, 1ul);
         }
     }
 
@@ -796,7 +796,7 @@ internal partial class Module1
         // Each element is 16 bytes, so 4 elements copy 64 bytes. The multiplication is unchecked,
         // so a very large count wraps around.
         ulong size = nElements * 16ul;
-        int error = MoveMemoryChecked((void*)pDest, size, (void*)pSrc, size);
+        int error = MoveMemoryChecked(pDest, size, pSrc, size);
         switch (error)
         {
             // Error 80 is accepted as success, together with 0. Error 12 is thrown as a memory
@@ -818,7 +818,7 @@ internal partial class Module1
         // Each pointer is 8 bytes, so this matches the 64-bit layout that the handle code also
         // assumes.
         ulong size = nElements * 8ul;
-        int error = MoveMemoryChecked((void*)pDest, size, (void*)pSrc, size);
+        int error = MoveMemoryChecked(pDest, size, pSrc, size);
         switch (error)
         {
             case 0:
