@@ -416,8 +416,7 @@ internal partial class Module1
     {
         // A normal, unpinned handle is allocated with a null target. The managed object can still
         // move, and only the handle value is stored natively.
-        IntPtr handle = GCHandle.ToIntPtr(GCHandle.Alloc(null));
-        *(long*)root = handle.ToInt64();
+        *(long*)root = GCHandle.ToIntPtr(GCHandle.Alloc(null)).ToInt64();
         return root;
     }
 
@@ -718,8 +717,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static unsafe aff* InitializeIPAddress(aff* root)
     {
-        IntPtr handle = GCHandle.ToIntPtr(GCHandle.Alloc(null));
-        *(long*)root = handle.ToInt64();
+        *(long*)root = GCHandle.ToIntPtr(GCHandle.Alloc(null)).ToInt64();
         return root;
     }
 
