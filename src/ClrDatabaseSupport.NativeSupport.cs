@@ -54,11 +54,9 @@ internal partial class Module1
                 // This is reset before each parse so that a result from an earlier alias can't be
                 // used when the parse fails.
                 parsedFieldName = null;
-                // The parser gets local copies of the quote strings, so the ref arguments are not
+                // The parser gets the quote strings by value, so the ref arguments are not
                 // changed here.
-                string fieldEndQuoteChar1 = fieldEndQuoteChar;
-                string fieldStartQuoteChar1 = fieldStartQuoteChar;
-                if (DatabaseParser.ParseFieldName(alias.Target, fieldStartQuoteChar1, fieldEndQuoteChar1,
+                if (DatabaseParser.ParseFieldName(alias.Target, fieldStartQuoteChar, fieldEndQuoteChar,
                     out parsedFieldName))
                 //found alias name for specified encoded field name (target name)
                 {
@@ -241,9 +239,8 @@ internal partial class Module1
         TextFileDbConnectionStringBuilder connectionStringBuilder =
             new TextFileDbConnectionStringBuilder(connectionData.ConnectionString);
         connectionStringBuilder.FieldSeparation = (FieldSeparatorType)delimitation;
-        string newConnectionString = connectionStringBuilder.ToString();
         // The setup object is changed first, and the document is then refreshed from it below.
-        connectionData.ConnectionString = newConnectionString;
+        connectionData.ConnectionString = connectionStringBuilder.ToString();
 
         DocumentDatabaseConnectionManager* documentConnectionManager =
             GetDocumentDatabaseConnectionManager(pFormatDoc);
@@ -299,12 +296,11 @@ internal partial class Module1
         if (headerAvailability == ClrDatabaseSupport.HeaderRecordAvailability.Guess)
         {
             connectionStringBuilder.UseLastKnownSchema = true;
-            string newConnectionString = connectionStringBuilder.ToString();
-            connectionData.ConnectionString = newConnectionString;
+            connectionData.ConnectionString = connectionStringBuilder.ToString();
         }
         else
         {
-            bool useHeaderRecord = headerAvailability == ClrDatabaseSupport.HeaderRecordAvailability.Available ? true : false;
+            bool useHeaderRecord = headerAvailability == ClrDatabaseSupport.HeaderRecordAvailability.Available;
             DocumentDatabaseConnectionManager* documentConnectionManager =
                 GetDocumentDatabaseConnectionManager(pFormatDoc);
             bool fromExistingDocument =
@@ -330,11 +326,9 @@ internal partial class Module1
                     connectionStringBuilder.UseLastKnownSchema = false;
                 }
 
-                bool firstRecordIsHeader = (headerAvailability == ClrDatabaseSupport.HeaderRecordAvailability.Available) ? true : false;
-                connectionStringBuilder.FirstRecordIsHeader = firstRecordIsHeader;
+                connectionStringBuilder.FirstRecordIsHeader = headerAvailability == ClrDatabaseSupport.HeaderRecordAvailability.Available;
 
-                string newConnectionString = connectionStringBuilder.ToString();
-                connectionData.ConnectionString = newConnectionString;
+                connectionData.ConnectionString = connectionStringBuilder.ToString();
             }
         }
 
@@ -543,8 +537,7 @@ internal partial class Module1
             return;
 
         DataBuilderDatabaseService service = DataBuilderDatabaseService.Instance;
-        string serverName1 = new string(GetString((ATL.CSimpleString*)serverName));
-        service.SetLocalDBServerName(serverName1);
+        service.SetLocalDBServerName(new string(GetString((ATL.CSimpleString*)serverName)));
     }
 
     internal static unsafe bool IsLocalDbAvailable()
@@ -563,8 +556,7 @@ internal partial class Module1
 
         DataBuilderDatabaseService service = DataBuilderDatabaseService.Instance;
         // A null pointer gives an empty string here, which is what IsLocalDbAvailable passes.
-        string serverName1 = new string(serverName);
-        localDbConnectError = service.EnsureInstanceExistence(serverName1);
+        localDbConnectError = service.EnsureInstanceExistence(new string(serverName));
         return GetLocalDbErrorCode();
     }
 
@@ -641,9 +633,7 @@ internal partial class Module1
             return false;
 
         FieldName fieldNameToFind = ConvertToFieldName(dbFieldNameToFind);
-        bool found = HelperFindFieldDataFromCachedFieldName(databaseSetupData, fieldNameToFind) != null;
-
-        return found;
+        return HelperFindFieldDataFromCachedFieldName(databaseSetupData, fieldNameToFind) != null;
     }
 
     internal static unsafe bool HasUpdates(
@@ -711,12 +701,9 @@ internal partial class Module1
         if (databaseConnectionData == null)
             return false;
 
-        int returnValue =
-            (databaseConnectionData.Type == ConnectionType.TextFile ||
+        return databaseConnectionData.Type == ConnectionType.TextFile ||
              databaseConnectionData.Type == ConnectionType.Xml ||
-             databaseConnectionData.Type == ConnectionType.Json)
-            ? 1 : 0;
-        return returnValue != 0;
+             databaseConnectionData.Type == ConnectionType.Json;
     }
 
     internal static unsafe bool SelectOnly(
@@ -724,11 +711,11 @@ internal partial class Module1
         ConnectionType connectionType
     )
     {
-        string sqlStatement1 = new String(GetString((ATL.CSimpleString*)sqlStatement));
+        string sqlText = new String(GetString((ATL.CSimpleString*)sqlStatement));
 
         string prefix = "";
         SqlParserComponents sqlParserComponents =
-            new SqlParserComponents(sqlStatement1, null, 0, prefix, prefix, false);
+            new SqlParserComponents(sqlText, null, 0, prefix, prefix, false);
         // Only the SELECT part of the statement is parsed.
         sqlParserComponents.ParseOptions = SqlParserComponents.ParsingOptions.ParseOnlyForSelect;
 
@@ -743,9 +730,7 @@ internal partial class Module1
             return false;
 
         // The result is true when the parser leaves AllowDuplicates false.
-        bool unsafeInstanceOfAnyTableDefined = !sqlParserComponents.AllowDuplicates;
-
-        return unsafeInstanceOfAnyTableDefined;
+        return !sqlParserComponents.AllowDuplicates;
     }
 
     /// <summary>
@@ -812,7 +797,6 @@ internal partial class Module1
         IntPtr gcHandle = new IntPtr(*((long*) datasource));
         System.Runtime.InteropServices.GCHandle dataSourceHandle =
             (System.Runtime.InteropServices.GCHandle) gcHandle;
-        TextFileDbDataReader returnValue = (TextFileDbDataReader)dataSourceHandle.Target;
-        return returnValue;
+        return (TextFileDbDataReader)dataSourceHandle.Target;
     }
 }
