@@ -106,18 +106,17 @@ internal partial class SDotNetFont : IEquatable<SDotNetFont>
 		{
 			// 10 pt is the fallback when no device context can be had.
 			float size = 10f;
-			CDC* ptr = Module1.abct((CWnd*)pControl);
-			if (ptr != null)
+			CDC* pDC = Module1.abct((CWnd*)pControl);
+			if (pDC != null)
 			{
 				// lfHeight may be negative (character height) or positive (cell height); its
 				// absolute value is taken either way. For example, 16 px × 72 / 96 dpi = 12 pt.
-				double num2 = Math.Abs(lfHeight) * 72.0;
+				double heightTimes72 = Math.Abs(lfHeight) * 72.0;
 				// Index 90 is LOGPIXELSY, the vertical dpi, as GetDeviceCaps uses it.
-				double num3 = num2 / Module1.abcs(ptr, 90);
-				size = (float)num3;
+				size = (float)(heightTimes72 / Module1.abcs(pDC, 90));
 				// The DC is released only when one was got, to pair it with the call that fetched
 				// it.
-				Module1.abcr((CWnd*)pControl, ptr);
+				Module1.abcr((CWnd*)pControl, pDC);
 			}
 			// Weight 700 is FW_BOLD; any lower weight, such as semibold, maps to Regular.
 			System.Drawing.FontStyle style = (lfWeight >= 700) ? System.Drawing.FontStyle.Bold : System.Drawing.FontStyle.Regular;
@@ -158,9 +157,9 @@ internal partial class SDotNetFont : IEquatable<SDotNetFont>
 				}
 				// "Microsoft" is shortened to "MS" in both names, so for example "Microsoft Sans
 				// Serif" matches "MS Sans Serif". The comparison is case-sensitive.
-				string value = lfFaceName.Replace("Microsoft", "MS");
-				string value2 = rhs.lfFaceName.Replace("Microsoft", "MS");
-				if (string.Equals(value, value2))
+				string faceName = lfFaceName.Replace("Microsoft", "MS");
+				string rhsFaceName = rhs.lfFaceName.Replace("Microsoft", "MS");
+				if (string.Equals(faceName, rhsFaceName))
 				{
 					return true;
 				}
@@ -178,13 +177,12 @@ internal partial class SDotNetFont : IEquatable<SDotNetFont>
 		try
 		{
 			float size = 10f;
-			CDC* ptr = Module1.abct((CWnd*)pControl);
-			if (ptr != null)
+			CDC* pDC = Module1.abct((CWnd*)pControl);
+			if (pDC != null)
 			{
-				double num2 = Math.Abs(lfHeight) * 72.0;
-				double num3 = num2 / Module1.abcs(ptr, 90);
-				size = (float)num3;
-				Module1.abcr((CWnd*)pControl, ptr);
+				double heightTimes72 = Math.Abs(lfHeight) * 72.0;
+				size = (float)(heightTimes72 / Module1.abcs(pDC, 90));
+				Module1.abcr((CWnd*)pControl, pDC);
 			}
 			System.Drawing.FontStyle style = (lfWeight >= 700) ? System.Drawing.FontStyle.Bold : System.Drawing.FontStyle.Regular;
 			if (lfItalic != 0)
@@ -212,13 +210,12 @@ internal partial class SDotNetFont : IEquatable<SDotNetFont>
 		try
 		{
 			float size = 10f;
-			CDC* ptr = Module1.abct((CWnd*)pControl);
-			if (ptr != null)
+			CDC* pDC = Module1.abct((CWnd*)pControl);
+			if (pDC != null)
 			{
-				double num2 = Math.Abs(lfHeight) * 72.0;
-				double num3 = num2 / Module1.abcs(ptr, 90);
-				size = (float)num3;
-				Module1.abcr((CWnd*)pControl, ptr);
+				double heightTimes72 = Math.Abs(lfHeight) * 72.0;
+				size = (float)(heightTimes72 / Module1.abcs(pDC, 90));
+				Module1.abcr((CWnd*)pControl, pDC);
 			}
 			System.Drawing.FontStyle style = (lfWeight >= 700) ? System.Drawing.FontStyle.Bold : System.Drawing.FontStyle.Regular;
 			if (lfItalic != 0)
