@@ -51,11 +51,11 @@ internal struct DataEntryColumnPage
 				throw new ArgumentNullException("Delegate call failed: Native sink was not attached or has already detached from the managed proxy (m_p_native_target == NULL). Hint: see if native sink was destructed or not constructed properly");
 			}
 			// The current editor view may be null; when it is, nothing is refreshed.
-			ObjectEditorView* ptr = Module1.anlx();
+			ObjectEditorView* editorView = Module1.anlx();
 			// The refresh runs only when the view reports true for the adno check.
-			if (ptr != null && Module1.adno(ptr))
+			if (editorView != null && Module1.adno(editorView))
 			{
-				Module1.adnj(ptr);
+				Module1.adnj(editorView);
 			}
 			GC.KeepAlive(this);
 		}
