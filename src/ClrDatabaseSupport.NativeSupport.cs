@@ -644,12 +644,10 @@ internal partial class Module1
         if (pFormatDoc == null)
             return false;
 
-        bool hasUpdates = FormatFieldNameCacheService.Instance.HasUpdates(
+        return FormatFieldNameCacheService.Instance.HasUpdates(
             new IntPtr(pFormatDoc),
             new IntPtr(objectPointer),
             (GetFieldOption)options);
-
-        return hasUpdates;
     }
 
     internal static unsafe void ClearCaches(FormatDoc* pFormatDoc)
