@@ -602,7 +602,7 @@
         internal static unsafe char* CopyBstr(ATL.CComBSTR* self)
         {
             ulong bstr = ((ulong)(*(((long*)(self)))));
-            if ((bstr == 0))
+            if (bstr == 0)
             {
                 return null;
             }
