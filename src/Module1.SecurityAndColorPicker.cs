@@ -154,7 +154,7 @@ internal unsafe partial class Module1
     internal static void xnb()
     {
         if (amxh((global::SSecurityCenterSupport.SecurityPermission)917505, (global::SSecurityCenterSupport.InteractiveType)1, false))
-        { global::Doc nonEncryptedDoc = LoadSecurityDoc2(); nonEncryptedDoc.doc.Security.SecurityEnabled = false; global::Seagull.Services.SecuritySettings.Client.SecurityManager.Instance.WriteUpdatedSecurityXmlDocument(nonEncryptedDoc.xml, nonEncryptedDoc.doc.Serialize(true)); }
+        { global::Doc securityDoc = LoadSecurityDoc2(); securityDoc.doc.Security.SecurityEnabled = false; global::Seagull.Services.SecuritySettings.Client.SecurityManager.Instance.WriteUpdatedSecurityXmlDocument(securityDoc.xml, securityDoc.doc.Serialize(true)); }
     }
     /// <summary>
     /// Clears the actions of every signature and logging entry. This makes xmz report false
@@ -164,14 +164,14 @@ internal unsafe partial class Module1
     {
         if (amxh((global::SSecurityCenterSupport.SecurityPermission)917505, (global::SSecurityCenterSupport.InteractiveType)1, false))
         {
-            global::Doc encryptedDoc = LoadSecurityDoc2();
-            foreach (global::Seagull.Services.SecuritySettings.Contracts.ApplicationActionElement signature in encryptedDoc.doc.DigitalSignatures.Values)
+            global::Doc securityDoc = LoadSecurityDoc2();
+            foreach (global::Seagull.Services.SecuritySettings.Contracts.ApplicationActionElement signature in securityDoc.doc.DigitalSignatures.Values)
             { signature.Actions = 0u; }
-            foreach (global::Seagull.Services.SecuritySettings.Contracts.ApplicationActionElement log in encryptedDoc.doc.Logging.Values)
+            foreach (global::Seagull.Services.SecuritySettings.Contracts.ApplicationActionElement log in securityDoc.doc.Logging.Values)
             { log.Actions = 0u; }
             // The raw XML that was read is passed along with the new serialized text, together
             // with the edited document.
-            global::Seagull.Services.SecuritySettings.Client.SecurityManager.Instance.WriteUpdatedSecurityXmlDocument(encryptedDoc.xml, encryptedDoc.doc.Serialize(true));
+            global::Seagull.Services.SecuritySettings.Client.SecurityManager.Instance.WriteUpdatedSecurityXmlDocument(securityDoc.xml, securityDoc.doc.Serialize(true));
         }
     }
     /// <summary>
