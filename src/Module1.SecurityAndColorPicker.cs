@@ -449,7 +449,7 @@ internal unsafe partial class Module1
         AfxWriteStringLength(d, (ulong)anjr((global::ATL.eu*)str), 1);
         // The byte count is the length times 2 because each character is two bytes. A 5-character
         // string writes 10 bytes.
-        global::System.UInt32 nBytesWritten = (uint)(anjr((global::ATL.eu*)str) * 2); char* sz = anjt((global::ATL.eu*)str); anjj(d, (void*)sz, nBytesWritten);
+        global::System.UInt32 nBytesWritten = (uint)(anjr((global::ATL.eu*)str) * 2); anjj(d, (void*)anjt((global::ATL.eu*)str), nBytesWritten);
         return d;
     }
     /// <summary>
