@@ -64,18 +64,16 @@ internal unsafe partial class Module1
         ColorData *colorDataOne,
         ColorData *colorDataTwo)
     {
-        int __result;
-        ManagedColorData colorDataOne2;
-        ManagedColorData colorDataTwo2;
+        ManagedColorData managedColorOne;
+        ManagedColorData managedColorTwo;
 
         // Both native colours are converted into fresh managed copies before the distance is
         // taken, so the native data is only read.
-        colorDataOne2 = new ManagedColorData();
-        ybv(colorDataOne, colorDataOne2);
-        colorDataTwo2 = new ManagedColorData();
-        ybv(colorDataTwo, colorDataTwo2);
-        __result = Seagull.ColorUtility.ColorUtility.ColorDistance(colorDataOne2, colorDataTwo2);
-        return __result;
+        managedColorOne = new ManagedColorData();
+        ybv(colorDataOne, managedColorOne);
+        managedColorTwo = new ManagedColorData();
+        ybv(colorDataTwo, managedColorTwo);
+        return Seagull.ColorUtility.ColorUtility.ColorDistance(managedColorOne, managedColorTwo);
     }
 
     internal static AFX_MSGMAP *
