@@ -22,12 +22,7 @@ internal unsafe partial class Module1
         // The object is freed only when _Dealloc is set. The 24-byte size passed to delete must
         // match the size of std.lx as it was allocated.
         if (_Dealloc) {
-            void *ptr;
-            ulong _Size;
-            _Size = 24uL;
-
-            ptr = d;
-            delete(ptr, _Size);
+            delete(d, 24uL);
         }
     }
 
@@ -37,13 +32,8 @@ internal unsafe partial class Module1
         [MarshalAs(UnmanagedType.U1)] bool _Dealloc)
     {
         if (_Dealloc) {
-            void *ptr;
-            ulong _Size;
             // The 32-byte size given to sized delete must match the allocation size of std.ly.
-            _Size = 32uL;
-
-            ptr = d;
-            delete(ptr, _Size);
+            delete(d, 32uL);
         }
     }
 
