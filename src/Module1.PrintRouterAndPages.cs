@@ -43,10 +43,8 @@ internal unsafe partial class Module1
         std._Exact_args_t __unnamed000,
         ManagedColorPickerMenu **_This_arg)
     {
-        std.li *__result = d;
-
         *(long*)d = *(long*)_This_arg;
-        return __result;
+        return d;
     }
 
     internal static int
@@ -198,12 +196,10 @@ internal unsafe partial class Module1
     yeq(
         char *printerName)
     {
-        bool __result;
         string printerName2;
 
         printerName2 = new string(printerName);
-        __result = ClientPrinting.IsPrintRouterClientPrinter(printerName2);
-        return __result;
+        return ClientPrinting.IsPrintRouterClientPrinter(printerName2);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -270,24 +266,20 @@ internal unsafe partial class Module1
     yez(
         char *printerName)
     {
-        int __result;
         string printerName2;
 
         printerName2 = new string(printerName);
-        __result = ClientPrinting.GetPaperSourceCount(printerName2);
-        return __result;
+        return ClientPrinting.GetPaperSourceCount(printerName2);
     }
 
     internal static int
     yfd(
         char *printerName)
     {
-        int __result;
         string printerName2;
 
         printerName2 = new string(printerName);
-        __result = ClientPrinting.GetPaperCount(printerName2);
-        return __result;
+        return ClientPrinting.GetPaperCount(printerName2);
     }
 
     internal static void
@@ -1317,13 +1309,11 @@ internal unsafe partial class Module1
         qh *d)
     {
         GCHandle f;
-        Seagull.Transforms.Configuration.CharacterFilterTransformForm character_filter_transform_formTmp;
         IntPtr hset_fromUnmanaged;
 
         hset_fromUnmanaged = new IntPtr(*(long*)d);
         f = (GCHandle)hset_fromUnmanaged;
-        character_filter_transform_formTmp = (Seagull.Transforms.Configuration.CharacterFilterTransformForm)f.Target;
-        return character_filter_transform_formTmp;
+        return (Seagull.Transforms.Configuration.CharacterFilterTransformForm)f.Target;
     }
 
     [SecurityCritical]
