@@ -462,8 +462,8 @@ internal partial class Module1
 
 		ApplyDatabaseSetup(pFormatDoc, databaseSetupData, false);
 
-		// Now we have to change any field names in the fielddatalist (in case there are references to localized column names!)
-		// (fieldDataList is copy of original Last schema field list,  fieldDataList is what is used by the Formats now)
+		// Now we have to change any field names in origFieldList (in case there are references to localized column names!)
+		// (origFieldList is copy of original Last schema field list,  origFieldList is what is used by the Formats now)
 		ApplyLocalReferenceAliases(origFieldList, recordSetData.AliasList);
 		ConvertFormatFieldNames(pFormatDoc, origFieldList, ClrDatabaseConversionSupport.ColumnNameType.Localized);
 
