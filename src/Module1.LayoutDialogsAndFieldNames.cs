@@ -259,15 +259,13 @@ internal partial class Module1
 		// below must not discard a left-only conversion.
 		if (recordSetNameForceConvert == leftTarget.RecordSetName)
 		{
-			string localizedLeftColumnName = ConvertColumnName(leftTarget.ColumnName, convertToType);
-			leftTarget.ColumnName = localizedLeftColumnName;
+			leftTarget.ColumnName = ConvertColumnName(leftTarget.ColumnName, convertToType);
 			recordSetGotConverted = true;
 		}
 
 		if (recordSetNameForceConvert == rightTarget.RecordSetName)
 		{
-			string localizedRightColumnName = ConvertColumnName(rightTarget.ColumnName, convertToType);
-			rightTarget.ColumnName = localizedRightColumnName;
+			rightTarget.ColumnName = ConvertColumnName(rightTarget.ColumnName, convertToType);
 		}
 		else if (!recordSetGotConverted)
 		{
@@ -275,8 +273,7 @@ internal partial class Module1
 		}
 
 		// Do the proper format expansion.
-		string convertedCondition = leftTarget.FullyQualifiedWithQuotesEscaped + " " + DatabaseSupport.DbOperatorStrings[(int)oper] + " " + rightTarget.FullyQualifiedWithQuotesEscaped;
-		return convertedCondition;
+		return leftTarget.FullyQualifiedWithQuotesEscaped + " " + DatabaseSupport.DbOperatorStrings[(int)oper] + " " + rightTarget.FullyQualifiedWithQuotesEscaped;
 	}
 
 	/// <summary>
