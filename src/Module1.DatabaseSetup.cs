@@ -157,12 +157,12 @@ unsafe internal partial class Module1 {
 
 	internal static void zsl(List<AliasData> aliases, FieldName fieldName, ref string fieldStartQuoteChar, ref string fieldEndQuoteChar) {
 		if (aliases != null && fieldName != null) {
-			string text = null;
-			string text2 = null;
+			string tableAlias = null;
+			string fieldAlias = null;
 			foreach (AliasData current in aliases) {
 				// Only the first table alias for the field's table is used.
 				if (current.Type == AliasType.TableName && current.Target == fieldName.TableName) {
-					text = current.Name;
+					tableAlias = current.Name;
 					break;
 				}
 			}
@@ -174,7 +174,7 @@ unsafe internal partial class Module1 {
 					if (DatabaseParser.ParseFieldName(current2.Target, fieldStartQuoteChar, fieldEndQuoteChar, out fieldName2)) {
 						if (fieldName.ColumnName == fieldName2.ColumnName) {
 							if (fieldName.TableName == fieldName2.TableName) {
-								text2 = current2.Name;
+								fieldAlias = current2.Name;
 							}
 						}
 					}
@@ -182,11 +182,11 @@ unsafe internal partial class Module1 {
 			}
 			// The renames happen after both searches, so the field-alias match above compares
 			// against the field's unaliased names.
-			if (text != null) {
-				fieldName.TableName = text;
+			if (tableAlias != null) {
+				fieldName.TableName = tableAlias;
 			}
-			if (text2 != null) {
-				fieldName.ColumnName = text2;
+			if (fieldAlias != null) {
+				fieldName.ColumnName = fieldAlias;
 			}
 		}
 	}
