@@ -462,12 +462,12 @@ unsafe internal partial class Module1 {
 				string fieldStartQuoteChar = databaseInterface.FieldStartQuoteChar;
 				// This is the default prefix when there is no stored schema. The prefix taken from
 				// the first schema field replaces it, so localized field names are matched too.
-				string text = "Field ";
+				string namePrefix = "Field ";
 				if (recordSetData.LastKnownSchemaFieldList != null && recordSetData.LastKnownSchemaFieldList.Count != 0) {
-					text = LocalizationUtility.ExtractLocalizedNamePrefix(DatabaseParser.ParseBracketedFieldName(recordSetData.LastKnownSchemaFieldList[0].Name).ColumnName);
+					namePrefix = LocalizationUtility.ExtractLocalizedNamePrefix(DatabaseParser.ParseBracketedFieldName(recordSetData.LastKnownSchemaFieldList[0].Name).ColumnName);
 					// A prefix of "__field__" means the command was already rewritten. Leaving
 					// here keeps repeated calls idempotent.
-					if (text == "__field__") {
+					if (namePrefix == "__field__") {
 						return;
 					}
 				}
@@ -477,7 +477,7 @@ unsafe internal partial class Module1 {
 					string text4 = string.Concat(new string[]
 					{
 						Regex.Escape(fieldStartQuoteChar),
-						text,
+						namePrefix,
 						text3,
 						text2
 					});
@@ -500,7 +500,7 @@ unsafe internal partial class Module1 {
 						// kept. Example: with [ and ] quotes and prefix "Field ", "[Field 3],"
 						// becomes "[__field__3],". This assumes the start-quote is one character
 						// long.
-						replacement = replacement.Remove(match.Index + 1, text.Length);
+						replacement = replacement.Remove(match.Index + 1, namePrefix.Length);
 						replacement = replacement.Insert(match.Index + 1, "__field__");
 					}
 					recordSetData.SelectCommand.Command = replacement;
