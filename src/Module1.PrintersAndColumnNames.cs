@@ -633,9 +633,9 @@ internal partial class Module1
 		// name for 3 with an alias under its previous name.
 		for (int i = 0; i < recordSetData.LastKnownSchemaFieldList.Count; i++)
 		{
-			FieldName fieldName2 = DatabaseParser.ParseBracketedFieldName(recordSetData.LastKnownSchemaFieldList[i].Name);
-			FieldName fieldName3 = fieldName2.ShallowCopy();
-			fieldName3.ColumnName = FieldName.GenerateLocalizableColumnName(i + 1);
+			FieldName oldFieldName = DatabaseParser.ParseBracketedFieldName(recordSetData.LastKnownSchemaFieldList[i].Name);
+			FieldName newFieldName = oldFieldName.ShallowCopy();
+			newFieldName.ColumnName = FieldName.GenerateLocalizableColumnName(i + 1);
 			AliasData matchingAlias = null;
 			FieldName target = null;
 			if (recordSetData.AliasList == null)
@@ -648,7 +648,7 @@ internal partial class Module1
 				// at the new name instead of adding a second alias for the same column.
 				foreach (AliasData alias in recordSetData.AliasList)
 				{
-					if (alias.Type == AliasType.ExpressionOutput && DatabaseParser.ParseFieldName(alias.Target, "[", "]", out target) && fieldName2.ColumnName == target.ColumnName && fieldName2.TableName == target.TableName)
+					if (alias.Type == AliasType.ExpressionOutput && DatabaseParser.ParseFieldName(alias.Target, "[", "]", out target) && oldFieldName.ColumnName == target.ColumnName && oldFieldName.TableName == target.TableName)
 					{
 						matchingAlias = alias;
 						break;
@@ -657,23 +657,23 @@ internal partial class Module1
 			}
 			if (matchingAlias != null)
 			{
-				target.ColumnName = fieldName3.ColumnName;
+				target.ColumnName = newFieldName.ColumnName;
 				matchingAlias.Target = target.FullyQualifiedWithQuotesEscaped;
 			}
 			else
 			{
 				AliasData item = new AliasData
 				{
-					Name = fieldName2.ColumnName,
+					Name = oldFieldName.ColumnName,
 					Type = AliasType.ExpressionOutput,
-					Target = fieldName3.FullyQualifiedWithQuotesEscaped
+					Target = newFieldName.FullyQualifiedWithQuotesEscaped
 				};
 				recordSetData.AliasList.Add(item);
 			}
 			// The stored schema name is rebuilt with square-bracket quotes whatever quoting the
 			// parsed name had.
-			FieldName fieldName4 = new FieldName(fieldName3.RecordSetName, fieldName3.TableName, fieldName3.DisplayableColumnName, '[', ']');
-			recordSetData.LastKnownSchemaFieldList[i].Name = fieldName4.FullyQualifiedWithQuotesEscaped;
+			FieldName bracketedFieldName = new FieldName(newFieldName.RecordSetName, newFieldName.TableName, newFieldName.DisplayableColumnName, '[', ']');
+			recordSetData.LastKnownSchemaFieldList[i].Name = bracketedFieldName.FullyQualifiedWithQuotesEscaped;
 		}
 	}
 
