@@ -157,12 +157,12 @@ unsafe internal partial class Module1 {
 
 	internal static void zsl(List<AliasData> aliases, FieldName fieldName, ref string fieldStartQuoteChar, ref string fieldEndQuoteChar) {
 		if (aliases != null && fieldName != null) {
-			string text = null;
-			string text2 = null;
+			string tableAlias = null;
+			string fieldAlias = null;
 			foreach (AliasData current in aliases) {
 				// Only the first table alias for the field's table is used.
 				if (current.Type == AliasType.TableName && current.Target == fieldName.TableName) {
-					text = current.Name;
+					tableAlias = current.Name;
 					break;
 				}
 			}
@@ -174,7 +174,7 @@ unsafe internal partial class Module1 {
 					if (DatabaseParser.ParseFieldName(current2.Target, fieldStartQuoteChar, fieldEndQuoteChar, out fieldName2)) {
 						if (fieldName.ColumnName == fieldName2.ColumnName) {
 							if (fieldName.TableName == fieldName2.TableName) {
-								text2 = current2.Name;
+								fieldAlias = current2.Name;
 							}
 						}
 					}
@@ -182,11 +182,11 @@ unsafe internal partial class Module1 {
 			}
 			// The renames happen after both searches, so the field-alias match above compares
 			// against the field's unaliased names.
-			if (text != null) {
-				fieldName.TableName = text;
+			if (tableAlias != null) {
+				fieldName.TableName = tableAlias;
 			}
-			if (text2 != null) {
-				fieldName.ColumnName = text2;
+			if (fieldAlias != null) {
+				fieldName.ColumnName = fieldAlias;
 			}
 		}
 	}
@@ -462,12 +462,12 @@ unsafe internal partial class Module1 {
 				string fieldStartQuoteChar = databaseInterface.FieldStartQuoteChar;
 				// This is the default prefix when there is no stored schema. The prefix taken from
 				// the first schema field replaces it, so localized field names are matched too.
-				string text = "Field ";
+				string namePrefix = "Field ";
 				if (recordSetData.LastKnownSchemaFieldList != null && recordSetData.LastKnownSchemaFieldList.Count != 0) {
-					text = LocalizationUtility.ExtractLocalizedNamePrefix(DatabaseParser.ParseBracketedFieldName(recordSetData.LastKnownSchemaFieldList[0].Name).ColumnName);
+					namePrefix = LocalizationUtility.ExtractLocalizedNamePrefix(DatabaseParser.ParseBracketedFieldName(recordSetData.LastKnownSchemaFieldList[0].Name).ColumnName);
 					// A prefix of "__field__" means the command was already rewritten. Leaving
 					// here keeps repeated calls idempotent.
-					if (text == "__field__") {
+					if (namePrefix == "__field__") {
 						return;
 					}
 				}
@@ -477,7 +477,7 @@ unsafe internal partial class Module1 {
 					string text4 = string.Concat(new string[]
 					{
 						Regex.Escape(fieldStartQuoteChar),
-						text,
+						namePrefix,
 						text3,
 						text2
 					});
@@ -500,7 +500,7 @@ unsafe internal partial class Module1 {
 						// kept. Example: with [ and ] quotes and prefix "Field ", "[Field 3],"
 						// becomes "[__field__3],". This assumes the start-quote is one character
 						// long.
-						replacement = replacement.Remove(match.Index + 1, text.Length);
+						replacement = replacement.Remove(match.Index + 1, namePrefix.Length);
 						replacement = replacement.Insert(match.Index + 1, "__field__");
 					}
 					recordSetData.SelectCommand.Command = replacement;

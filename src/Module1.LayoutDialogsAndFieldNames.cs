@@ -259,15 +259,13 @@ internal partial class Module1
 		// below must not discard a left-only conversion.
 		if (recordSetNameForceConvert == leftTarget.RecordSetName)
 		{
-			string localizedLeftColumnName = ConvertColumnName(leftTarget.ColumnName, convertToType);
-			leftTarget.ColumnName = localizedLeftColumnName;
+			leftTarget.ColumnName = ConvertColumnName(leftTarget.ColumnName, convertToType);
 			recordSetGotConverted = true;
 		}
 
 		if (recordSetNameForceConvert == rightTarget.RecordSetName)
 		{
-			string localizedRightColumnName = ConvertColumnName(rightTarget.ColumnName, convertToType);
-			rightTarget.ColumnName = localizedRightColumnName;
+			rightTarget.ColumnName = ConvertColumnName(rightTarget.ColumnName, convertToType);
 		}
 		else if (!recordSetGotConverted)
 		{
@@ -275,8 +273,7 @@ internal partial class Module1
 		}
 
 		// Do the proper format expansion.
-		string convertedCondition = leftTarget.FullyQualifiedWithQuotesEscaped + " " + DatabaseSupport.DbOperatorStrings[(int)oper] + " " + rightTarget.FullyQualifiedWithQuotesEscaped;
-		return convertedCondition;
+		return leftTarget.FullyQualifiedWithQuotesEscaped + " " + DatabaseSupport.DbOperatorStrings[(int)oper] + " " + rightTarget.FullyQualifiedWithQuotesEscaped;
 	}
 
 	/// <summary>
@@ -462,8 +459,8 @@ internal partial class Module1
 
 		ApplyDatabaseSetup(pFormatDoc, databaseSetupData, false);
 
-		// Now we have to change any field names in the fielddatalist (in case there are references to localized column names!)
-		// (fieldDataList is copy of original Last schema field list,  fieldDataList is what is used by the Formats now)
+		// Now we have to change any field names in origFieldList (in case there are references to localized column names!)
+		// (origFieldList is copy of original Last schema field list,  origFieldList is what is used by the Formats now)
 		ApplyLocalReferenceAliases(origFieldList, recordSetData.AliasList);
 		ConvertFormatFieldNames(pFormatDoc, origFieldList, ClrDatabaseConversionSupport.ColumnNameType.Localized);
 
