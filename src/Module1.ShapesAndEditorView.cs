@@ -286,8 +286,8 @@ internal partial class Module1
 	/// </summary>
 	internal static int acju(int endY, int length, int angle)
 	{
-		double num = (Math.Sin(((double) ((-angle * 3.1415926535897931) / 180000.0))) * ((double) length)) + ((((Math.Sin(((double) ((-angle * 3.1415926535897931) / 180000.0))) * ((double) length)) >= 0.0) ? ((double) 0.5) : ((double) (-0.5))));
-		return (endY - ((int) num));
+		double offset = (Math.Sin(((double) ((-angle * 3.1415926535897931) / 180000.0))) * ((double) length)) + ((((Math.Sin(((double) ((-angle * 3.1415926535897931) / 180000.0))) * ((double) length)) >= 0.0) ? ((double) 0.5) : ((double) (-0.5))));
+		return (endY - ((int) offset));
 	}
 
 	/// <summary>
@@ -319,8 +319,8 @@ internal partial class Module1
 	/// </summary>
 	internal static int acjw(int startY, int length, int angle)
 	{
-		double num = (Math.Sin(((double) ((-angle * 3.1415926535897931) / 180000.0))) * ((double) length)) + ((((Math.Sin(((double) ((-angle * 3.1415926535897931) / 180000.0))) * ((double) length)) >= 0.0) ? ((double) 0.5) : ((double) (-0.5))));
-		return (((int) num) + startY);
+		double offset = (Math.Sin(((double) ((-angle * 3.1415926535897931) / 180000.0))) * ((double) length)) + ((((Math.Sin(((double) ((-angle * 3.1415926535897931) / 180000.0))) * ((double) length)) >= 0.0) ? ((double) 0.5) : ((double) (-0.5))));
+		return (((int) offset) + startY);
 	}
 
 	internal static unsafe int ackh(LineData* self)
