@@ -256,7 +256,7 @@ internal partial class Module1
 	/// </summary>
 	internal static int acjt(int endX, int length, int angle)
 	{
-		double num;
+		double tangent;
 		switch (angle)
 		{
 			case 0x15f90:
@@ -265,19 +265,19 @@ internal partial class Module1
 		}
 		// The tangent is taken of the negated angle. Only its square is used below, so the sign
 		// has no effect here.
-		num = Math.Tan(((double) ((-angle * 3.1415926535897931) / 180000.0)));
+		tangent = Math.Tan(((double) ((-angle * 3.1415926535897931) / 180000.0)));
 		// sqrt(len^2/(tan^2+1)) equals len*|cos|. For example, angle 60000 with length 100 gives
 		// 50. The result is truncated, not rounded. length*length is int arithmetic, so lengths
 		// above 46340 overflow before the division.
-		double distance = Math.Sqrt(((double) ((length * length) / ((num * num) + 1.0))));
-		int num2 = (int) distance;
+		double distance = Math.Sqrt(((double) ((length * length) / ((tangent * tangent) + 1.0))));
+		int offset = (int) distance;
 		// The unsigned subtraction is true only for angles 90001..269999, where the cosine is
 		// negative. Negative angles and angles of 360000 or more take the other branch.
 		if (((uint) (angle - 0x15f91)) <= 0x2bf1e)
 		{
-			return (endX + num2);
+			return (endX + offset);
 		}
-		return (endX - num2);
+		return (endX - offset);
 	}
 
 	/// <summary>
@@ -297,21 +297,21 @@ internal partial class Module1
 	/// </summary>
 	internal static int acjv(int startX, int length, int angle)
 	{
-		double num;
+		double tangent;
 		switch (angle)
 		{
 			case 0x15f90:
 			case 0x41eb0:
 				return startX;
 		}
-		num = Math.Tan(((double) ((-angle * 3.1415926535897931) / 180000.0)));
-		double distance = Math.Sqrt(((double) ((length * length) / ((num * num) + 1.0)))) + 0.5;
-		int num2 = (int) distance;
+		tangent = Math.Tan(((double) ((-angle * 3.1415926535897931) / 180000.0)));
+		double distance = Math.Sqrt(((double) ((length * length) / ((tangent * tangent) + 1.0)))) + 0.5;
+		int offset = (int) distance;
 		if (((uint) (angle - 0x15f91)) <= 0x2bf1e)
 		{
-			return (startX - num2);
+			return (startX - offset);
 		}
-		return (startX + num2);
+		return (startX + offset);
 	}
 
 	/// <summary>
