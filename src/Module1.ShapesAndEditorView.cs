@@ -650,11 +650,11 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe int acnu(char* name)
 	{
-		int num2 = 0;
+		int index = 0;
 		do
 		{
 			char* strPtr;
-			switch (num2)
+			switch (index)
 			{
 				case 0:
 					strPtr = hpb;
@@ -754,11 +754,11 @@ internal partial class Module1
 			}
 			if (lstrcmpW(strPtr, name) == 0)
 			{
-				return num2;
+				return index;
 			}
-			num2++;
+			index++;
 		}
-		while (num2 < 0x17);
+		while (index < 0x17);
 		return -1;
 	}
 
