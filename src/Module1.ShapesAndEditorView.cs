@@ -27,7 +27,7 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Allocates, then runs the constructor. The flag is set before the try block exits, so the
+	/// Allocates, then runs the constructor. The constructed flag is set before the try block exits, so the
 	/// finally block frees the memory only if acex throws. A null allocation yields null.
 	/// </summary>
 	internal static unsafe CObject* aces()
