@@ -612,8 +612,7 @@ internal partial class Module1 {
         System.Collections.Generic.List<string> fieldDisplayNames = null;
         // The data sources are given to the dialog before the fields. The field lists start null
         // and are filled by the call through the ref parameters.
-        System.Collections.Generic.List<string> dataSources = aeov();
-        dialog.SetNamedDataSources(dataSources);
+        dialog.SetNamedDataSources(aeov());
         aeou(ref fieldNames, ref fieldDisplayNames);
         dialog.SetDatabaseFields(fieldNames, fieldDisplayNames);
     }
