@@ -27,7 +27,7 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Allocates, then runs the constructor. The flag is set before the try block exits, so the
+	/// Allocates, then runs the constructor. The constructed flag is set before the try block exits, so the
 	/// finally block frees the memory only if acex throws. A null allocation yields null.
 	/// </summary>
 	internal static unsafe CObject* aces()
@@ -256,7 +256,7 @@ internal partial class Module1
 	/// </summary>
 	internal static int acjt(int endX, int length, int angle)
 	{
-		double num;
+		double tangent;
 		switch (angle)
 		{
 			case 0x15f90:
@@ -265,19 +265,19 @@ internal partial class Module1
 		}
 		// The tangent is taken of the negated angle. Only its square is used below, so the sign
 		// has no effect here.
-		num = Math.Tan(((double) ((-angle * 3.1415926535897931) / 180000.0)));
+		tangent = Math.Tan(((double) ((-angle * 3.1415926535897931) / 180000.0)));
 		// sqrt(len^2/(tan^2+1)) equals len*|cos|. For example, angle 60000 with length 100 gives
 		// 50. The result is truncated, not rounded. length*length is int arithmetic, so lengths
 		// above 46340 overflow before the division.
-		double distance = Math.Sqrt(((double) ((length * length) / ((num * num) + 1.0))));
-		int num2 = (int) distance;
+		double distance = Math.Sqrt(((double) ((length * length) / ((tangent * tangent) + 1.0))));
+		int offset = (int) distance;
 		// The unsigned subtraction is true only for angles 90001..269999, where the cosine is
 		// negative. Negative angles and angles of 360000 or more take the other branch.
 		if (((uint) (angle - 0x15f91)) <= 0x2bf1e)
 		{
-			return (endX + num2);
+			return (endX + offset);
 		}
-		return (endX - num2);
+		return (endX - offset);
 	}
 
 	/// <summary>
@@ -286,8 +286,8 @@ internal partial class Module1
 	/// </summary>
 	internal static int acju(int endY, int length, int angle)
 	{
-		double num = (Math.Sin(((double) ((-angle * 3.1415926535897931) / 180000.0))) * ((double) length)) + ((((Math.Sin(((double) ((-angle * 3.1415926535897931) / 180000.0))) * ((double) length)) >= 0.0) ? ((double) 0.5) : ((double) (-0.5))));
-		return (endY - ((int) num));
+		double offset = (Math.Sin(((double) ((-angle * 3.1415926535897931) / 180000.0))) * ((double) length)) + ((((Math.Sin(((double) ((-angle * 3.1415926535897931) / 180000.0))) * ((double) length)) >= 0.0) ? ((double) 0.5) : ((double) (-0.5))));
+		return (endY - ((int) offset));
 	}
 
 	/// <summary>
@@ -297,21 +297,21 @@ internal partial class Module1
 	/// </summary>
 	internal static int acjv(int startX, int length, int angle)
 	{
-		double num;
+		double tangent;
 		switch (angle)
 		{
 			case 0x15f90:
 			case 0x41eb0:
 				return startX;
 		}
-		num = Math.Tan(((double) ((-angle * 3.1415926535897931) / 180000.0)));
-		double distance = Math.Sqrt(((double) ((length * length) / ((num * num) + 1.0)))) + 0.5;
-		int num2 = (int) distance;
+		tangent = Math.Tan(((double) ((-angle * 3.1415926535897931) / 180000.0)));
+		double distance = Math.Sqrt(((double) ((length * length) / ((tangent * tangent) + 1.0)))) + 0.5;
+		int offset = (int) distance;
 		if (((uint) (angle - 0x15f91)) <= 0x2bf1e)
 		{
-			return (startX - num2);
+			return (startX - offset);
 		}
-		return (startX + num2);
+		return (startX + offset);
 	}
 
 	/// <summary>
@@ -319,8 +319,8 @@ internal partial class Module1
 	/// </summary>
 	internal static int acjw(int startY, int length, int angle)
 	{
-		double num = (Math.Sin(((double) ((-angle * 3.1415926535897931) / 180000.0))) * ((double) length)) + ((((Math.Sin(((double) ((-angle * 3.1415926535897931) / 180000.0))) * ((double) length)) >= 0.0) ? ((double) 0.5) : ((double) (-0.5))));
-		return (((int) num) + startY);
+		double offset = (Math.Sin(((double) ((-angle * 3.1415926535897931) / 180000.0))) * ((double) length)) + ((((Math.Sin(((double) ((-angle * 3.1415926535897931) / 180000.0))) * ((double) length)) >= 0.0) ? ((double) 0.5) : ((double) (-0.5))));
+		return (((int) offset) + startY);
 	}
 
 	internal static unsafe int ackh(LineData* self)
@@ -650,11 +650,11 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe int acnu(char* name)
 	{
-		int num2 = 0;
+		int index = 0;
 		do
 		{
 			char* strPtr;
-			switch (num2)
+			switch (index)
 			{
 				case 0:
 					strPtr = hpb;
@@ -754,11 +754,11 @@ internal partial class Module1
 			}
 			if (lstrcmpW(strPtr, name) == 0)
 			{
-				return num2;
+				return index;
 			}
-			num2++;
+			index++;
 		}
-		while (num2 < 0x17);
+		while (index < 0x17);
 		return -1;
 	}
 
