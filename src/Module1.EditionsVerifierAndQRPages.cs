@@ -176,16 +176,7 @@ internal partial class Module1
 		{
 			return 0;
 		}
-		int result;
-		if (Module1.IsClipboardFormatAvailable(Module1.xcr) == 0 && Module1.IsClipboardFormatAvailable(Module1.xcq) == 0)
-		{
-			result = 0;
-		}
-		else
-		{
-			result = 1;
-		}
-		return result;
+		return (Module1.IsClipboardFormatAvailable(Module1.xcr) != 0 || Module1.IsClipboardFormatAvailable(Module1.xcq) != 0) ? 1 : 0;
 	}
 
 	internal unsafe static void afgz(TemplatePage* d)
