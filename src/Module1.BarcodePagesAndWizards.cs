@@ -1490,14 +1490,7 @@
         /// </summary>
         internal static unsafe int ImageCroppingPage_Validate(global::ImageCroppingPage* self, [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool onOK)
         {
-            int result;
-            if ((aoko(((global::ModifyPropertyPage*)(self)), onOK) != 0))
-            {
-                result = 1;
-            }
-            else
-                result = 0;
-            return result;
+            return (aoko(((global::ModifyPropertyPage*)(self)), onOK) != 0) ? 1 : 0;
         }
         
         internal static unsafe global::AFX_MSGMAP* ImageEffectsPage_GetMessageMap(global::ImageEffectsPage* self)
@@ -1510,14 +1503,7 @@
         /// </summary>
         internal static unsafe int ImageEffectsPage_Validate(global::ImageEffectsPage* self, [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool onOK)
         {
-            int result;
-            if ((aoko(((global::ModifyPropertyPage*)(self)), onOK) != 0))
-            {
-                result = 1;
-            }
-            else
-                result = 0;
-            return result;
+            return (aoko(((global::ModifyPropertyPage*)(self)), onOK) != 0) ? 1 : 0;
         }
         
         internal static unsafe global::AFX_MSGMAP* ImageProcessingPage_GetMessageMap(global::ImageProcessingPage* self)
