@@ -38,7 +38,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				Module1.___CxxCallUnwindDelDtor(&Module1.xgb, (void*)ptr);
+				Module1.___CxxCallUnwindDelDtor(&Module1.xgb, ptr);
 			}
 		}
 		return (CObject*)result;
@@ -224,7 +224,7 @@ internal partial class Module1
 			if (ptr != null)
 			{
 				Module1.asnl(ptr);
-				Module1.delete((void*)ptr, 576);
+				Module1.delete(ptr, 576);
 			}
 		}
 	}
@@ -398,7 +398,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				Module1.___CxxCallUnwindDelDtor(&Module1.xgb, (void*)ptr);
+				Module1.___CxxCallUnwindDelDtor(&Module1.xgb, ptr);
 			}
 		}
 		return (CObject*)result;
@@ -511,7 +511,7 @@ internal partial class Module1
 			// The GraphicsPath wrapper keeps its native path handle in its first 8 bytes; that
 			// handle has to be deleted before the wrapper memory is freed.
 			Module1.GdipDeletePath(*(long*)ptr);
-			Module1.GdipFree((void*)ptr);
+			Module1.GdipFree(ptr);
 		}
 		*(long*)d = 0L;
 	}
@@ -531,7 +531,7 @@ internal partial class Module1
 			if (ptr != null)
 			{
 				Module1.GdipDeletePath(*(long*)ptr);
-				Module1.GdipFree((void*)ptr);
+				Module1.GdipFree(ptr);
 			}
 		}
 	}
@@ -1017,7 +1017,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				Module1.___CxxCallUnwindDelDtor(&Module1.xgb, (void*)ptr);
+				Module1.___CxxCallUnwindDelDtor(&Module1.xgb, ptr);
 			}
 		}
 		return (CObject*)result;
@@ -1050,7 +1050,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				Module1.delete((void*)ptr, 192);
+				Module1.delete(ptr, 192);
 			}
 		}
 		return (BcEncoder*)result;
@@ -1102,7 +1102,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				Module1.___CxxCallUnwindDelDtor(&Module1.xgb, (void*)ptr);
+				Module1.___CxxCallUnwindDelDtor(&Module1.xgb, ptr);
 			}
 		}
 		return (ObjectData*)result;
