@@ -965,7 +965,7 @@
             }
             // The pointer difference is in bytes, and the shift converts it to wchar_t units. For
             // "C:\a\b.txt" the name starts 10 bytes in, which gives 5.
-            return ((int)((unchecked((((long)(((byte*)(fileName))))) - ((long)(((byte*)(path))))) >> 1)));
+            return ((int)((unchecked(((long)(fileName)) - ((long)(path))) >> 1)));
         }
         
         internal static unsafe global::AFX_MSGMAP* PrinterTemplatePrintSystemOptionsPage_GetMessageMap(global::PrinterTemplatePrintSystemOptionsPage* self)
