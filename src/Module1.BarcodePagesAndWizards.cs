@@ -1364,9 +1364,9 @@
             aixh(self, 0);
         }
         
-        internal static unsafe void DataSourcePage_HandleMessage(global::DataSourcePage* thisObj, int message)
+        internal static unsafe void DataSourcePage_HandleMessage(global::DataSourcePage* self, int message)
         {
-            aixh(thisObj, message);
+            aixh(self, message);
         }
         
         internal static unsafe global::AFX_MSGMAP* DataSourceSourcePage_GetMessageMap(global::DataSourceSourcePage* self)
