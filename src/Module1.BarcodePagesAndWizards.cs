@@ -965,7 +965,7 @@
             }
             // The pointer difference is in bytes, and the shift converts it to wchar_t units. For
             // "C:\a\b.txt" the name starts 10 bytes in, which gives 5.
-            return ((int)((unchecked((((long)(((byte*)(fileName))))) - ((long)(((byte*)(path))))) >> 1)));
+            return ((int)((unchecked(((long)(fileName)) - ((long)(path))) >> 1)));
         }
         
         internal static unsafe global::AFX_MSGMAP* PrinterTemplatePrintSystemOptionsPage_GetMessageMap(global::PrinterTemplatePrintSystemOptionsPage* self)
@@ -1364,9 +1364,9 @@
             aixh(self, 0);
         }
         
-        internal static unsafe void DataSourcePage_HandleMessage(global::DataSourcePage* thisObj, int message)
+        internal static unsafe void DataSourcePage_HandleMessage(global::DataSourcePage* self, int message)
         {
-            aixh(thisObj, message);
+            aixh(self, message);
         }
         
         internal static unsafe global::AFX_MSGMAP* DataSourceSourcePage_GetMessageMap(global::DataSourceSourcePage* self)
@@ -1490,14 +1490,7 @@
         /// </summary>
         internal static unsafe int ImageCroppingPage_Validate(global::ImageCroppingPage* self, [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool onOK)
         {
-            int result;
-            if ((aoko(((global::ModifyPropertyPage*)(self)), onOK) != 0))
-            {
-                result = 1;
-            }
-            else
-                result = 0;
-            return result;
+            return (aoko(((global::ModifyPropertyPage*)(self)), onOK) != 0) ? 1 : 0;
         }
         
         internal static unsafe global::AFX_MSGMAP* ImageEffectsPage_GetMessageMap(global::ImageEffectsPage* self)
@@ -1510,14 +1503,7 @@
         /// </summary>
         internal static unsafe int ImageEffectsPage_Validate(global::ImageEffectsPage* self, [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool onOK)
         {
-            int result;
-            if ((aoko(((global::ModifyPropertyPage*)(self)), onOK) != 0))
-            {
-                result = 1;
-            }
-            else
-                result = 0;
-            return result;
+            return (aoko(((global::ModifyPropertyPage*)(self)), onOK) != 0) ? 1 : 0;
         }
         
         internal static unsafe global::AFX_MSGMAP* ImageProcessingPage_GetMessageMap(global::ImageProcessingPage* self)

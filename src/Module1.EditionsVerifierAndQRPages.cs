@@ -38,7 +38,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				Module1.___CxxCallUnwindDelDtor(&Module1.xgb, (void*)ptr);
+				Module1.___CxxCallUnwindDelDtor(&Module1.xgb, ptr);
 			}
 		}
 		return (CObject*)result;
@@ -176,16 +176,7 @@ internal partial class Module1
 		{
 			return 0;
 		}
-		int result;
-		if (Module1.IsClipboardFormatAvailable(Module1.xcr) == 0 && Module1.IsClipboardFormatAvailable(Module1.xcq) == 0)
-		{
-			result = 0;
-		}
-		else
-		{
-			result = 1;
-		}
-		return result;
+		return (Module1.IsClipboardFormatAvailable(Module1.xcr) != 0 || Module1.IsClipboardFormatAvailable(Module1.xcq) != 0) ? 1 : 0;
 	}
 
 	internal unsafe static void afgz(TemplatePage* d)
@@ -233,7 +224,7 @@ internal partial class Module1
 			if (ptr != null)
 			{
 				Module1.asnl(ptr);
-				Module1.delete((void*)ptr, 576);
+				Module1.delete(ptr, 576);
 			}
 		}
 	}
@@ -407,7 +398,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				Module1.___CxxCallUnwindDelDtor(&Module1.xgb, (void*)ptr);
+				Module1.___CxxCallUnwindDelDtor(&Module1.xgb, ptr);
 			}
 		}
 		return (CObject*)result;
@@ -520,7 +511,7 @@ internal partial class Module1
 			// The GraphicsPath wrapper keeps its native path handle in its first 8 bytes; that
 			// handle has to be deleted before the wrapper memory is freed.
 			Module1.GdipDeletePath(*(long*)ptr);
-			Module1.GdipFree((void*)ptr);
+			Module1.GdipFree(ptr);
 		}
 		*(long*)d = 0L;
 	}
@@ -540,7 +531,7 @@ internal partial class Module1
 			if (ptr != null)
 			{
 				Module1.GdipDeletePath(*(long*)ptr);
-				Module1.GdipFree((void*)ptr);
+				Module1.GdipFree(ptr);
 			}
 		}
 	}
@@ -1026,7 +1017,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				Module1.___CxxCallUnwindDelDtor(&Module1.xgb, (void*)ptr);
+				Module1.___CxxCallUnwindDelDtor(&Module1.xgb, ptr);
 			}
 		}
 		return (CObject*)result;
@@ -1059,7 +1050,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				Module1.delete((void*)ptr, 192);
+				Module1.delete(ptr, 192);
 			}
 		}
 		return (BcEncoder*)result;
@@ -1111,7 +1102,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				Module1.___CxxCallUnwindDelDtor(&Module1.xgb, (void*)ptr);
+				Module1.___CxxCallUnwindDelDtor(&Module1.xgb, ptr);
 			}
 		}
 		return (ObjectData*)result;
