@@ -476,8 +476,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int CalendarControlData_GetApplicableFieldDescriptors(CalendarControlData* thisPtr)
     {
-        const int retVal = 52;
-        return retVal;
+        return 52;
     }
 
     internal static unsafe bool CalendarControlData_GetApplyBoilerplate(CalendarControlData* thisPtr)
@@ -504,20 +503,17 @@ internal partial class Module1
 
     internal static unsafe int CalendarControlData_GetEffectiveOBJAttrMask(CalendarControlData* thisPtr)
     {
-        const int ret = 5808;
-        return ret;
+        return 5808;
     }
 
     internal static unsafe int CalendarControlData_GetEffectiveOBJFontAttrMask(CalendarControlData* thisPtr)
     {
-        const int ret = 524291;
-        return ret;
+        return 524291;
     }
 
     internal static unsafe int CalendarControlData_GetEffectiveInputDataAttrMask(CalendarControlData* thisPtr)
     {
-        const int ret = 16041;
-        return ret;
+        return 16041;
     }
 
     internal static unsafe bool CalendarControlData_GetHasBackcolorChanged(CalendarControlData* thisPtr)
@@ -542,8 +538,7 @@ internal partial class Module1
     internal static unsafe int CalendarControlData_GetSettableInputDataAttrMask(CalendarControlData* thisPtr)
     {
         // Same settable input mask as DatePickerControlData reports.
-        const int ret = 88616;
-        return ret;
+        return 88616;
     }
 
     internal static unsafe ObjectData.SizeSupport CalendarControlData_GetSizeSupport(CalendarControlData* thisPtr)
@@ -630,9 +625,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int CheckboxControlData_GetApplicableFieldDescriptors(CheckboxControlData* thisPtr)
     {
-        const int retVal = 7;
-
-        return retVal;
+        return 7;
     }
 
     internal static unsafe bool CheckboxControlData_GetApplyBoilerplate(CheckboxControlData* thisPtr)
@@ -658,20 +651,17 @@ internal partial class Module1
 
     internal static unsafe int CheckboxControlData_GetEffectiveOBJAttrMask(CheckboxControlData* thisPtr)
     {
-        const int ret = 5799;
-        return ret;
+        return 5799;
     }
 
     internal static unsafe int CheckboxControlData_GetEffectiveOBJFontAttrMask(CheckboxControlData* thisPtr)
     {
-        const int ret = 524288;
-        return ret;
+        return 524288;
     }
 
     internal static unsafe int CheckboxControlData_GetEffectiveInputDataAttrMask(CheckboxControlData* thisPtr)
     {
-        const int ret = 16031;
-        return ret;
+        return 16031;
     }
 
     internal static unsafe bool CheckboxControlData_GetHasBackcolorChanged(CheckboxControlData* thisPtr)
@@ -690,8 +680,7 @@ internal partial class Module1
 
     internal static unsafe int CheckboxControlData_GetSettableInputDataAttrMask(CheckboxControlData* thisPtr)
     {
-        const int ret = 88300;
-        return ret;
+        return 88300;
     }
 
     internal static unsafe ObjectData.SizeSupport CheckboxControlData_GetSizeSupport(CheckboxControlData* thisPtr)
@@ -861,8 +850,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int DatePickerControlData_GetApplicableFieldDescriptors(DatePickerControlData* thisPtr)
     {
-        const int retVal = 50;
-        return retVal;
+        return 50;
     }
 
     internal static unsafe bool DatePickerControlData_GetApplyBoilerplate(DatePickerControlData* thisPtr)
@@ -872,8 +860,7 @@ internal partial class Module1
 
     internal static unsafe int DatePickerControlData_GetResizeMask(DatePickerControlData* thisPtr)
     {
-        const int ret = 3;
-        return ret;
+        return 3;
     }
 
     internal static unsafe bool DatePickerControlData_GetCanChangeText(DatePickerControlData* thisPtr)
@@ -884,20 +871,17 @@ internal partial class Module1
 
     internal static unsafe int DatePickerControlData_GetEffectiveOBJAttrMask(DatePickerControlData* thisPtr)
     {
-        const int ret = 5807;
-        return ret;
+        return 5807;
     }
 
     internal static unsafe int DatePickerControlData_GetEffectiveOBJFontAttrMask(DatePickerControlData* thisPtr)
     {
-        const int ret = 524289;
-        return ret;
+        return 524289;
     }
 
     internal static unsafe int DatePickerControlData_GetEffectiveInputDataAttrMask(DatePickerControlData* thisPtr)
     {
-        const int ret = 16039;
-        return ret;
+        return 16039;
     }
 
     internal static unsafe bool DatePickerControlData_GetHasBackcolorChanged(DatePickerControlData* thisPtr)
@@ -917,8 +901,7 @@ internal partial class Module1
 
     internal static unsafe int DatePickerControlData_GetSettableInputDataAttrMask(DatePickerControlData* thisPtr)
     {
-        const int ret = 88616;
-        return ret;
+        return 88616;
     }
 
     internal static unsafe ObjectData.SizeSupport DatePickerControlData_GetSizeSupport(DatePickerControlData* thisPtr)
@@ -1014,20 +997,17 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int DialogData_GetApplicableFieldDescriptors(DialogData* thisPtr)
     {
-        const int retVal = 4704;
-        return retVal;
+        return 4704;
     }
 
     internal static unsafe int DialogData_GetEffectiveOBJAttrMask(DialogData* thisPtr)
     {
-        const int ret = 32;
-        return ret;
+        return 32;
     }
 
     internal static unsafe int DialogData_GetEffectiveInputDataAttrMask(DialogData* thisPtr)
     {
-        const int ret = 1516;
-        return ret;
+        return 1516;
     }
 
     internal static unsafe bool DialogData_GetLeftNumericSpaceAdjusted(DialogData* thisPtr)
