@@ -59,7 +59,7 @@ internal partial class Module1
         GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*(long*)thisPtr));
 
         handle.Free();
-        *(long*)thisPtr = new IntPtr(0).ToInt64();
+        *(long*)thisPtr = 0L;
     }
 
     [SecuritySafeCritical]
@@ -113,7 +113,7 @@ internal partial class Module1
         GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*(long*)thisPtr));
 
         handle.Free();
-        *(long*)thisPtr = new IntPtr(0).ToInt64();
+        *(long*)thisPtr = 0L;
     }
 
     [DebuggerStepThrough]
@@ -187,7 +187,7 @@ internal partial class Module1
         GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*(long*)thisPtr));
 
         handle.Free();
-        *(long*)thisPtr = new IntPtr(0).ToInt64();
+        *(long*)thisPtr = 0L;
     }
 
     [SecuritySafeCritical]
@@ -765,7 +765,7 @@ internal partial class Module1
         GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*(long*)thisPtr));
 
         handle.Free();
-        *(long*)thisPtr = new IntPtr(0).ToInt64();
+        *(long*)thisPtr = 0L;
     }
 
     [SecuritySafeCritical]
