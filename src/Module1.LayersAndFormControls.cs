@@ -251,7 +251,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void CLayerListCtrl_SetActiveLayer(LayerListCtrl* thisPtr, _GUID* id)
     {
-        LayerListItem activeLayer = null;
+        LayerListItem activeLayer;
         Guid activeTLID = GuidFromNative(*id);
         LayerListItemCollection layers = LayerListGlobals.gUserControl.Layers;
         activeLayer = layers[activeTLID];
