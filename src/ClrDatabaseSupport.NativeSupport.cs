@@ -113,12 +113,10 @@ internal partial class Module1
         // Both start as null so that a failed lookup never copies stale names into fieldName.
         string newTableName = null;
         string newFieldName = null;
-        string tableName = fieldName.TableName;
-        string columnName = fieldName.ColumnName;
         newTableName = null;
         newFieldName = null;
-        bool returnValue = HelperResolveFieldNameAlias(aliases, tableName,
-            columnName, ref newTableName, ref newFieldName, ref fieldStartQuoteChar, ref fieldEndQuoteChar);
+        bool returnValue = HelperResolveFieldNameAlias(aliases, fieldName.TableName,
+            fieldName.ColumnName, ref newTableName, ref newFieldName, ref fieldStartQuoteChar, ref fieldEndQuoteChar);
         if (returnValue)
         {
             fieldName.TableName = newTableName;
