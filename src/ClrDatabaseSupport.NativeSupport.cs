@@ -368,7 +368,7 @@ internal partial class Module1
 
     internal static void HelperRemoveFromNativeTypeNamedRecordSets(
         List<RecordSetData> recordSets,
-        List<DatabaseConnectionData> NamedConnections,
+        List<DatabaseConnectionData> namedConnections,
         ConnectionType databaseFlags)
     {
         if (recordSets != null) {
@@ -377,7 +377,7 @@ internal partial class Module1
             {
                 MultiRecordSetData multiRecordSetData = recordSetData as MultiRecordSetData;
                 if (multiRecordSetData != null) {
-                    HelperRemoveFromNativeTypeNamedRecordSets(multiRecordSetData.RecordSets, NamedConnections, databaseFlags);
+                    HelperRemoveFromNativeTypeNamedRecordSets(multiRecordSetData.RecordSets, namedConnections, databaseFlags);
                     continue;
                 }
 
@@ -387,12 +387,11 @@ internal partial class Module1
                     continue;
                 }
 
-                foreach (DatabaseConnectionData namedConnection in NamedConnections) {
+                foreach (DatabaseConnectionData namedConnection in namedConnections) {
                     // databaseFlags may combine several connection types, and a named connection
                     // counts when its type is one of them.
                     if (databaseFlags.HasFlag(namedConnection.Type)) {
-                        string namedConnectionName = namedConnection.Name;
-                        if (recordSetData.Connection == namedConnectionName) {
+                        if (recordSetData.Connection == namedConnection.Name) {
                             recordSetsToRemove.Add(recordSetData);
                         }
                     }
@@ -744,11 +743,11 @@ internal partial class Module1
             HelperGetRecordSetDataFlatList(recordSetData, recordSetsForSupplementalColumnMetaData);
             if (recordSetsForSupplementalColumnMetaData != null) {
                 foreach (RecordSetData recordSet in recordSetsForSupplementalColumnMetaData) {
-                    List<DatabaseConnectionData> NamedConnections = databaseSetupData.DatabaseConnections;
+                    List<DatabaseConnectionData> databaseConnections = databaseSetupData.DatabaseConnections;
                     DatabaseErrorCode errorCode = DatabaseErrorCode.Success;
                     string errorMessage = "";
                     DatabaseConnectionData connectionData =
-                        XmlSerializationUtility.GetDatabaseConnectionData(recordSet.Connection, NamedConnections, out errorCode,
+                        XmlSerializationUtility.GetDatabaseConnectionData(recordSet.Connection, databaseConnections, out errorCode,
                             out errorMessage);
                     // Record sets whose connection name cannot be resolved are skipped.
                     if (connectionData != null && SelectOnly(recordSet, connectionData)) {
