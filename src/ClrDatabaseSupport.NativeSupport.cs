@@ -738,11 +738,11 @@ internal partial class Module1
         if (databaseSetupData != null) {
             RecordSetData recordSetData = databaseSetupData.GetPrimaryRecordSetData();
 
-            List<RecordSetData> recordSetsForSupplementalColumnMetaData =
+            List<RecordSetData> leafRecordSets =
                 new List<RecordSetData>();
-            HelperGetRecordSetDataFlatList(recordSetData, recordSetsForSupplementalColumnMetaData);
-            if (recordSetsForSupplementalColumnMetaData != null) {
-                foreach (RecordSetData recordSet in recordSetsForSupplementalColumnMetaData) {
+            HelperGetRecordSetDataFlatList(recordSetData, leafRecordSets);
+            if (leafRecordSets != null) {
+                foreach (RecordSetData recordSet in leafRecordSets) {
                     List<DatabaseConnectionData> databaseConnections = databaseSetupData.DatabaseConnections;
                     DatabaseErrorCode errorCode = DatabaseErrorCode.Success;
                     string errorMessage = "";
