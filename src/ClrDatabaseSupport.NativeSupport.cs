@@ -113,12 +113,10 @@ internal partial class Module1
         // Both start as null so that a failed lookup never copies stale names into fieldName.
         string newTableName = null;
         string newFieldName = null;
-        string tableName = fieldName.TableName;
-        string columnName = fieldName.ColumnName;
         newTableName = null;
         newFieldName = null;
-        bool returnValue = HelperResolveFieldNameAlias(aliases, tableName,
-            columnName, ref newTableName, ref newFieldName, ref fieldStartQuoteChar, ref fieldEndQuoteChar);
+        bool returnValue = HelperResolveFieldNameAlias(aliases, fieldName.TableName,
+            fieldName.ColumnName, ref newTableName, ref newFieldName, ref fieldStartQuoteChar, ref fieldEndQuoteChar);
         if (returnValue)
         {
             fieldName.TableName = newTableName;
@@ -370,7 +368,7 @@ internal partial class Module1
 
     internal static void HelperRemoveFromNativeTypeNamedRecordSets(
         List<RecordSetData> recordSets,
-        List<DatabaseConnectionData> NamedConnections,
+        List<DatabaseConnectionData> namedConnections,
         ConnectionType databaseFlags)
     {
         if (recordSets != null) {
@@ -379,7 +377,7 @@ internal partial class Module1
             {
                 MultiRecordSetData multiRecordSetData = recordSetData as MultiRecordSetData;
                 if (multiRecordSetData != null) {
-                    HelperRemoveFromNativeTypeNamedRecordSets(multiRecordSetData.RecordSets, NamedConnections, databaseFlags);
+                    HelperRemoveFromNativeTypeNamedRecordSets(multiRecordSetData.RecordSets, namedConnections, databaseFlags);
                     continue;
                 }
 
@@ -389,12 +387,11 @@ internal partial class Module1
                     continue;
                 }
 
-                foreach (DatabaseConnectionData namedConnection in NamedConnections) {
+                foreach (DatabaseConnectionData namedConnection in namedConnections) {
                     // databaseFlags may combine several connection types, and a named connection
                     // counts when its type is one of them.
                     if (databaseFlags.HasFlag(namedConnection.Type)) {
-                        string namedConnectionName = namedConnection.Name;
-                        if (recordSetData.Connection == namedConnectionName) {
+                        if (recordSetData.Connection == namedConnection.Name) {
                             recordSetsToRemove.Add(recordSetData);
                         }
                     }
@@ -741,16 +738,16 @@ internal partial class Module1
         if (databaseSetupData != null) {
             RecordSetData recordSetData = databaseSetupData.GetPrimaryRecordSetData();
 
-            List<RecordSetData> recordSetsForSupplementalColumnMetaData =
+            List<RecordSetData> leafRecordSets =
                 new List<RecordSetData>();
-            HelperGetRecordSetDataFlatList(recordSetData, recordSetsForSupplementalColumnMetaData);
-            if (recordSetsForSupplementalColumnMetaData != null) {
-                foreach (RecordSetData recordSet in recordSetsForSupplementalColumnMetaData) {
-                    List<DatabaseConnectionData> NamedConnections = databaseSetupData.DatabaseConnections;
+            HelperGetRecordSetDataFlatList(recordSetData, leafRecordSets);
+            if (leafRecordSets != null) {
+                foreach (RecordSetData recordSet in leafRecordSets) {
+                    List<DatabaseConnectionData> databaseConnections = databaseSetupData.DatabaseConnections;
                     DatabaseErrorCode errorCode = DatabaseErrorCode.Success;
                     string errorMessage = "";
                     DatabaseConnectionData connectionData =
-                        XmlSerializationUtility.GetDatabaseConnectionData(recordSet.Connection, NamedConnections, out errorCode,
+                        XmlSerializationUtility.GetDatabaseConnectionData(recordSet.Connection, databaseConnections, out errorCode,
                             out errorMessage);
                     // Record sets whose connection name cannot be resolved are skipped.
                     if (connectionData != null && SelectOnly(recordSet, connectionData)) {
