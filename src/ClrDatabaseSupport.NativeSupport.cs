@@ -391,7 +391,7 @@ internal partial class Module1
                     // databaseFlags may combine several connection types, and a named connection
                     // counts when its type is one of them.
                     if (databaseFlags.HasFlag(namedConnection.Type)) {
-                        if (recordSetData.Connection == namedConnection.Name) {
+                        if (namedConnection.Name == recordSetData.Connection) {
                             recordSetsToRemove.Add(recordSetData);
                         }
                     }

@@ -265,7 +265,7 @@ internal partial class Module1
 		}
 		// The tangent is taken of the negated angle. Only its square is used below, so the sign
 		// has no effect here.
-		tangent = Math.Tan(((double) ((-angle * 3.1415926535897931) / 180000.0)));
+		tangent = Math.Tan(((double) ((-angle * Math.PI) / 180000.0)));
 		// sqrt(len^2/(tan^2+1)) equals len*|cos|. For example, angle 60000 with length 100 gives
 		// 50. The result is truncated, not rounded. length*length is int arithmetic, so lengths
 		// above 46340 overflow before the division.
@@ -286,7 +286,7 @@ internal partial class Module1
 	/// </summary>
 	internal static int acju(int endY, int length, int angle)
 	{
-		double offset = (Math.Sin(((double) ((-angle * 3.1415926535897931) / 180000.0))) * ((double) length)) + ((((Math.Sin(((double) ((-angle * 3.1415926535897931) / 180000.0))) * ((double) length)) >= 0.0) ? ((double) 0.5) : ((double) (-0.5))));
+		double offset = (Math.Sin(((double) ((-angle * Math.PI) / 180000.0))) * ((double) length)) + ((((Math.Sin(((double) ((-angle * Math.PI) / 180000.0))) * ((double) length)) >= 0.0) ? ((double) 0.5) : ((double) (-0.5))));
 		return (endY - ((int) offset));
 	}
 
@@ -304,7 +304,7 @@ internal partial class Module1
 			case 0x41eb0:
 				return startX;
 		}
-		tangent = Math.Tan(((double) ((-angle * 3.1415926535897931) / 180000.0)));
+		tangent = Math.Tan(((double) ((-angle * Math.PI) / 180000.0)));
 		double distance = Math.Sqrt(((double) ((length * length) / ((tangent * tangent) + 1.0)))) + 0.5;
 		int offset = (int) distance;
 		if (((uint) (angle - 0x15f91)) <= 0x2bf1e)
@@ -319,7 +319,7 @@ internal partial class Module1
 	/// </summary>
 	internal static int acjw(int startY, int length, int angle)
 	{
-		double offset = (Math.Sin(((double) ((-angle * 3.1415926535897931) / 180000.0))) * ((double) length)) + ((((Math.Sin(((double) ((-angle * 3.1415926535897931) / 180000.0))) * ((double) length)) >= 0.0) ? ((double) 0.5) : ((double) (-0.5))));
+		double offset = (Math.Sin(((double) ((-angle * Math.PI) / 180000.0))) * ((double) length)) + ((((Math.Sin(((double) ((-angle * Math.PI) / 180000.0))) * ((double) length)) >= 0.0) ? ((double) 0.5) : ((double) (-0.5))));
 		return (((int) offset) + startY);
 	}
 
