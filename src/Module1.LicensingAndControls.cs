@@ -108,7 +108,7 @@ internal partial class Module1
             // through the unwind delete helper before the exception continues.
             if (!constructed)
             {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)&xgb, data);
+                ___CxxCallUnwindDelDtor(&xgb, data);
             }
         }
         return (CObject*)result;
@@ -153,7 +153,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)&xgb, data);
+                ___CxxCallUnwindDelDtor(&xgb, data);
             }
         }
         return (ObjectData*)result;
@@ -241,7 +241,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)&xgb, data);
+                ___CxxCallUnwindDelDtor(&xgb, data);
             }
         }
         return (CObject*)result;
@@ -266,7 +266,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)&xgb, data);
+                ___CxxCallUnwindDelDtor(&xgb, data);
             }
         }
         return (ObjectData*)result;
